@@ -1,0 +1,33 @@
+namespace DALLANIX.FuturesPairer
+{
+    abstract class CacheItem<KeyT>
+    {
+        abstract public KeyT Key();
+    }
+
+    interface Cache<KeyT, ItemT> where ItemT : CacheItem<KeyT>
+    {
+        ItemT Get(KeyT key);
+        void Set(ItemT item);
+    }
+
+    /// <summary>
+    /// Cache that never holds anything: Get always returns null, so every lookup forces a fresh
+    /// load and Set discards the item.
+    /// </summary>
+    class NoCache<KeyT, ItemT> : Cache<KeyT, ItemT> where ItemT : CacheItem<KeyT>
+    {
+        #region Cache<KeyT, ItemT> Members
+
+        public ItemT Get(KeyT key)
+        {
+            return null;
+        }
+
+        public void Set(ItemT item)
+        {
+        }
+
+        #endregion
+    }
+}

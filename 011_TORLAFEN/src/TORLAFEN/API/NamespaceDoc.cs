@@ -1,0 +1,9 @@
+namespace TORLAFEN.API
+{
+    /// <summary>
+    /// Empty holder for namespace-level documentation.
+    /// </summary>
+    internal class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using TORLAFEN.API.Bases;
+
+namespace TORLAFEN.API
+{
+   /// <summary>
+   /// A plain list of positions.
+   /// </summary>
+   public class PositionList : BasicList<Position>
+   {
+   }
+}

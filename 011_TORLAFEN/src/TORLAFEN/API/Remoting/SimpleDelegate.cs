@@ -1,0 +1,7 @@
+namespace TORLAFEN.API.Remoting
+{
+    /// <summary>
+    /// Generic delegate.
+    /// </summary>
+    internal delegate void SimpleDelegate();
+}

@@ -1,0 +1,44 @@
+using System.ComponentModel;
+
+namespace TORLAFEN.Data
+{
+    /// <summary>
+    /// Members rely on implicit ordinals from Unknown = 0, so inserting a tenor shifts every later
+    /// value.
+    /// </summary>
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public enum Tenor
+    {
+        Unknown,
+        TN,
+        ON,
+        SN,
+        SP,
+        _1W,
+        _2W,
+        _3W,
+        _1M,
+        _2M,
+        _3M,
+        _4M,
+        _5M,
+        _6M,
+        _7M,
+        _8M,
+        _9M,
+        _10M,
+        _15M,
+        _18M,
+        _21M,
+        _1Y,
+        _2Y,
+        IMM1,
+        IMM2,
+        IMM3,
+        IMM4,
+        T2,
+        T3,
+        T4,
+        T5,
+    }
+}
