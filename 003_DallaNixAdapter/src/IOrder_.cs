@@ -101,7 +101,7 @@ namespace DallaNix.Adapter
                 global::net.sf.jni4net.jni.JNIEnv @__env = this.Env;
                 using (new global::net.sf.jni4net.jni.LocalFrame(@__env, 10))
                 {
-                    global::System.IntPtr @__return = @__env.CallObjectMethodPtr(this, global::DallaNix.Adapter.__IOrder.j4n_Id0);
+                    global::net.sf.jni4net.utils.JniLocalHandle @__return = @__env.CallObjectMethodPtr(this, global::DallaNix.Adapter.__IOrder.j4n_Id0);
                     // The string is converted while still inside the frame. After the frame is
                     // disposed, the returned pointer is no longer a valid local reference.
                     string @__unboxedReturn = global::net.sf.jni4net.utils.Convertor.StrongJ2CString(@__env, @__return);
@@ -117,7 +117,7 @@ namespace DallaNix.Adapter
                 global::net.sf.jni4net.jni.JNIEnv @__env = this.Env;
                 using (new global::net.sf.jni4net.jni.LocalFrame(@__env, 10))
                 {
-                    global::System.IntPtr @__return = @__env.CallObjectMethodPtr(this, global::DallaNix.Adapter.__IOrder.j4n_Contract1);
+                    global::net.sf.jni4net.utils.JniLocalHandle @__return = @__env.CallObjectMethodPtr(this, global::DallaNix.Adapter.__IOrder.j4n_Contract1);
                     string @__unboxedReturn = global::net.sf.jni4net.utils.Convertor.StrongJ2CString(@__env, @__return);
                     return @__unboxedReturn;
                 }
@@ -249,7 +249,7 @@ namespace DallaNix.Adapter
                 global::net.sf.jni4net.jni.JNIEnv @__env = this.Env;
                 using (new global::net.sf.jni4net.jni.LocalFrame(@__env, 10))
                 {
-                    global::System.IntPtr @__return = @__env.CallObjectMethodPtr(this, global::DallaNix.Adapter.__IOrder.j4n_OrderType10);
+                    global::net.sf.jni4net.utils.JniLocalHandle @__return = @__env.CallObjectMethodPtr(this, global::DallaNix.Adapter.__IOrder.j4n_OrderType10);
                     string @__unboxedReturn = global::net.sf.jni4net.utils.Convertor.StrongJ2CString(@__env, @__return);
                     return @__unboxedReturn;
                 }
@@ -263,7 +263,7 @@ namespace DallaNix.Adapter
                 global::net.sf.jni4net.jni.JNIEnv @__env = this.Env;
                 using (new global::net.sf.jni4net.jni.LocalFrame(@__env, 10))
                 {
-                    global::System.IntPtr @__return = @__env.CallObjectMethodPtr(this, global::DallaNix.Adapter.__IOrder.j4n_Duration11);
+                    global::net.sf.jni4net.utils.JniLocalHandle @__return = @__env.CallObjectMethodPtr(this, global::DallaNix.Adapter.__IOrder.j4n_Duration11);
                     string @__unboxedReturn = global::net.sf.jni4net.utils.Convertor.StrongJ2CString(@__env, @__return);
                     return @__unboxedReturn;
                 }
@@ -277,7 +277,7 @@ namespace DallaNix.Adapter
                 global::net.sf.jni4net.jni.JNIEnv @__env = this.Env;
                 using (new global::net.sf.jni4net.jni.LocalFrame(@__env, 10))
                 {
-                    global::System.IntPtr @__return = @__env.CallObjectMethodPtr(this, global::DallaNix.Adapter.__IOrder.j4n_Status12);
+                    global::net.sf.jni4net.utils.JniLocalHandle @__return = @__env.CallObjectMethodPtr(this, global::DallaNix.Adapter.__IOrder.j4n_Status12);
                     string @__unboxedReturn = global::net.sf.jni4net.utils.Convertor.StrongJ2CString(@__env, @__return);
                     return @__unboxedReturn;
                 }

@@ -246,7 +246,7 @@ namespace DallaNix.Adapter {
                 // Unlike the other entry points, this one adds the provider to the listener member
                 // of the target instead of calling add_listener on it. Code that relies on
                 // add_listener running when Java calls this method must take that into account.
-                @_this.listener += global::net.sf.jni4net.utils.Convertor.FullJ2C<global::DallaNix.Adapter.IProviderBase>(@__env, provider);
+                @_this.add_listener(global::net.sf.jni4net.utils.Convertor.FullJ2C<global::DallaNix.Adapter.IProviderBase>(@__env, provider));
             }
             catch (global::System.Exception __ex) {
                 @__env.ThrowExisting(__ex);

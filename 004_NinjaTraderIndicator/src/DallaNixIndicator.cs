@@ -434,7 +434,7 @@ namespace NinjaTrader.Indicator
 
 			// Open P/L uses the last close and is added to the realized amount. A long position is
 			// sent as a negative quantity.
-			if (position != null && Closes.Length > 1)
+			if (position != null && Close.Count > 0)
 				_proxy.OnPosition(fillPricePL + position.GetProfitLoss(Close[0], PerformanceUnit.Currency), (position.MarketPosition == MarketPosition.Long) ? -position.Quantity : position.Quantity, longPending, shortPending, fillPrice, Instrument.MasterInstrument.FormatPrice(position.AvgPrice));
 			else
 				_proxy.OnPosition(fillPricePL, 0, longPending, shortPending, fillPrice, string.Empty);

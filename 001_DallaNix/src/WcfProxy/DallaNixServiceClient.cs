@@ -6,7 +6,7 @@ namespace DallaNix.WcfProxy
     internal sealed class DallaNixServiceClient : ClientBase<IDallaNixService>, IDallaNixService
     {
         public DallaNixServiceClient()
-            : base(new NetNamedPipeBinding(NetNamedPipeSecurityMode.None), new EndpointAddress(DallaNixServiceHost.DallaNixServiceAddress))
+            : base(DallaNixServiceHost.BindingFor(DallaNixServiceHost.DallaNixServiceAddress), new EndpointAddress(DallaNixServiceHost.DallaNixServiceAddress))
         { }
 
         public void OnWarning(string message, bool showPopup)

@@ -48,7 +48,7 @@ namespace DallaNix.WcfProxy
         {
             var uri = new Uri(DallaNixServiceHost.NinjaTraderServiceAddress);
             _host = new ServiceHost(this, uri);
-            _host.AddServiceEndpoint(typeof(INinjaTraderService), new NetNamedPipeBinding(NetNamedPipeSecurityMode.None), uri);
+            _host.AddServiceEndpoint(typeof(INinjaTraderService), DallaNixServiceHost.BindingFor(uri.AbsoluteUri), uri);
             _host.Open();
         }
 

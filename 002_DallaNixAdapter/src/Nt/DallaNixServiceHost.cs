@@ -1,3 +1,6 @@
+using System.Configuration;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
 using System.Threading;
 using Microsoft.Win32;
 
@@ -10,12 +13,17 @@ namespace DallaNix.Adapter.Nt
     {
         public static string DallaNixServiceAddress
         {
-            get { return "net.pipe://localhost/DallaNixService"; }
+            get { return ConfigurationManager.AppSettings["DallaNixServiceAddress"] ?? "net.pipe://localhost/DallaNixService"; }
         }
 
         public static string NinjaTraderServiceAddress
         {
-            get { return "net.pipe://localhost/NinjaTraderService"; }
+            get { return ConfigurationManager.AppSettings["NinjaTraderServiceAddress"] ?? "net.pipe://localhost/NinjaTraderService"; }
+        }
+
+        public static Binding BindingFor(string address)
+        {
+            return address.StartsWith("net.tcp:") ? new NetTcpBinding(SecurityMode.None) : (Binding)new NetNamedPipeBinding(NetNamedPipeSecurityMode.None);
         }
 
         /// <summary>

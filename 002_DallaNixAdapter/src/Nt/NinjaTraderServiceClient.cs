@@ -7,7 +7,7 @@ namespace DallaNix.Adapter.Nt
     {
         public NinjaTraderServiceClient()
             : base(
-                new NetNamedPipeBinding(NetNamedPipeSecurityMode.None),
+                DallaNixServiceHost.BindingFor(DallaNixServiceHost.NinjaTraderServiceAddress),
                 new EndpointAddress(DallaNixServiceHost.NinjaTraderServiceAddress))
         {
         }

@@ -51,7 +51,7 @@ namespace DallaNix.Adapter.Nt
             Uri[] baseAddresses = { baseAddress };
             _host = new ServiceHost(this, baseAddresses);
             _host.AddServiceEndpoint(typeof (IDallaNixService),
-                                     new NetNamedPipeBinding(NetNamedPipeSecurityMode.None), baseAddress);
+                                     DallaNixServiceHost.BindingFor(baseAddress.AbsoluteUri), baseAddress);
             _host.Open();
         }
 
@@ -78,6 +78,7 @@ namespace DallaNix.Adapter.Nt
         {
             _listener.add_instrument(symbol, exchange, type, pips, multiplier, alias);
             _subscribed[alias] = new Snapshot(_listener, alias, pips);
+            _pips[alias] = pips;
         }
 
         public void DelInstrument(String symbol, String message)
@@ -163,7 +164,8 @@ namespace DallaNix.Adapter.Nt
 
         void IProviderBase.subscribe(String alias, String exchange, String type)
         {
-            _subscribed[alias] = new Snapshot(_listener, alias, 1);
+            double pips;
+            _subscribed[alias] = new Snapshot(_listener, alias, _pips.TryGetValue(alias, out pips) ? pips : 1);
         }
 
         void IProviderBase.unsubscribe(String alias)
@@ -363,6 +365,7 @@ namespace DallaNix.Adapter.Nt
         private ServiceHost _host;
         private Mutex _mutex;
         private readonly IDictionary<string, Snapshot> _subscribed = new Dictionary<string, Snapshot>(StringComparer.Ordinal);
+        private readonly IDictionary<string, double> _pips = new Dictionary<string, double>(StringComparer.Ordinal);
         private readonly ITimeCounter _domTimeCounter = CountersFactory.GetDomAverageTimeCounter();
         private int _accountNumber = -1;
         private NinjaTraderServiceClient _ninjaTraderServiceClient = new NinjaTraderServiceClient();

@@ -5,6 +5,10 @@ using System.Linq;
 using DallaNix.Adapter.Common;
 using TORLAFEN.API;
 using TORLAFEN.Data;
+using Currency = TORLAFEN.API.Currency;
+using Balance = TORLAFEN.API.Balance;
+using Price = TORLAFEN.API.Price;
+using CurrencyRate = DallaNix.Adapter.Common.CurrencyRate;
 
 namespace DallaNix.Adapter.S5
 {
@@ -384,7 +388,7 @@ namespace DallaNix.Adapter.S5
 
             public bool IsWorking
             {
-                get { return _order.CurrentState == OrderState.Active; }
+                get { return _order.CurrentState == OrderState.Working; }
             }
 
             public bool IsCancelled
@@ -445,7 +449,7 @@ namespace DallaNix.Adapter.S5
             {
                 // Both GoodForDay and no flags at all are reported as DAY. Other flag values use
                 // their upper-case enum name.
-                if (anOrderFlags == OrderFlags.GoodForDay || anOrderFlags == OrderFlags.None)
+                if (anOrderFlags == OrderFlags.None)
                 {
                     return "DAY";
                 }
@@ -455,13 +459,13 @@ namespace DallaNix.Adapter.S5
             {
                 switch (anOrderState)
                 {
-                    case OrderState.Active:
+                    case OrderState.Working:
                     case OrderState.Cancelled:
-                    case OrderState.Deleted:
+                    case OrderState.Rejected:
                         return anOrderState.ToString().ToUpper(CultureInfo.InvariantCulture);
-                    case OrderState.Submitted:
+                    case OrderState.Sent:
                         return "SUBMITTED";
-                    case OrderState.Filled:
+                    case OrderState.Completed:
                         return "FILLED";
                     // Every state not listed here is reported as INACTIVE.
                     default:

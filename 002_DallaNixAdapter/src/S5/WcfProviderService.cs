@@ -5,6 +5,12 @@ using System.Linq;
 using TORLAFEN.API;
 using TORLAFEN.Data;
 using DallaNix.Adapter.Common;
+using Contract = TORLAFEN.API.Contract;
+using Order = TORLAFEN.API.Order;
+using Fill = TORLAFEN.API.Fill;
+using Position = TORLAFEN.API.Position;
+using Ticks = TORLAFEN.API.Ticks;
+using SymbolLookupCriteria = TORLAFEN.API.SymbolLookupCriteria;
 
 // ReSharper disable SimplifyLinqExpression
 
@@ -82,7 +88,10 @@ namespace DallaNix.Adapter.S5
 			                                                                      	try
 																					{
 																						if (_isClosed) return;
-																						_api.Connect(isDemo ? "sim.openecry.com": "prod.openecry.com", 9200, aUserName, aPassword, true);
+																						// The app settings S5.Host, S5.DemoHost and S5.Port name the servers; the price
+																						// server listens on the next port.
+																						var settings = System.Configuration.ConfigurationManager.AppSettings;
+																						_api.Connect(settings[isDemo ? "S5.DemoHost" : "S5.Host"] ?? (isDemo ? "sim.openecry.com": "prod.openecry.com"), int.Parse(settings["S5.Port"] ?? "9200"), aUserName, aPassword, true);
 																					}
 			                                                                      	catch (Exception e)
 			                                                                      	{
@@ -660,17 +669,17 @@ namespace DallaNix.Adapter.S5
 					break;
 				// A completed order that reaches this state is reported to the receiver as
 				// cancelled.
-				case OrderState.Complete:
+				case OrderState.Cancelled:
 					_wcfListenerClient.OnOrderCancelled(symbol, orderId);
 					break;
 				// AwaitingOwner is reported to the receiver as a rejection.
-				case OrderState.AwaitingOwner:
+				case OrderState.Rejected:
 					_wcfListenerClient.OnOrderRejected(symbol, orderId, order.IsBuySide);
 					break;
-				case OrderState.Replaced:
+				case OrderState.Accepted:
 					reportOrderChanged(symbol, order);
 					break;
-				case OrderState.Filled:
+				case OrderState.Completed:
 					_wcfListenerClient.OnOrderFilled(symbol, orderId);
 					break;
 				default:
@@ -684,7 +693,7 @@ namespace DallaNix.Adapter.S5
 			{
 				// Only completed commands are reported. Pending or failed command updates are
 				// ignored.
-				if (_account == null || _account.ID != order.Account.ID || command.State != CommandState.Complete) return;
+				if (_account == null || _account.ID != order.Account.ID || command.State != CommandState.Executed) return;
 				var symbol = order.Contract.Symbol;
 				InstrumentData subscribtion;
 				if (_subscribed.TryGetValue(symbol, out subscribtion) && subscribtion != null)
@@ -692,7 +701,7 @@ namespace DallaNix.Adapter.S5
 				    subscribtion.OrderTracker.AddCommand(command.ID);
 				    // A completed modify leaves the order Replaced, which is when new price and
 				    // quantity are sent.
-				    if (order.CurrentState == OrderState.Replaced)
+				    if (order.CurrentState == OrderState.Accepted)
 				        reportOrderChanged(symbol, order);
 				    var position = getContractPosition(order.Contract);
 				    reportPositionAndWorkingOrders(subscribtion, position);
@@ -768,9 +777,9 @@ namespace DallaNix.Adapter.S5
 			// Any other duration string leaves the draft's flags unchanged.
 			switch (aDuration)
 			{
-				case "GTC": anOrder.Flags = OrderFlags.GoodTillCancel; break;
-				case "FOK": anOrder.Flags = OrderFlags.FillOrKill; break;
-				case "IOC": anOrder.Flags = OrderFlags.ImmediateOrCancel; break;
+				case "GTC": anOrder.Flags = OrderFlags.GTC; break;
+				case "FOK": anOrder.Flags = OrderFlags.FOK; break;
+				case "IOC": anOrder.Flags = OrderFlags.IOC; break;
 			}
 		}
 	}

@@ -6,7 +6,7 @@ namespace DallaNix.Adapter.S5
     }
 
     /// <summary>
-    /// Callbacks from the S5 platform; AccountSelected passes the TransactAPI account object
+    /// Callbacks from the S5 platform; AccountSelected passes the provider's IAccount
     /// directly.
     /// </summary>
     public interface IS5Listener : IListenerBase
@@ -14,7 +14,7 @@ namespace DallaNix.Adapter.S5
         void add_listener(IS5Provider provider);
         void add_instrument(string alias, string requested, double pips, double multiplier);
         void instrument_not_found(string symbol, string message);
-        void AccountSelected(TransactAPI.IAccount anAccount);
+        void AccountSelected(IAccount anAccount);
     }
 }
 

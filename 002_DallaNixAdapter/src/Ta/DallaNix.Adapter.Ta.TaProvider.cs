@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Threading;
-using DallaNix.Ipc.Common;
+using DallaNix.Adapter.Common;
 using TAOrderAPIWrapper;
 using TAPriceEngineAPIWrapper;
 using TAWireTypesCPPWrapper;
@@ -877,10 +877,13 @@ namespace DallaNix.Adapter.Ta
             public int LastPrice { get; private set; }
             public int LastQuantity { get; private set; }
 
+            private readonly Ta.InstrumentData _marketData;
+
             public InstrumentData(ITaListener listener, WireContractWrapper contract, string alias)
             {
                 Contract = contract;
                 Alias = alias;
+                _marketData = new Ta.InstrumentData(listener, contract, alias);
             }
 
             /// <summary>
@@ -889,6 +892,7 @@ namespace DallaNix.Adapter.Ta
             /// </summary>
             public void OnDepth(WirePriceWrapper depth)
             {
+                _marketData.OnDepth(depth);
                 if (depth.Side == (char)enumBuySell.osBuy)
                 {
                     BidPrice = depth.TickPrice;
@@ -903,6 +907,7 @@ namespace DallaNix.Adapter.Ta
 
             public void OnTrade(WirePriceWrapper trade)
             {
+                _marketData.OnTrade(trade);
                 LastPrice = trade.TickPrice;
                 LastQuantity = trade.Qty;
             }

@@ -98,7 +98,7 @@ namespace DallaNix.Adapter.Nt
         /// The attribute descriptor ties this C# method to its Java counterpart and must match the
         /// descriptor used in InitJNI.
         /// </summary>
-        [global::net.sf.jni4net.attributes.JavaDelegateAttribute("(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)V")]
+        [global::net.sf.jni4net.attributes.JavaMethodAttribute("(Ljava/lang/String;Ljava/lang/String;Ljava/lang/String;)V")]
         public void subscribe(string symbol, string exchange, string type)
         {
             // The environment is read from the proxy on each call because a JNI environment
@@ -113,7 +113,7 @@ namespace DallaNix.Adapter.Nt
             }
         }
         
-        [global::net.sf.jni4net.attributes.JavaDelegateAttribute("(Ljava/lang/String;)V")]
+        [global::net.sf.jni4net.attributes.JavaMethodAttribute("(Ljava/lang/String;)V")]
         public void unsubscribe(string @alias)
         {
             JNIEnv __jni_env = this.Env;
@@ -123,7 +123,7 @@ namespace DallaNix.Adapter.Nt
             }
         }
         
-        [global::net.sf.jni4net.attributes.JavaDelegateAttribute("(Ljava/lang/String;D)Ljava/lang/String;")]
+        [global::net.sf.jni4net.attributes.JavaMethodAttribute("(Ljava/lang/String;D)Ljava/lang/String;")]
         public string format_price(string @alias, double price)
         {
             JNIEnv __jni_env = this.Env;
@@ -135,7 +135,7 @@ namespace DallaNix.Adapter.Nt
             }
         }
         
-        [global::net.sf.jni4net.attributes.JavaDelegateAttribute("()V")]
+        [global::net.sf.jni4net.attributes.JavaMethodAttribute("()V")]
         public void fini()
         {
             JNIEnv __jni_env = this.Env;
@@ -145,7 +145,7 @@ namespace DallaNix.Adapter.Nt
             }
         }
         
-        [global::net.sf.jni4net.attributes.JavaDelegateAttribute("()V")]
+        [global::net.sf.jni4net.attributes.JavaMethodAttribute("()V")]
         public void shut_down()
         {
             JNIEnv __jni_env = this.Env;
@@ -155,7 +155,7 @@ namespace DallaNix.Adapter.Nt
             }
         }
         
-        [global::net.sf.jni4net.attributes.JavaDelegateAttribute("(Ljava/lang/String;ZDDILjava/lang/String;)V")]
+        [global::net.sf.jni4net.attributes.JavaMethodAttribute("(Ljava/lang/String;ZDDILjava/lang/String;)V")]
         public void send_order(string @alias, bool isBuy, double limitPrice, double stopPrice, int qty, string duration)
         {
             JNIEnv __jni_env = this.Env;
@@ -166,7 +166,7 @@ namespace DallaNix.Adapter.Nt
             }
         }
         
-        [global::net.sf.jni4net.attributes.JavaDelegateAttribute("(Ljava/lang/String;Ljava/lang/String;D)V")]
+        [global::net.sf.jni4net.attributes.JavaMethodAttribute("(Ljava/lang/String;Ljava/lang/String;D)V")]
         public void ModifyOrderPrice(string @alias, string orderId, double price)
         {
             JNIEnv __jni_env = this.Env;
@@ -176,7 +176,7 @@ namespace DallaNix.Adapter.Nt
             }
         }
         
-        [global::net.sf.jni4net.attributes.JavaDelegateAttribute("(Ljava/lang/String;Ljava/lang/String;I)V")]
+        [global::net.sf.jni4net.attributes.JavaMethodAttribute("(Ljava/lang/String;Ljava/lang/String;I)V")]
         public void ModifyOrderSize(string @alias, string orderId, int quantity)
         {
             JNIEnv __jni_env = this.Env;
@@ -186,7 +186,7 @@ namespace DallaNix.Adapter.Nt
             }
         }
         
-        [global::net.sf.jni4net.attributes.JavaDelegateAttribute("(Ljava/lang/String;Ljava/lang/String;)V")]
+        [global::net.sf.jni4net.attributes.JavaMethodAttribute("(Ljava/lang/String;Ljava/lang/String;)V")]
         public void cancel_order(string @alias, string oid)
         {
             JNIEnv __jni_env = this.Env;
@@ -196,7 +196,7 @@ namespace DallaNix.Adapter.Nt
             }
         }
         
-        [global::net.sf.jni4net.attributes.JavaDelegateAttribute("(Ljava/lang/String;)V")]
+        [global::net.sf.jni4net.attributes.JavaMethodAttribute("(Ljava/lang/String;)V")]
         public void cancel_all(string @alias)
         {
             JNIEnv __jni_env = this.Env;
@@ -206,7 +206,7 @@ namespace DallaNix.Adapter.Nt
             }
         }
         
-        [global::net.sf.jni4net.attributes.JavaDelegateAttribute("(Ljava/lang/String;)V")]
+        [global::net.sf.jni4net.attributes.JavaMethodAttribute("(Ljava/lang/String;)V")]
         public void close_positions(string @alias)
         {
             JNIEnv __jni_env = this.Env;

@@ -492,7 +492,7 @@ namespace DallaNix.Adapter.Nt
 				// IListenerBase is needed because that interface owns the listener event for base
 				// providers.
 				global::DallaNix.Adapter.Nt.INtListener @__real = global::net.sf.jni4net.utils.Convertor.FullJ2C<global::DallaNix.Adapter.Nt.INtListener>(@__env, __obj);
-				((global::DallaNix.Adapter.IListenerBase)@__real).listener += global::net.sf.jni4net.utils.Convertor.FullJ2C<global::DallaNix.Adapter.IProviderBase>(@__env, provider);
+				((global::DallaNix.Adapter.IListenerBase)@__real).add_listener(global::net.sf.jni4net.utils.Convertor.FullJ2C<global::DallaNix.Adapter.IProviderBase>(@__env, provider));
 			}
 			catch (global::System.Exception __ex)
 			{
@@ -724,7 +724,7 @@ namespace DallaNix.Adapter.Nt
 				global::DallaNix.Adapter.Nt.INtListener @__real = global::net.sf.jni4net.utils.Convertor.FullJ2C<global::DallaNix.Adapter.Nt.INtListener>(@__env, __obj);
 				// The += adds a subscription each time it runs, so calling this twice with the
 				// same provider adds it twice.
-				@__real.listener += global::net.sf.jni4net.utils.Convertor.FullJ2C<global::DallaNix.Adapter.Nt.INtProvider>(@__env, provider);
+				@__real.add_listener(global::net.sf.jni4net.utils.Convertor.FullJ2C<global::DallaNix.Adapter.Nt.INtProvider>(@__env, provider));
 			}
 			catch (global::System.Exception __ex)
 			{

@@ -291,7 +291,7 @@ internal static global::net.sf.jni4net.jni.MethodId j4n_AccountSelected18;
         // Every handler catches all exceptions and rethrows them into Java through ThrowExisting.
         // A .NET exception must not unwind across the JNI boundary.
         try {
-            ((global::DallaNix.Adapter.IListenerBase)global::net.sf.jni4net.utils.Convertor.FullJ2C<global::DallaNix.Adapter.S5.IS5Listener>(@__env, @__obj)).listener += global::net.sf.jni4net.utils.Convertor.FullJ2C<global::DallaNix.Adapter.IProviderBase>(@__env, @provider);
+            ((global::DallaNix.Adapter.IListenerBase)global::net.sf.jni4net.utils.Convertor.FullJ2C<global::DallaNix.Adapter.S5.IS5Listener>(@__env, @__obj)).add_listener(global::net.sf.jni4net.utils.Convertor.FullJ2C<global::DallaNix.Adapter.IProviderBase>(@__env, @provider));
         }
         catch (global::System.Exception __ex) {
             // The Java caller sees the exception only after this native method returns.
@@ -462,7 +462,7 @@ internal static global::net.sf.jni4net.jni.MethodId j4n_AccountSelected18;
         try {
             // The S5 provider is added to the listener event on the IS5Listener view, unlike
             // add_listener0, which goes through IListenerBase.
-            global::net.sf.jni4net.utils.Convertor.FullJ2C<global::DallaNix.Adapter.S5.IS5Listener>(@__env, @__obj).listener += global::net.sf.jni4net.utils.Convertor.FullJ2C<global::DallaNix.Adapter.S5.IS5Provider>(@__env, @provider);
+            global::net.sf.jni4net.utils.Convertor.FullJ2C<global::DallaNix.Adapter.S5.IS5Listener>(@__env, @__obj).add_listener(global::net.sf.jni4net.utils.Convertor.FullJ2C<global::DallaNix.Adapter.S5.IS5Provider>(@__env, @provider));
         }
         catch (global::System.Exception __ex) {
             @__env.ThrowExisting(__ex);

@@ -1,4 +1,3 @@
-using java=global::java;
 
 namespace DallaNix.Adapter.Ta
 {

@@ -282,7 +282,7 @@ namespace DallaNix.Adapter.Ta
                 // The cast to IListenerBase in the next statement selects the base interface's
                 // listener event rather than the typed ITaProvider one.
                 global::DallaNix.Adapter.Ta.ITaListener @__real = global::net.sf.jni4net.utils.Convertor.FullJ2C<global::DallaNix.Adapter.Ta.ITaListener>(@__env, @__obj);
-                ((global::DallaNix.Adapter.IListenerBase)@__real).listener += global::net.sf.jni4net.utils.Convertor.FullJ2C<global::DallaNix.Adapter.IProviderBase>(@__env, @provider);
+                ((global::DallaNix.Adapter.IListenerBase)@__real).add_listener(global::net.sf.jni4net.utils.Convertor.FullJ2C<global::DallaNix.Adapter.IProviderBase>(@__env, @provider));
             }
             catch (global::System.Exception __ex)
             {
@@ -483,7 +483,7 @@ namespace DallaNix.Adapter.Ta
             global::net.sf.jni4net.jni.JNIEnv @__env = global::net.sf.jni4net.jni.JNIEnv.Wrap(@__envp);
             try {
                 global::DallaNix.Adapter.Ta.ITaListener @__real = global::net.sf.jni4net.utils.Convertor.FullJ2C<global::DallaNix.Adapter.Ta.ITaListener>(@__env, @__obj);
-                	@__real.listener += global::net.sf.jni4net.utils.Convertor.FullJ2C<global::DallaNix.Adapter.Ta.ITaProvider>(@__env, @provider);
+                	@__real.add_listener(global::net.sf.jni4net.utils.Convertor.FullJ2C<global::DallaNix.Adapter.Ta.ITaProvider>(@__env, @provider));
             }
             catch (global::System.Exception __ex)
             {

@@ -66,7 +66,7 @@ namespace TORLAFEN
 			IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
 		}
 
-		public static IEnumerable<Out> Convert<In, Out>(IEnumerable<In> src, MyFunc<In, Out> convert)
+		public static IEnumerable<Out> Convert<In, Out>(this IEnumerable<In> src, MyFunc<In, Out> convert)
 		{
 			if(src != null)
 			{
@@ -77,7 +77,7 @@ namespace TORLAFEN
 			}
 		}
 
-		public static IEnumerable<Out> Convert<Out>(IEnumerable src, MyFunc<object, Out> convert)
+		public static IEnumerable<Out> Convert<Out>(this IEnumerable src, MyFunc<object, Out> convert)
 		{
 			if(src != null)
 			{
@@ -88,7 +88,7 @@ namespace TORLAFEN
 			}
 		}
 
-		public static void ForEach<T>(IEnumerable<T> src, Action<T> action)
+		public static void ForEach<T>(this IEnumerable<T> src, Action<T> action)
 		{
 			if(src != null)
 			{
@@ -99,12 +99,12 @@ namespace TORLAFEN
 			}
 		}
 
-		public static IEnumerable<T> NotNull<T>(IEnumerable<T> src)
+		public static IEnumerable<T> NotNull<T>(this IEnumerable<T> src)
 		{
 			return src ?? Empty<T>();
 		}
 
-		public static bool Contains<T>(IEnumerable<T> list, T item)
+		public static bool Contains<T>(this IEnumerable<T> list, T item)
 		{
 			foreach(T v in list)
 			{
@@ -116,7 +116,7 @@ namespace TORLAFEN
 			return false;
 		}
 
-		public static bool Contains<T>(IEnumerable<T> list, Predicate<T> predicate)
+		public static bool Contains<T>(this IEnumerable<T> list, Predicate<T> predicate)
 		{
 			foreach (T v in list)
 			{
@@ -129,7 +129,7 @@ namespace TORLAFEN
 			return false;
 		}
 
-		public static IEnumerable<T> Concat<T>(IEnumerable<T> first, IEnumerable<T> second)
+		public static IEnumerable<T> Concat<T>(this IEnumerable<T> first, IEnumerable<T> second)
 		{
 			foreach(T item in first)
 			{
@@ -141,7 +141,7 @@ namespace TORLAFEN
 			}
 		}
 
-		public static IEnumerable<T> Concat<T>(IEnumerable<T> first, T last)
+		public static IEnumerable<T> Concat<T>(this IEnumerable<T> first, T last)
 		{
 			if(first != null)
 			{
@@ -167,7 +167,7 @@ namespace TORLAFEN
 			}
 		}
 
-		public static IEnumerable<T> Concat<T>(IEnumerable<IEnumerable<T>> lists)
+		public static IEnumerable<T> Concat<T>(this IEnumerable<IEnumerable<T>> lists)
 		{
 			foreach(IEnumerable<T> list in lists)
 			{
@@ -205,7 +205,7 @@ namespace TORLAFEN
 		/// Groups by key after a stable-free sort, so the order of items within a group may differ
 		/// from the source order. An empty source yields nothing.
 		/// </summary>
-		public static IEnumerable<Pair<TKey, IEnumerable<T>>> GroupBy<T, TKey>(IEnumerable<T> srclist, Func<T, TKey> getKey)
+		public static IEnumerable<Pair<TKey, IEnumerable<T>>> GroupBy<T, TKey>(this IEnumerable<T> srclist, Func<T, TKey> getKey)
 			where TKey: IComparable<TKey>
 		{
 			List<Pair<TKey, T>> list = ToList(Convert(srclist, delegate(T x) { return new Pair<TKey, T>(getKey(x), x); }));
@@ -270,7 +270,7 @@ namespace TORLAFEN
 		/// items share a key, the last one wins. Keys must be comparable for SortedList.
 		/// </summary>
 		public static IEnumerable<ResultT> Join<LeftT, RightT, KeyT, ResultT>(
-			IEnumerable<LeftT> left,
+			this IEnumerable<LeftT> left,
 			MyFunc<LeftT, KeyT> leftKey,
 			IEnumerable<RightT> right,
 			MyFunc<RightT, KeyT> rightKey,
@@ -300,7 +300,7 @@ namespace TORLAFEN
 			yield break;
 		}
 
-		public static IEnumerable<T> Single<T>(T item)
+		public static IEnumerable<T> Single<T>(this T item)
 		{
 			yield return item;
 		}
@@ -319,7 +319,7 @@ namespace TORLAFEN
 		/// Uses the collection's own Count and CopyTo when possible to avoid growing a buffer;
 		/// otherwise it copies through a List.
 		/// </summary>
-		public static T[] ToArray<T>(IEnumerable<T> source)
+		public static T[] ToArray<T>(this IEnumerable<T> source)
 		{
 			T[] array = null;
 			System.Collections.Generic.ICollection<T> collection = source as System.Collections.Generic.ICollection<T>;
@@ -342,18 +342,18 @@ namespace TORLAFEN
 			return array;
 		}
 
-		public static List<T> ToList<T>(IEnumerable<T> items)
+		public static List<T> ToList<T>(this IEnumerable<T> items)
 		{
 			return new List<T>(items);
 		}
 
 
-		public static List<T> ToList<T>(ICollection<T> items)
+		public static List<T> ToList<T>(this ICollection<T> items)
 		{
 			return new List<T>(items);
 		}
 
-		public static bool Any<T>(IEnumerable<T> items)
+		public static bool Any<T>(this IEnumerable<T> items)
 		{
 			foreach (T item in items )
 			{
@@ -374,7 +374,7 @@ namespace TORLAFEN
 			return true;
 		}
 
-		public static bool Any<T>(IEnumerable<T> items, Predicate<T> predicate)
+		public static bool Any<T>(this IEnumerable<T> items, Predicate<T> predicate)
 		{
 			foreach(T item in items)
 			{
@@ -418,7 +418,7 @@ namespace TORLAFEN
 		/// Throws on duplicate keys because Dictionary.Add is used; a null source gives an empty
 		/// dictionary.
 		/// </summary>
-		public static Dictionary<TKey, TValue> ToDictionary<TKey, TValue>(IEnumerable<TValue> values, Func<TValue, TKey> getKey)
+		public static Dictionary<TKey, TValue> ToDictionary<TKey, TValue>(this IEnumerable<TValue> values, Func<TValue, TKey> getKey)
 		{
 			Dictionary<TKey, TValue> dictionary = new Dictionary<TKey, TValue>();
 			foreach(TValue v in NotNull(values))
@@ -428,7 +428,7 @@ namespace TORLAFEN
 			return dictionary;
 		}
 
-		public static Dictionary<TKey, TValue> ToDictionary<TSource, TKey, TValue>(IEnumerable<TSource> source, Func<TSource, TKey> keySelector, Func<TSource, TValue> elementSelector)
+		public static Dictionary<TKey, TValue> ToDictionary<TSource, TKey, TValue>(this IEnumerable<TSource> source, Func<TSource, TKey> keySelector, Func<TSource, TValue> elementSelector)
 		{
 			Dictionary<TKey, TValue> dictionary = new Dictionary<TKey, TValue>();
 			foreach (TSource v in NotNull(source))
@@ -438,7 +438,7 @@ namespace TORLAFEN
 			return dictionary;
 		}
 
-		public static long Sum<T>(IEnumerable<T> source, Func<T, long> getValue)
+		public static long Sum<T>(this IEnumerable<T> source, Func<T, long> getValue)
 		{
 			long sum = 0;
 			foreach (T v in NotNull(source))
@@ -448,7 +448,7 @@ namespace TORLAFEN
 			return sum;
 		}
 
-		public static decimal Sum<T>(IEnumerable<T> source, Func<T, decimal> getValue)
+		public static decimal Sum<T>(this IEnumerable<T> source, Func<T, decimal> getValue)
 		{
 			decimal sum = 0;
 			foreach (T v in NotNull(source))
@@ -458,7 +458,7 @@ namespace TORLAFEN
 			return sum;
 		}
 
-		public static IEnumerable<T> Filter<T>(IEnumerable<T> source, Predicate<T> predicate)
+		public static IEnumerable<T> Filter<T>(this IEnumerable<T> source, Predicate<T> predicate)
 		{
 			if(source != null)
 			{
@@ -472,7 +472,7 @@ namespace TORLAFEN
 			}
 		}
 
-		public static IEnumerable<TResultItem> SelectMany<TItem, TResultItem>(IEnumerable<TItem> source, MyFunc<TItem, IEnumerable<TResultItem>> convertor)
+		public static IEnumerable<TResultItem> SelectMany<TItem, TResultItem>(this IEnumerable<TItem> source, MyFunc<TItem, IEnumerable<TResultItem>> convertor)
 		{
 			foreach(TItem item in NotNull(source))
 			{
@@ -483,7 +483,7 @@ namespace TORLAFEN
 			}
 		}
 
-		public static IEnumerable<T> Skip<T>(List<T> source, int n)
+		public static IEnumerable<T> Skip<T>(this List<T> source, int n)
 		{
 			if (source != null)
 			{
@@ -494,7 +494,7 @@ namespace TORLAFEN
 			}
 		}
 
-		public static IEnumerable<T> Skip<T>(T[] source, int n)
+		public static IEnumerable<T> Skip<T>(this T[] source, int n)
 		{
 			if (source != null)
 			{
@@ -510,7 +510,7 @@ namespace TORLAFEN
 		/// Walking backwards keeps the indices still to visit valid after RemoveAt; the Reverse
 		/// then restores the forward order.
 		/// </summary>
-		public static List<T> Extract<T>(List<T> source, Predicate<T> predicate)
+		public static List<T> Extract<T>(this List<T> source, Predicate<T> predicate)
 		{
 			if(source != null)
 			{
@@ -558,7 +558,7 @@ namespace TORLAFEN
 			return (string)genericMethod.Invoke(null, new object[] { value, name });
 		}
 
-		public static string DumpFields<T>(T value)
+		public static string DumpFields<T>(this T value)
 		{
 			return DumpFieldsNamed<T>(value, typeof(T).Name);
 		}
@@ -715,7 +715,7 @@ namespace TORLAFEN
 		/// switch between digits and non-digits. For example, "MaxBars10Day" becomes "Max Bars 10
 		/// Day".
 		/// </summary>
-		public static string ExpandCamelCasing(string src)
+		public static string ExpandCamelCasing(this string src)
 		{
 			System.Text.StringBuilder builder = new System.Text.StringBuilder();
 			bool lower = false;
@@ -740,7 +740,7 @@ namespace TORLAFEN
 		/// Takes the first letter of each expanded word, so "MaxBarsBack" becomes "MBB". A single
 		/// word is returned whole.
 		/// </summary>
-		public static string MakeAbbrev(string name)
+		public static string MakeAbbrev(this string name)
 		{
 			string _name = Tools.ExpandCamelCasing(name);
 			string[] words = _name.Split(new char[] { ' ' });
@@ -756,12 +756,12 @@ namespace TORLAFEN
 		}
 
 		static char[] Space = new char[] { ' ' };
-		public static string[] Split(string str)
+		public static string[] Split(this string str)
 		{
 			return str.Split(Space, StringSplitOptions.RemoveEmptyEntries);
 		}
 
-		public static string[] Split(string str, int count)
+		public static string[] Split(this string str, int count)
 		{
 			return str.Split(Space, count, StringSplitOptions.RemoveEmptyEntries);
 		}
@@ -776,7 +776,7 @@ namespace TORLAFEN
 			return string.Compare(str, str2, true) == 0;
 		}
 
-		public static object First(IEnumerable src)
+		public static object First(this IEnumerable src)
 		{
 			foreach (object item in src)
 			{
@@ -785,7 +785,7 @@ namespace TORLAFEN
 			return null;	
 		}
 
-		public static T First<T>(IEnumerable<T> src)
+		public static T First<T>(this IEnumerable<T> src)
 		{
 			foreach(T item in src)
 			{
@@ -794,7 +794,7 @@ namespace TORLAFEN
 			return default(T);
 		}
 
-		public static T First<T>(IEnumerable<T> src, Predicate<T> predicate)
+		public static T First<T>(this IEnumerable<T> src, Predicate<T> predicate)
 		{
 			foreach (T item in src)
 			{
@@ -806,7 +806,7 @@ namespace TORLAFEN
 			return default(T);
 		}
 
-		public static T Last<T>(IEnumerable<T> src)
+		public static T Last<T>(this IEnumerable<T> src)
 		{
 			T item = default(T);
 			foreach(T _item in src)
@@ -816,24 +816,24 @@ namespace TORLAFEN
 			return item;
 		}
 
-		public static bool IsNullOrEmpty<T>(IEnumerable<T> src)
+		public static bool IsNullOrEmpty<T>(this IEnumerable<T> src)
 		{
 			// Also true when the first element is null or default, not only when the sequence is
 			// empty.
 			return null == src || null == Tools.First(src);
 		}
 
-		public static bool IsBuySide(OrderSide Side)
+		public static bool IsBuySide(this OrderSide Side)
 		{
 			return Side == OrderSide.Buy || Side == OrderSide.BuyToCover;
 		}
 
-		public static bool IsShortSide(OrderSide Side)
+		public static bool IsShortSide(this OrderSide Side)
 		{
 			return Side == OrderSide.BuyToCover || Side == OrderSide.SellShort;
 		}
 
-		public static bool IsOpenSide(OrderSide Side)
+		public static bool IsOpenSide(this OrderSide Side)
 		{
 			return Side == OrderSide.Buy || Side == OrderSide.SellShort;
 		}
@@ -934,12 +934,12 @@ namespace TORLAFEN
 			return Math.Abs(a.Ticks - b.Ticks) < 10000;
 		}
 
-		public static bool EqualDouble(double a, double b)
+		public static bool EqualDouble(this double a, double b)
 		{
 			return EqualDouble(a, b, 0.000001);
 		}
 
-		public static bool EqualDouble(double a, double b, double precision)
+		public static bool EqualDouble(this double a, double b, double precision)
 		{
 			return Math.Abs(a - b) < precision;
 		}
@@ -953,7 +953,7 @@ namespace TORLAFEN
 			return value;
 		}
 
-		public static bool Between(int value, int? minValue, int? maxValue)
+		public static bool Between(this int value, int? minValue, int? maxValue)
 		{
 			if(minValue != null && value < minValue.Value)
 			{
@@ -966,7 +966,7 @@ namespace TORLAFEN
 			return true;
 		}
 
-		public static int Sum<ItemT>(IEnumerable<ItemT> items, MyFunc<ItemT, int> value)
+		public static int Sum<ItemT>(this IEnumerable<ItemT> items, MyFunc<ItemT, int> value)
 		{
 			int sum = 0;
 			foreach(ItemT item in items)
@@ -976,7 +976,7 @@ namespace TORLAFEN
 			return sum;
 		}
 
-		public static double Sum<ItemT>(IEnumerable<ItemT> items, MyFunc<ItemT, double> value)
+		public static double Sum<ItemT>(this IEnumerable<ItemT> items, MyFunc<ItemT, double> value)
 		{
 			double sum = 0;
 			foreach (ItemT item in items)
@@ -990,7 +990,7 @@ namespace TORLAFEN
 		/// initialMin also serves as an "unset" marker. While min still compares equal to it, the
 		/// next item replaces it unconditionally. An empty source returns initialMin.
 		/// </summary>
-		public static ItemT Min<ItemT>(IEnumerable<ItemT> items, ItemT initialMin) where ItemT : IComparable
+		public static ItemT Min<ItemT>(this IEnumerable<ItemT> items, ItemT initialMin) where ItemT : IComparable
 		{
 			ItemT min = initialMin;
 			foreach (ItemT item in items)
@@ -1003,7 +1003,7 @@ namespace TORLAFEN
 			return min;
 		}
 
-		public static ItemT Max<ItemT>(IEnumerable<ItemT> items, ItemT initialMax) where ItemT : IComparable
+		public static ItemT Max<ItemT>(this IEnumerable<ItemT> items, ItemT initialMax) where ItemT : IComparable
 		{
 			ItemT max = initialMax;
 			foreach (ItemT item in items)
@@ -1170,7 +1170,7 @@ namespace TORLAFEN
 		/// Sorts the caller's list in place. The groups returned are windows over that list, so the
 		/// list must not be changed while they are in use.
 		/// </summary>
-		public static IEnumerable<Pair<K, IList<T>>> GroupBy<K, T>(List<T> list, Converter<T, K> getKey) where K: IComparable
+		public static IEnumerable<Pair<K, IList<T>>> GroupBy<K, T>(this List<T> list, Converter<T, K> getKey) where K: IComparable
 		{
 			if(list.Count == 0)
 			{
@@ -1197,7 +1197,7 @@ namespace TORLAFEN
 		/// <summary>
 		/// end is exclusive, so the window holds end-begin items.
 		/// </summary>
-		public static IList<T> GetRange<T>(List<T> list, int begin, int end)
+		public static IList<T> GetRange<T>(this List<T> list, int begin, int end)
 		{
 			return new ListSegment<T>(list, begin, end - begin);
 		}
@@ -1206,7 +1206,7 @@ namespace TORLAFEN
 		/// Uses the default comparer and returns one copy of each value in sorted order. Equal
 		/// values are adjacent after sorting, so only the last of each run is yielded.
 		/// </summary>
-		public static IEnumerable<T> Distinct<T>(IEnumerable<T> list)
+		public static IEnumerable<T> Distinct<T>(this IEnumerable<T> list)
 		{
 			List<T> sorted = new List<T>(list);
 			sorted.Sort();
@@ -1293,7 +1293,7 @@ namespace TORLAFEN
 		[ThreadStatic]
 		private static int StackDeep = 0;
 
-		public static IEnumerable<T> Reverse<T>(IEnumerable<T> source)
+		public static IEnumerable<T> Reverse<T>(this IEnumerable<T> source)
 		{
 			IList<T> list = source as IList<T>;
 			if (list != null)

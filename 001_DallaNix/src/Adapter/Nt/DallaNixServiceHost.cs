@@ -1,3 +1,6 @@
+using System.Configuration;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
 using System.Threading;
 using Microsoft.Win32;
 
@@ -7,9 +10,11 @@ namespace DallaNix.Adapter.Nt
     {
         private const string UNIQUE_MUTEX_NAME = "{715958FE-7843-4CCE-B80E-D86F7CE38974}";
 
-        public static string DallaNixServiceAddress => "net.pipe://localhost/DallaNixService";
+        public static string DallaNixServiceAddress => ConfigurationManager.AppSettings["DallaNixServiceAddress"] ?? "net.pipe://localhost/DallaNixService";
 
-        public static string NinjaTraderServiceAddress => "net.pipe://localhost/NinjaTraderService";
+        public static string NinjaTraderServiceAddress => ConfigurationManager.AppSettings["NinjaTraderServiceAddress"] ?? "net.pipe://localhost/NinjaTraderService";
+
+        public static Binding BindingFor(string address) => address.StartsWith("net.tcp:") ? new NetTcpBinding(SecurityMode.None) : (Binding)new NetNamedPipeBinding(NetNamedPipeSecurityMode.None);
 
         public static Mutex IsAnyInstanceRunning()
         {

@@ -37,6 +37,12 @@ namespace LanvoVan.Logging
         }
 
 
+        public override void TraceEvent(TraceEventCache eventCache, string source, TraceEventType eventType, int id, string format, params object[] args)
+        {
+            TTLogger.CustomLog.WriteLog(id, this.GetSeverity(eventType), format, args);
+        }
+
+
         /// <summary>
         /// Critical folds into Error and Verbose maps to Debug. Any other event type, such as Start
         /// or Stop, falls back to Info.

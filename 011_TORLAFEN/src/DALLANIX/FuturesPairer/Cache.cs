@@ -1,16 +1,5 @@
 namespace DALLANIX.FuturesPairer
 {
-    abstract class CacheItem<KeyT>
-    {
-        abstract public KeyT Key();
-    }
-
-    interface Cache<KeyT, ItemT> where ItemT : CacheItem<KeyT>
-    {
-        ItemT Get(KeyT key);
-        void Set(ItemT item);
-    }
-
     /// <summary>
     /// Cache that never holds anything: Get always returns null, so every lookup forces a fresh
     /// load and Set discards the item.
@@ -21,7 +10,7 @@ namespace DALLANIX.FuturesPairer
 
         public ItemT Get(KeyT key)
         {
-            return null;
+            return default(ItemT);
         }
 
         public void Set(ItemT item)

@@ -2,11 +2,6 @@ using System.Threading;
 
 namespace DALLANIX.FuturesPairer
 {
-    interface TaskDispatcher
-    {
-        void Dispatch(_Action processor);
-    }
-
     class SingleThreadTaskDispatcher : TaskDispatcher
     {
         #region TaskDispatcher Members

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using TORLAFEN.API.Bases;
-using TORLAFEN.FXInterop;
 
 namespace TORLAFEN.API{
 	/// <summary>

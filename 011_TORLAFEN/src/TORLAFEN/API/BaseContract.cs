@@ -153,7 +153,7 @@ namespace TORLAFEN.API {
             }
         }
 
-        internal void Add(List<ContractMonth> productCalendar) {
+        internal void Add(List<Data.ContractMonth> productCalendar) {
             this._productCalendar = new ProductCalendar(this, productCalendar);
         }
 

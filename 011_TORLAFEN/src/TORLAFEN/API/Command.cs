@@ -1,6 +1,5 @@
 using System;
 using TORLAFEN.Data;
-using TORLAFEN.Threading;
 
 namespace TORLAFEN.API
 {

@@ -1,7 +1,6 @@
 using System;
 using TORLAFEN.API.Bases;
 using TORLAFEN.Data;
-using TORLAFEN.Threading;
 
 namespace TORLAFEN.API
 {

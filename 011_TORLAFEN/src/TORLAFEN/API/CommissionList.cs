@@ -1,6 +1,5 @@
 using TORLAFEN.API.Bases;
 using TORLAFEN.Data;
-using TORLAFEN.Threading;
 
 namespace TORLAFEN.API
 {

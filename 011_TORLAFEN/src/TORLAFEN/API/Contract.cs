@@ -1299,7 +1299,7 @@ namespace TORLAFEN.API
           MonthYear = (x.Contract.IsFuture || x.Contract.IsOption)
                           ? x.Contract.MonthYear
                           : x.Contract.BaseContract.ContractKind == ContractKind.ForexForward
-                              ? x.Contract.Tenor != Tenor.Null
+                              ? x.Contract.Tenor != Tenor.Unknown
                                     ? x.Contract.Tenor.ToString().Replace("_", "")
                                     : x.Contract.ExpirationDate.ToString("yyyy/MM/dd")
                               : null,

@@ -2006,7 +2006,7 @@ namespace TORLAFEN.API
 			// A short-sale order is stored with the short side, either SellShort or BuyCover, in
 			// place of Buy or Sell.
 			if( orderdata.Short )
-				order.Side = ( orderdata.Side == OrderSide.Buy ) ? OrderSide.SellShort : OrderSide.BuyCover;
+				order.Side = ( orderdata.Side == OrderSide.Buy ) ? OrderSide.SellShort : OrderSide.BuyToCover;
 			else
 				order.Side = orderdata.Side;
 			order.Timestamp = orderdata.Timestamp;
@@ -2279,7 +2279,7 @@ namespace TORLAFEN.API
 			}
 		}
 
-		private void UpdatePortfolioMargin( PortfolioMargin margin, bool raiseevent )
+		private void UpdatePortfolioMargin( Data.PortfolioMargin margin, bool raiseevent )
 		{
 			Account account = Accounts[ margin.AccountID ];
 			if (account == null)

@@ -288,7 +288,7 @@ namespace TORLAFEN.API
         internal TORLAFEN.Data.Compound Serialize()
         {
             var protoLegs = new System.Collections.Generic.List<TORLAFEN.Data.CompoundLeg>(Legs.Count);
-            var numerator = Legs.GetEnumerator();
+            var numerator = ((System.Collections.Generic.IEnumerable<CustomCompoundLeg>)Legs).GetEnumerator();
             while (numerator.MoveNext())
                 protoLegs.Add(numerator.Current.Serialize());
             // Leg numbers follow list order starting at 0, and the server uses them to tell legs

@@ -33,7 +33,7 @@ namespace TORLAFEN.API
             // No subscription flags means full entitlement, so DOM is granted.
             get
             {
-                return _data.SubscriptionType == DataFeedEntitlementSubscriptionType.None
+                return _data.SubscriptionType == DataFeedEntitlementSubscriptionType.All
                        || (_data.SubscriptionType & DataFeedEntitlementSubscriptionType.DOM) == DataFeedEntitlementSubscriptionType.DOM;
             }
         }
@@ -43,7 +43,7 @@ namespace TORLAFEN.API
             // DOM implies top of book, as does having no flags at all.
             get
             {
-                return _data.SubscriptionType == DataFeedEntitlementSubscriptionType.None
+                return _data.SubscriptionType == DataFeedEntitlementSubscriptionType.All
                        || (_data.SubscriptionType & DataFeedEntitlementSubscriptionType.DOM) == DataFeedEntitlementSubscriptionType.DOM
                        || (_data.SubscriptionType & DataFeedEntitlementSubscriptionType.TopOfBook) == DataFeedEntitlementSubscriptionType.TopOfBook;
             }

@@ -1,6 +1,5 @@
 using System;
 using TORLAFEN.Protocol;
-using TORLAFEN.Protocol.Utils;
 
 namespace TORLAFEN.API
 {

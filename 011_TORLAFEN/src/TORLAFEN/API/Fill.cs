@@ -1,5 +1,4 @@
 using System;
-using TORLAFEN.API.Managers;
 using TORLAFEN.Data;
 
 namespace TORLAFEN.API

@@ -6,7 +6,6 @@ using TORLAFEN.API.Strategies;
 using TORLAFEN.API.OSM;
 using TORLAFEN.API.Bases;
 using TORLAFEN.Data;
-using TORLAFEN.Data.Reports;
 
 namespace TORLAFEN.API
 {
@@ -44,7 +43,7 @@ namespace TORLAFEN.API
       DealQuote _dealQuote;
       AllocationBlock _allocationBlock;
       bool _readOnly;
-      ServerStrategy _serverStrategy;
+      Strategies.ServerStrategy _serverStrategy;
 
       public Account Account
       {
@@ -170,7 +169,7 @@ namespace TORLAFEN.API
       }
 
       [EditorBrowsable(EditorBrowsableState.Never)]
-      public ServerStrategy ServerStrategy
+      public Strategies.ServerStrategy ServerStrategy
       {
          get { return _serverStrategy; }
          internal set { _serverStrategy = value; }

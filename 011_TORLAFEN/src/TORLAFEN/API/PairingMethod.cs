@@ -223,7 +223,7 @@ namespace TORLAFEN.API
                             var target = f.Transaction.UnpairedQtySigned;
                             var newdiff = (int)(target - diff);
                             f.AdjustQty((int)target);
-                            op.AdjustQty(f.Transaction.IsBuy, newdiff, f.Transaction.Price, f.SourceFill);
+                            op.AdjustQty(f.Transaction.IsBuy, newdiff, (double)f.Transaction.Price, f.SourceFill);
                             shuffled = true;
                         }
                     }

@@ -1,7 +1,5 @@
 using System;
 using TORLAFEN.API.Bases;
-using TORLAFEN.Protocol.Data;
-using TORLAFEN.Protocol.Utils;
 
 namespace TORLAFEN.API
 {

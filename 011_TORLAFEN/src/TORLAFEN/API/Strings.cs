@@ -219,7 +219,7 @@ namespace TORLAFEN.API {
         /// </summary>
         public static bool QuantityFormattingRequired(Contract contract)
         {
-            return contract == null ? false : (contract.CompoundType != TORLAFEN.Data.ContractCompoundType.Single && contract.Legs != null
+            return contract == null ? false : (contract.CompoundType != TORLAFEN.Data.CompoundType.Unknown && contract.Legs != null
                                                && contract.Legs.Count > 0 && contract.Legs[0].Contract.BaseContract.ContractKind == TORLAFEN.Data.ContractKind.ForexForward)
                                               || contract.BaseContract.ContractKind == TORLAFEN.Data.ContractKind.ForexForward;
         }

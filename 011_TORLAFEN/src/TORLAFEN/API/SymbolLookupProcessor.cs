@@ -5,7 +5,6 @@ namespace TORLAFEN.API
   using System.Linq;
 
   using TORLAFEN.Data;
-  using TORLAFEN.API.Collections;
 
   internal class SymbolLookupProcessor
   {
@@ -42,11 +41,11 @@ namespace TORLAFEN.API
       && (criteria.CompoundType == (CompoundType)(-1) || ((int)criteria.CompoundType) == 0 || contract.CompoundType == criteria.CompoundType)
       && (criteria.ParentContract == null || contract.ParentContract == criteria.ParentContract)
       && (criteria.BaseContract == null || contract.BaseContract == criteria.BaseContract)
-      && (criteria.OptionType == SymbolLookupCriteriaOptionType.Undefined ||
+      && (criteria.OptionType == SymbolLookupCriteriaOptionType.All ||
       ((contractKind == ContractKind.EquityOption || contractKind == ContractKind.Option) && contract.Put == (criteria.OptionType == SymbolLookupCriteriaOptionType.Put)))
       && (!(contractKind == ContractKind.Option) || (criteria.Data.StrikeRange == null || criteria.Data.StrikeRange.In(contract.Strike)))
       && !(criteria.OptionsRequired && !contract.HasOptions)
-      && ((criteria.LockingType == SymbolLookupCriteriaLockingType.Undefined || IsLocked(contract) == (criteria.LockingType == SymbolLookupCriteriaLockingType.LockedOnly))));
+      && ((criteria.LockingType == SymbolLookupCriteriaLockingType.All || IsLocked(contract) == (criteria.LockingType == SymbolLookupCriteriaLockingType.LockedOnly))));
     }
 
     public static bool ContractFilter (SymbolLookupCriteria criteria, Contract contract)

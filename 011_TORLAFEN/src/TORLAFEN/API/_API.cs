@@ -38,7 +38,7 @@ namespace TORLAFEN.API {
 		/// </summary>
 		internal PositionFill(int pQuantity, Fill pSource, DALLANIX.FuturesPairer.Transaction transaction) {
 			Quantity = pQuantity;
-			Price = transaction.Price;
+			Price = (double)transaction.Price;
 			SourceFill = pSource;
 			Transaction = transaction;
 			if (SourceFill != null) {
@@ -355,7 +355,7 @@ namespace TORLAFEN.API {
 			return new TORLAFEN.Data.PostAllocationBlock {
 				AllocationRule = IsAPS 
 					? TORLAFEN.Data.AllocationRule.PostAllocationAPS 
-					: TORLAFEN.Data.AllocationRule.PostAllocationPercent,
+					: TORLAFEN.Data.AllocationRule.PostAllocation,
 				AllocationMap = new List<TORLAFEN.Data.PostAllocationPair>(Items.Convert(item => new TORLAFEN.Data.PostAllocationPair {
 					AccountID = item.Account != null ? item.Account.ID : 0,
 					ExternalAccount = item.ExternalAccount != null ? new TORLAFEN.Data.ExternalAccount {

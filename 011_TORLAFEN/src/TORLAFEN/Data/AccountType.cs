@@ -45,6 +45,8 @@ namespace TORLAFEN.Data
 		/// Universal. For PrecRisk only
 		/// </summary>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		Universal
+		Universal,
+		Public,
+		Unknown = -1
 	}
 }

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using ProtoSharp.Core;
 using System.Xml.XPath;
-using SocketMessaging;
 
 namespace TORLAFEN.Data
 {

@@ -11,6 +11,7 @@ namespace TORLAFEN.Data
 		/// Unknown
 		/// </summary>
 		Unknown= 0,
+		DntCr = -1,
 
 		/// <summary>
 		/// Generic compound

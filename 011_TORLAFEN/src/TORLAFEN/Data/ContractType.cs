@@ -23,6 +23,7 @@ namespace TORLAFEN.Data
 		/// <summary>
 		/// Side-by-side futures contract.
 		/// </summary>
-		SideBySide
+		SideBySide,
+		DontCare = -1
 	}
 }

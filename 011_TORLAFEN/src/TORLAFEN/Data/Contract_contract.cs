@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Text;
 using ProtoSharp.Core;
-using SocketMessaging;
 
 namespace TORLAFEN.Data
 {

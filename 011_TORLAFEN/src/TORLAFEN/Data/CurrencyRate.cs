@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Microsoft.Win32;
-using TORLAFEN.Collections;
 using TORLAFEN.Protocol;
 using ProtoSharp.Core;
 

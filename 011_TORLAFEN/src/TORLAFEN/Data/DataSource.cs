@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Security.Cryptography;
 using Microsoft.Win32;
-using TORLAFEN.Collections;
 using TORLAFEN.Protocol;
 using ProtoSharp.Core;
 

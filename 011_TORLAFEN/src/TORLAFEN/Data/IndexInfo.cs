@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using ProtoSharp.Core;
-using SocketMessaging;
 
 namespace TORLAFEN.Data
 {

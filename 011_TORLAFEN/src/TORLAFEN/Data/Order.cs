@@ -77,7 +77,8 @@ namespace TORLAFEN.Data
         /// Suspended state (still active but need to be reactivated)
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Never)]
-        Suspended
+        Suspended,
+        Undefined = -1
 	}
 
 	/// <summary>
@@ -137,6 +138,7 @@ namespace TORLAFEN.Data
         /// Iceberg order.
         /// </summary>
         Iceberg = 12,
+        UnDefined = -1,
 	}
 
 	/// <summary>

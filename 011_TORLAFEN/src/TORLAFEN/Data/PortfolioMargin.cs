@@ -1,5 +1,4 @@
 using System;
-using TORLAFEN.Collections;
 using System.ComponentModel;
 using TORLAFEN.Protocol;
 using ProtoSharp.Core;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using TORLAFEN.Data.Routing;
 
 using ProtoSharp.Core;
 

@@ -126,6 +126,7 @@ namespace TORLAFEN.Data
         /// All unless All is widened.
         /// </summary>
         CumLastVol = 0x400000,
+        None = 0,
 
 		/// <summary>
 		/// Can used in IDataFeed.Prefs to subscribe on any available price fields

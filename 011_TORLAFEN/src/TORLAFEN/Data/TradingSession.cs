@@ -12,6 +12,7 @@ namespace TORLAFEN.Data
         Unspecified = 0,
         Main = 1,
         PreMarket = 2,
-        AfterHours = 4
+        AfterHours = 4,
+        Default = Unspecified
     }
 }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using TORLAFEN.Data;
 using ProtoSharp.Core;
-using SocketMessaging;
 
 namespace TORLAFEN.Protocol
 {

@@ -11,5 +11,6 @@ namespace TORLAFEN.Protocol
         /// </summary>
         Submit = 2,
         Approve = 3,
+        Reject = 4,
     }
 }

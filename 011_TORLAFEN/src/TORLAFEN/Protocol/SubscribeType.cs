@@ -14,5 +14,7 @@ namespace TORLAFEN.Protocol
         Reset,
         Load,
         GetInfo,
+        Restore,
+        Interval,
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
-using TORLAFEN.API.Feed;
 
 
 namespace TORLAFEN.API.Bases {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DALLANIX.FuturesPairer;
-using DALLANIX.Math;
 
 namespace TORLAFEN.API.FuturesPairer
 {

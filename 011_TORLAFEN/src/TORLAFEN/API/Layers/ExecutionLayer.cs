@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using TORLAFEN.Data;
-using TORLAFEN.Platform;
 using TORLAFEN.Protocol;
 
 namespace TORLAFEN.API.Layers
@@ -182,12 +181,12 @@ namespace TORLAFEN.API.Layers
 			return maxID;
 		}
 
-		protected int FindMaxBaseContractID(IEnumerable<BaseContract> arrayList)
+		protected int FindMaxBaseContractID(IEnumerable<Data.BaseContract> arrayList)
 		{
 			return FindMaxID(arrayList);
 		}
 
-		protected int FindMaxContractID(IEnumerable<Contract> arrayList)
+		protected int FindMaxContractID(IEnumerable<Data.Contract> arrayList)
 		{
 			return FindMaxID(arrayList);
 		}

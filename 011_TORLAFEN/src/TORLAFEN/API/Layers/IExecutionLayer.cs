@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using TORLAFEN.Protocol;
-using TORLAFEN.Transport.WinSock;
 
 namespace TORLAFEN.API.Layers
 {

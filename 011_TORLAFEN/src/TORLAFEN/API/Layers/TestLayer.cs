@@ -37,23 +37,23 @@ namespace TORLAFEN.API.Layers
 
 				TORLAFEN.Protocol.APIData data = response.InitializationResponse;
 
-				TORLAFEN.Data.Exchange exchange = new Exchange();
+				TORLAFEN.Data.Exchange exchange = new TORLAFEN.Data.Exchange();
 				// Multiplying the highest existing ID by 10 gives an ID that no existing entry
 				// uses, e.g. a max of 7 gives 70.
 				exchange.ID = FindMaxID(data.Exchanges)*10;
 				exchange.Name = "FOREX";
 				data.Exchanges.Add(exchange);
 
-				TORLAFEN.Data.ContractGroup group = new ContractGroup();
+				TORLAFEN.Data.ContractGroup group = new TORLAFEN.Data.ContractGroup();
 				group.ID = FindMaxID(data.ContractGroups)*10;
 				group.Name = "Forex";
 				data.ContractGroups.Add(group);
 
-				TORLAFEN.Data.BaseContract bc = new BaseContract();
+				TORLAFEN.Data.BaseContract bc = new TORLAFEN.Data.BaseContract();
 				bc.ContractSize = 100000.0;
 				
 				// locating currency
-				foreach(Currency c in data.Currencies)
+				foreach(TORLAFEN.Data.Currency c in data.Currencies)
 					if (c.Name == "USD")
 					{
 						bc.CurrencyID = c.ID;
@@ -70,7 +70,7 @@ namespace TORLAFEN.API.Layers
 				bc.Kind = 5;
 				data.BaseContracts.Add(bc);
 
-				TORLAFEN.Data.Contract contract = new Contract();
+				TORLAFEN.Data.Contract contract = new TORLAFEN.Data.Contract();
 				contract.BaseContractID = bc.ID;
 				contract.ExpirationDate = new DateTime(DateTime.Today.Year, 12, 31);
 				contract.ExpirationMonth = 812;

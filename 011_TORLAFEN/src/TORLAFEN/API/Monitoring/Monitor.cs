@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using TORLAFEN.API.Trading;
 using System.Threading;
-using TORLAFEN.API.Risk;
 using System.IO;
 using System.ComponentModel;
 

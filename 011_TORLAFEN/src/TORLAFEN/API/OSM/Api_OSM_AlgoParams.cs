@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using TORLAFEN.API.OSM.Info;
 using TORLAFEN.Data;
-using TORLAFEN.Remoting;
 
 namespace TORLAFEN.API.OSM
 {

@@ -63,12 +63,12 @@ namespace TORLAFEN.API.Remoting
         {
         	// These three event types share the ReDelegateEmpty class, so they are matched before
         	// the name-based lookup.
-        	if (delegat is TORLAFEN.API.Remoting.OnLoginCompleteEvent)
-            	return Wrap<TORLAFEN.API.Remoting.OnLoginCompleteEvent, ReDelegateEmpty>(delegat);
-        	if (delegat is TORLAFEN.API.Remoting.OnBeginEndEventsEvent)
-            	return Wrap<TORLAFEN.API.Remoting.OnBeginEndEventsEvent, ReDelegateEmpty>(delegat);
-        	if (delegat is TORLAFEN.API.Remoting.OnConfigChangedEvent)
-            	return Wrap<TORLAFEN.API.Remoting.OnConfigChangedEvent, ReDelegateEmpty>(delegat);
+        	if (delegat is TORLAFEN.API.OnLoginCompleteEvent)
+            	return Wrap<TORLAFEN.API.OnLoginCompleteEvent, ReDelegateEmpty>(delegat);
+        	if (delegat is TORLAFEN.API.OnBeginEndEventsEvent)
+            	return Wrap<TORLAFEN.API.OnBeginEndEventsEvent, ReDelegateEmpty>(delegat);
+        	if (delegat is TORLAFEN.API.OnConfigChangedEvent)
+            	return Wrap<TORLAFEN.API.OnConfigChangedEvent, ReDelegateEmpty>(delegat);
 
             Type reDelegate = FindReDelegate(delegat.GetType());
             // Returns null when no ReDelegate subclass exists for the handler type.

@@ -358,7 +358,7 @@ namespace TORLAFEN.API.Remoting
                             {
                                 #region Replace delegate to avoid Sytem.Exception - can not find '.'                           
                                 var del = mcm.InArgs[0] as Delegate;
-                                Type reType = ReDelegate.Wrap(del);
+                                object reType = ReDelegate.Wrap(del);
                                 if (reType != null)
                                     msg = new EventSubscriberMessageWrapper(mcm, reType);
                                 #endregion                                                              

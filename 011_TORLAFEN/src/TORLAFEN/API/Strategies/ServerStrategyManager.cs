@@ -7,7 +7,7 @@ namespace TORLAFEN.API.Strategies
     using TORLAFEN.API.Strategies.Info;
     using TORLAFEN.Data;
     using TORLAFEN.Protocol;
-    using TORLAFEN.Protocol.ServerStrategyMessage;
+    using static TORLAFEN.Protocol.ServerStrategyMessage;
     using Converter = System.Converter<int, System.Collections.Generic.List<TORLAFEN.Data.ServerStrategyLink>>;
 
     #region ServerStrategyManager class
@@ -55,7 +55,7 @@ namespace TORLAFEN.API.Strategies
 
             // With no root order, the strategy still needs an id from the local order sequence so
             // the later confirmation can be matched to it through UpdateID.
-            Order rootServerOrder = null;
+            API.Order rootServerOrder = null;
             int   localOrderID;
 
             if (rootOrder != null) {

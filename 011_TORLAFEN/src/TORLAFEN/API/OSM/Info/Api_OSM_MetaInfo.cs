@@ -4,7 +4,6 @@ using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
 using TORLAFEN.API.OSM.Info;
-using TORLAFEN.Remoting;
 using TORLAFEN.Data;
 
 namespace TORLAFEN.API.OSM.Info

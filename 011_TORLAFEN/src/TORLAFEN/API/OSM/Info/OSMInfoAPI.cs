@@ -17,7 +17,7 @@ namespace TORLAFEN.API.OSM.Info
         IEnumerable<OrderFlags> OrderFlags { get; }
         System.Xml.XmlElement[] OtherDetails { get; }
 
-        void ValidateRootOrder(Order rootOrder);  // check throws - necessary calls before sending order
+        void ValidateRootOrder(API.Order rootOrder);  // check throws - necessary calls before sending order
         void ValidateRootDraft(OrderDraft draft); // check throws - necessary calls before sending order
     }
 
@@ -26,7 +26,7 @@ namespace TORLAFEN.API.OSM.Info
         IAlgo this[string algoName] { get; }
         IEnumerable<IAlgo> Items { get; }
 
-        void ValidateRootOrder(Order rootOrder);  // check throws - necessaty calls before sending order
+        void ValidateRootOrder(API.Order rootOrder);  // check throws - necessaty calls before sending order
         void ValidateRootDraft(OrderDraft draft); // check throws - necessary calls before sending order
     }
 

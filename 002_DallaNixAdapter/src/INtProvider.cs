@@ -1,0 +1,6 @@
+namespace DallaNix.Adapter.Nt
+{
+    public interface INtProvider : IProviderBase
+    {
+    }
+}

@@ -1,0 +1,137 @@
+// Declarations of the native structures and namespaces the managed layer names; the native core is not in this project.
+// Generated from the names the code uses: opaque unless a member is used.
+using System;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+namespace norreza
+{
+	[NativeCppClass]
+	internal unsafe partial struct AEnum_BuySellCodes_Wrapper
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct AEnum_CallPutCodes_Wrapper
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct AEnum_FillTransCodes
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct AEnum_OrderSourceCodes
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct AEnum_OrderStatusCodes
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct AEnum_OrderStatusModifiers
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct AEnum_OrderTypeCodes
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct AEnum_PartFillCodes
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct AEnum_PriceDisplayFormat_Wrapper
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct AEnum_PriceDisplayTypes_Wrapper
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct AEnum_ProdGroups
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct AEnum_SeriesCombCodes_Wrapper
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct BlindCarrier
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct BuySellCodesEnum
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct CallPutCodesEnum
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct Date
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct FullLeg
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct FullLegList
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct LegList
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct NCallPutCodesData
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct NPriceDisplayTypesData
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct NSeriesCombCodesData
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct NetPosition
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct NetPositionReply
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct Order
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct PriceDisplayTypesEnum
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct ProdID
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct RfqContext
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct SeriesCombCodesEnum
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct SeriesID
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct TTOverUpdate
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct detail
+	{
+	}
+}

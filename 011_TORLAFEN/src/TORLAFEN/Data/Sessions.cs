@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoSharp.Core;
+
+namespace TORLAFEN.Data
+{
+	/// <summary>
+	/// A client session as recorded with the order data.
+	/// </summary>
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	public class Session : IDEntity
+	{
+		[Tag(2)]
+		public int UserID;
+
+		[Tag(3)]
+		public string UUID;
+
+		[Tag(4)]
+		public DateTime StartTime;
+	}
+
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	public class SessionEnd
+	{
+		[Tag(1)]
+		public int SessionID;
+
+		[Tag(2)]
+		public DateTime EndTime;
+	}
+
+	/// <summary>
+	/// The session a command was sent in.
+	/// </summary>
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	public class CommandSessionRec
+	{
+		[Tag(1)]
+		public int CommandID;
+
+		[Tag(2)]
+		public int SessionID;
+	}
+
+	/// <summary>
+	/// Identifies the client a request came from, so the answer can be matched to it.
+	/// </summary>
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	public class ClientKey
+	{
+		[Tag(1)]
+		public string UUID;
+
+		[Tag(2)]
+		public int LocalID;
+	}
+
+	/// <summary>
+	/// Registers a remoting client session under its UUID.
+	/// </summary>
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	public class RemotingSession
+	{
+		[Tag(1)]
+		public string UUID;
+
+		[Tag(2)]
+		public DateTime StartTime;
+	}
+
+	/// <summary>
+	/// One application logged in under the user.
+	/// </summary>
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	public class LoggedUserSession
+	{
+		[Tag(1)]
+		public string SessionCode;
+
+		[Tag(2)]
+		public string ApplicationName;
+
+		[Tag(3)]
+		public string Host;
+
+		[Tag(4)]
+		public DateTime LoginTime;
+	}
+
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	public class LoggedUserSessionCommand
+	{
+		[Tag(1)]
+		public LoggedUserSessionCommandType CommandType;
+
+		[Tag(2)]
+		public LoggedUserSession LoggedUserSession;
+	}
+}
