@@ -267,10 +267,11 @@ namespace CQG
             lock (order)
             {
                 isNew = order.State == null;
+                if (isNew)
+                    order.State = Market.GetOrder(state.Id);
                 // the fills that changed the status were reported with their own events
                 fillsOnly = order.FillPending && (state.Status == SimMarket.OrderStatus.PartFilled || state.Status == SimMarket.OrderStatus.Filled);
                 order.FillPending = false;
-                order.State = state;
             }
             lock (_live)
             {
@@ -288,10 +289,7 @@ namespace CQG
             if (order == null)
                 return;
             lock (order)
-            {
-                order.State = fill.Order;
                 order.FillPending = true;
-            }
             var snapshot = order.Snapshot(fill.Order);
             Raise(() => OrderChanged?.Invoke(eChangeType.ctChangeOrderStatus, snapshot, null, new CQGFill(fill), null));
         }
@@ -313,7 +311,7 @@ namespace CQG
         private readonly int _quantity;
         private readonly double _limitPrice, _stopPrice;
         internal readonly CQGAccount Account;
-        // the market's last word on the order (null until placed), and whether fills came after it
+        // the market's live order (null until placed; a copy in the order of an event), and whether fills came after its last event
         internal SimMarket.Order State;
         internal bool FillPending;
 

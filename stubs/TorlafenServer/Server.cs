@@ -26,6 +26,7 @@ namespace TorlafenServer
 		private sealed class Conn
 		{
 			public ProtoClient<ClientRequest, ClientResponse> Client;
+			public Socket Socket;
 			public readonly HashSet<int> Quotes = new HashSet<int>(), Doms = new HashSet<int>();
 			public readonly Dictionary<int, int> Ticks = new Dictionary<int, int>();	// subscription -> contract
 		}
@@ -55,6 +56,7 @@ namespace TorlafenServer
 		private readonly List<D.Contract> _contracts = new List<D.Contract>();
 		private TcpListener _mainListener, _priceListener;
 		private Timer _stepTimer, _keepAliveTimer;
+		private SimMarket.Fill _fill;
 		private int _nextId = 1;
 
 		public Server(Market aMarket, int aPort)
@@ -75,8 +77,19 @@ namespace TorlafenServer
 			aMarket.BookChanged += b => _events.Add(() => onBook(b));
 			aMarket.Traded += t => _events.Add(() => onTrade(t));
 			aMarket.OrderChanged += o => _events.Add(() => onOrder(o));
-			aMarket.Filled += f => _events.Add(() => onFill(f));
-			aMarket.PositionChanged += p => _events.Add(() => sendBalance(p.Account, p.Instrument.Currency));
+			// A fill comes with the position it makes; the position goes out first, so no report shows the
+			// fill without it.
+			aMarket.Filled += f => _fill = f;
+			aMarket.PositionChanged += p =>
+			{
+				var fill = _fill;
+				_fill = null;
+				_events.Add(() =>
+				{
+					send(_main, new ClientResponse {Account = new AccountRequest {Position = position(p), Balance = balance(p.Account, p.Instrument.Currency)}});
+					if (fill != null) onFill(fill);
+				});
+			};
 		}
 
 		/// <summary>A futures symbol such as ESZ6 becomes base ES, December 2026; any other symbol stands alone.</summary>
@@ -87,7 +100,7 @@ namespace TorlafenServer
 			int decimals = 0;
 			while (decimals < 8 && Math.Abs(Math.Round(i.TickSize * Math.Pow(10, decimals)) - i.TickSize * Math.Pow(10, decimals)) > 1e-9) decimals++;
 			var b = new D.BaseContract {ID = id, Name = i.Description, Symbol = future ? m.Groups[1].Value : i.Symbol, ProviderName = i.Symbol, Description = i.Description,
-				PriceFormat = decimals, PriceMultiplier = 1, GroupID = 1, Active = true, Type = D.ContractType.Electronic, TickSize = i.TickSize,
+				PriceFormat = decimals, PriceMultiplier = 0, GroupID = 1, Active = true, Type = D.ContractType.Electronic, TickSize = i.TickSize,
 				ExchangeID = exchangeId, ExchangeName = i.Exchange, CurrencyID = currencyId, CurrencyName = i.Currency, ContractSize = i.PointValue};
 			b.ContractKind = future ? D.ContractKind.Future : D.ContractKind.Equity;
 			var c = new D.Contract {ID = id, Symbol = i.Symbol, BaseSymbol = b.Symbol, BaseContractID = id, CurrencyID = currencyId, CurrencyName = i.Currency,
@@ -120,7 +133,10 @@ namespace TorlafenServer
 			_priceListener.Stop();
 			lock (_lock)
 				foreach (var conn in _main.Concat(_price).ToList())
+				{
+					conn.Socket.Close();
 					conn.Client.Stop();
+				}
 		}
 
 		public void Dispose()
@@ -149,7 +165,7 @@ namespace TorlafenServer
 
 		private void accept(Socket aSocket, List<Conn> aList)
 		{
-			var conn = new Conn {Client = new ProtoClient<ClientRequest, ClientResponse>(aSocket)};
+			var conn = new Conn {Client = new ProtoClient<ClientRequest, ClientResponse>(aSocket), Socket = aSocket};
 			conn.Client.OnDisconnected += (c, e) => { lock (_lock) aList.Remove(conn); };
 			conn.Client.OnNewMessage += (c, request) => run(null, () => process(conn, request));
 			lock (_lock)
@@ -205,8 +221,14 @@ namespace TorlafenServer
 				LoginStatus = D.FailReason.OK, Exchanges = _static.Exchanges, Currencies = _static.Currencies, CurrencyRates = _static.CurrencyRates,
 				ContractGroups = _static.ContractGroups, BaseContracts = _bases, Contracts = _contracts, Accounts = _static.Accounts,
 				CashHistory = _market.Accounts.SelectMany(a => _static.Currencies.Select(c => balance(a, c.Name))).ToList(),
+				Positions = _market.Positions(null).Select(position).ToList(),
 				Orders = recs.Select(r => r.Order).ToList(), Versions = recs.SelectMany(r => r.Versions).ToList(), Commands = recs.SelectMany(r => r.Commands).ToList(),
-				States = recs.SelectMany(r => r.States).ToList(), Fills = recs.SelectMany(r => r.Fills).ToList()
+				States = recs.SelectMany(r => r.States).ToList(), Fills = recs.SelectMany(r => r.Fills).ToList(),
+				// No server strategies: the client walks these three lists without a null check, and an
+				// empty list does not reach it, so each holds one entry the client skips.
+				ServerStrategyParamsList = new List<D.ServerStrategyParams> {new D.ServerStrategyParams()},
+				ServerStrategies = new List<D.ServerStrategy> {new D.ServerStrategy {ID = -1}},
+				ServerStrategyLinks = new List<D.ServerStrategyLink> {new D.ServerStrategyLink {Invisible = true}}
 			};
 		}
 
@@ -218,9 +240,12 @@ namespace TorlafenServer
 				Amount = cash, Cash = cash, Date = DateTime.UtcNow};
 		}
 
-		private void sendBalance(string anAccount, string aCurrency)
+		private D.Position position(SimMarket.Position aPosition)
 		{
-			send(_main, new ClientResponse {Account = new AccountRequest {Balance = balance(anAccount, aCurrency)}});
+			return new D.Position {AccountID = _market.Accounts.IndexOf(aPosition.Account) + 1, ContractID = contractId(aPosition.Instrument),
+				LongPosition = Math.Max(aPosition.Net, 0), ShortPosition = Math.Max(-aPosition.Net, 0),
+				AvgPriceLong = aPosition.Net > 0 ? aPosition.AvgPrice : 0, AvgPriceShort = aPosition.Net < 0 ? aPosition.AvgPrice : 0,
+				Date = DateTime.UtcNow.Date, Timestamp = DateTime.UtcNow};
 		}
 
 		private void process(Conn aConn, ClientRequest aRequest)

@@ -3,6 +3,7 @@
 // logged-on order APIs as order events, with the account contract's position.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using SimMarket;
 using TAWireTypesCPPWrapper;
@@ -23,7 +24,7 @@ namespace Transact
         }
 
         internal static readonly object Sync = new object();
-        internal static readonly Market Market = Market.Open();
+        internal static readonly Market Market = Open();
         private static readonly List<WireContractWrapper> Contracts = Market.Instruments.Select((i, n) => new WireContractWrapper(n + 1, i)).ToList();
         private static readonly List<WireAccountWrapper> Accounts = Market.Accounts.Select((a, n) => new WireAccountWrapper { accountID = n + 1, Name = a }).ToList();
         private static readonly string[] Durations = { "DAY", "GTC", "IOC" };
@@ -39,6 +40,17 @@ namespace Transact
             // Fills and stop triggers from the feed; changes made by a call here are reported when the call ends.
             Market.OrderChanged += _ => { lock (Sync) if (!_inCall) Report(); };
             Market.Filled += _ => { lock (Sync) if (!_inCall) Report(); };
+        }
+
+        /// <summary>
+        /// SIMMARKET_FILE or the default feed file; that file is looked for beside SimMarket's original location,
+        /// as a test runner may load a shadow copy (Market.Open looks beside the copy).
+        /// </summary>
+        private static Market Open()
+        {
+            string path = Environment.GetEnvironmentVariable("SIMMARKET_FILE");
+            return Market.Load(string.IsNullOrEmpty(path)
+                ? Path.Combine(Path.GetDirectoryName(new Uri(typeof(Market).Assembly.CodeBase).LocalPath), "simmarket.txt") : path);
         }
 
         internal static List<WireAccountWrapper> GetAccountList(string userName, out enumErrors error)

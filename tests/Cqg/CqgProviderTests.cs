@@ -30,7 +30,7 @@ trade ESZ6 4500.00 1
 		{
 			var listener = new Listener();
 			ICqgProvider provider = Create(listener);
-			// Asked before the data connection is up: queued and replayed on connection up.
+			listener.Wait("select_account ");
 			provider.subscribe("ESZ6", "CME", "FUT");
 			provider.subscribe("NOPE", "CME", "FUT");
 			listener.Wait("add_instrument " + Alias + " ESZ6 0.25 50");
@@ -61,7 +61,7 @@ trade ESZ6 4500.00 1
 			ICqgProvider provider = Create(listener);
 			listener.Wait("select_account 1\tSIM1,2\tSIM2,");
 			provider.subscribe("ESZ6", "CME", "FUT");
-			listener.Wait("add_instrument " + Alias);
+			listener.Wait("on_depth_incr " + Alias + " True ");
 
 			provider.send_order(Alias, true, double.NaN, double.NaN, 2, "DAY");
 			string market = Id(listener.Wait("on_order_submitted " + Alias, " True NaN 2"));

@@ -144,6 +144,10 @@ book ESZ6 4500.25x8 4500.00x18 | 4500.50x9 4500.75x20
 
 		private static INtProvider Create(Listener listener)
 		{
+			// The named mutex lives while any handle to it is open (the proxy leaves its handles to the
+			// collector); collected, the new provider holds it anew.
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
 			return (INtProvider)Activator.CreateInstance(typeof(INtProvider).Assembly.GetType("DallaNix.Adapter.Nt.NtProvider"),
 				BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { listener, null }, null);
 		}

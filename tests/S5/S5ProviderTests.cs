@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Configuration;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -33,7 +34,8 @@ namespace DallaNix.Tests.S5
 
 		private static Server Start()
 		{
-			var server = new Server(Market.Open(), Port);
+			// The default feed beside the test assembly (Market.Open looks beside the shadow copy).
+			var server = new Server(Market.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "simmarket.txt")), Port);
 			server.Start(100);
 			return server;
 		}

@@ -65,7 +65,7 @@ namespace DallaNix.Tests.Ta
 				listener.Wait("on_status ESZ6 1 0 0 1 ");
 
 				provider.send_order(Alias, true, 4400, double.NaN, 2, "GTC");
-				string limit = Id(listener.Wait("on_order_submitted ESZ6 ", " True 2 4400"));
+				string limit = Id(listener.Wait("on_order_submitted ESZ6 ", " 4400 True 2"));
 				listener.Wait("on_order_updated ESZ6 " + limit + " 0 2 4400");
 				listener.Wait("on_status ESZ6 1 2 0 1 ");
 				provider.ModifyOrderPrice(Alias, limit, 4401);
@@ -76,12 +76,12 @@ namespace DallaNix.Tests.Ta
 				listener.Wait("on_order_deleted ESZ6 " + limit + " 3");
 
 				provider.send_order(Alias, false, 4600, double.NaN, 1, "IOC");
-				listener.Wait("on_order_deleted ESZ6 " + Id(listener.Wait("on_order_submitted ESZ6 ", " False 1 4600")) + " 1");
+				listener.Wait("on_order_deleted ESZ6 " + Id(listener.Wait("on_order_submitted ESZ6 ", " 4600 False 1")) + " 1");
 
 				provider.send_order(Alias, false, double.NaN, 4400, 1, "GTC");
 				provider.send_order(Alias, true, 4601, 4600, 1, "DAY");
-				string stop = Id(listener.Wait("on_order_submitted ESZ6 ", " False 1 4400"));
-				string stopLimit = Id(listener.Wait("on_order_submitted ESZ6 ", " True 1 4600"));
+				string stop = Id(listener.Wait("on_order_submitted ESZ6 ", " 4400 False 1"));
+				string stopLimit = Id(listener.Wait("on_order_submitted ESZ6 ", " 4600 True 1"));
 				provider.ModifyOrderPrice(Alias, stopLimit, 4602);
 				listener.Wait("on_order_updated ESZ6 " + stopLimit + " 0 1 4602");
 				provider.cancel_all(Alias);
@@ -164,7 +164,7 @@ namespace DallaNix.Tests.Ta
 			// Position, working buy and sell quantities and volume first: the P&L and average price depend on the feed.
 			public void on_status(string alias, double pnl, int position, string avgPrice, int workingLong, int workingShort, int volume) { Add("on_status", alias, position, workingLong, workingShort, volume, avgPrice, pnl); }
 			public void on_order_rejected(string alias, string oid, bool isBuy, double price, int q) { Add("on_order_rejected", alias, oid, isBuy, price, q); }
-			public void on_order_submitted(string alias, string oid, bool isBuy, int action, int qty, double price, string type, string traits) { Add("on_order_submitted", alias, oid, isBuy, qty, price); }
+			public void on_order_submitted(string alias, string oid, bool isBuy, int action, int qty, double price, string type, string traits) { Add("on_order_submitted", alias, oid, price, isBuy, qty); }
 			public void on_order_updated(string alias, string oid, int state, int action, int filled, int remaining, double price, string type, string traits) { Add("on_order_updated", alias, oid, filled, remaining, price); }
 			public void on_order_filled(string alias, string oid, int state, int fillQty, int remainedQty) { Add("on_order_filled", alias, oid, fillQty, remainedQty); }
 			public void on_execution(string alias, string oid, string fillTime, int fillQty, double fillPrice, bool isBuy) { Add("on_execution", alias, oid, fillTime, fillQty, fillPrice, isBuy); }

@@ -26,7 +26,7 @@ namespace DallaNix.Adapter.Tt
             _listener = listener;
             _pips = pips;
 
-            _alias = instrument.Product.Market.Name + " " + instrument.InstrumentDetails.GetFormattedName(InstrumentNameFormat.Details);
+            _alias = instrument.Product.Market.Name + " " + instrument.InstrumentDetails.GetFormattedName(InstrumentNameFormat.Full);
         }
 
         public string Alias
@@ -69,7 +69,7 @@ namespace DallaNix.Adapter.Tt
             // Gives the trade aggregator the depth event before the book levels are read.
             _tradeAggregator.ApplyDepth();
 
-            int depth = fields.GetLargestCurrentDepthLevel(FieldId.BidDepthDirect);
+            int depth = fields.GetLargestCurrentDepthLevel(FieldId.DirectBidPrice);
             // Count starts at the reported depth and drops by one for each level without a valid
             // price or quantity. That keeps Count equal to the number of entries written.
             _updatedBids.Count = depth;
@@ -82,7 +82,7 @@ namespace DallaNix.Adapter.Tt
                 
                 // Valid levels are packed to the front at validSize, so skipped levels leave no
                 // gaps in Prices or Sizes.
-                if (priceField.HasValidValue && quantityField.HasValidValue)
+                if (priceField.Value.IsValid && quantityField.Value.IsValid)
                 {             
                     _updatedBids.Prices[validSize] = (int)Math.Round(priceField.Value.ToDouble() / _pips);
                     _updatedBids.Sizes[validSize] = quantityField.Value.ToInt();
@@ -100,14 +100,14 @@ namespace DallaNix.Adapter.Tt
                 _listener.on_depth_incr(_alias, true, _changes.GetPricesArraySafe(), _changes.GetSizesArraySafe());
             }
             // Same packing rule as the bid side, read from the ask depth fields.
-            int ask_depth = fields.GetLargestCurrentDepthLevel(FieldId.AskDepthDirect);
+            int ask_depth = fields.GetLargestCurrentDepthLevel(FieldId.DirectAskPrice);
             _updatedAsks.Count = ask_depth;
             validSize = 0;
             for (int i = 0; i < ask_depth; i++)
             {
                 PriceField priceField = fields.GetDirectAskPriceField(i);
                 QuantityField quantityField = fields.GetDirectAskQuantityField(i);
-                if (priceField.HasValidValue && quantityField.HasValidValue)
+                if (priceField.Value.IsValid && quantityField.Value.IsValid)
                 {
                     _updatedAsks.Prices[validSize] = (int)Math.Round(priceField.Value.ToDouble() / _pips);
                     _updatedAsks.Sizes[validSize] = quantityField.Value.ToInt();

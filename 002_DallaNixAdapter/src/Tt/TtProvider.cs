@@ -33,7 +33,7 @@ namespace DallaNix.Adapter.Tt
         private bool _isDisposed;
 
         private UIDispatcher _dispatcher;
-        private TTAPI _api;
+        private JALVOZO _api;
         private Session _session;
 
         public TtProvider(ITtListener listener)
@@ -183,8 +183,8 @@ namespace DallaNix.Adapter.Tt
 
                 try
                 {
-                    TTAPI.UnhandledNativeException += processApiUnhandledNativeException;
-                    TTAPI.UnhandledManagedException += processApiUnhandledManagedException;
+                    JALVOZO.UnhandledNativeException += processApiUnhandledNativeException;
+                    JALVOZO.UnhandledManagedException += processApiUnhandledManagedException;
 
                     // Need to attach UIDispatcher after the form has been created so it gets attached 
                     // to the newly created thread
@@ -231,8 +231,8 @@ namespace DallaNix.Adapter.Tt
                             subscription.Dispose();
 
                         // Handle the TT API shut down process asynchronously to avoid deadlock
-                        TTAPI.ShutdownCompleted += processApiShutdownCompleted;
-                        TTAPI.Shutdown();
+                        JALVOZO.ShutdownCompleted += processApiShutdownCompleted;
+                        JALVOZO.Shutdown();
 
                         _session.Dispose();
 
@@ -262,17 +262,17 @@ namespace DallaNix.Adapter.Tt
                     // otherwise Universal Login is used with the given credentials.
                     if (string.IsNullOrEmpty(userName))
                     {
-                        TTAPI.CreateXTraderModeTTAPI(_dispatcher, processApiInitialize);
+                        JALVOZO.CreateXTraderModeTTAPI(_dispatcher, processApiInitialize);
                     }
                     else
                     {
-                        TTAPI.CreateUniversalLoginTTAPI(_dispatcher, userName, password, processApiInitialize);
+                        JALVOZO.CreateUniversalLoginTTAPI(_dispatcher, userName, password, processApiInitialize);
                     }
                 }));
         }
 
         // runs in internal thread
-        private void processApiInitialize(TTAPI api, ApiCreationException ex)
+        private void processApiInitialize(JALVOZO api, ApiCreationException ex)
         {
             if (ex != null)
             {
@@ -291,16 +291,16 @@ namespace DallaNix.Adapter.Tt
                     _syncronizationContext.DragDrop += processDragDrop;
                 }));
 
-            var xTraderModeApi = api as XTraderModeTTAPI;
+            var xTraderModeApi = api as XTraderModeJALVOZO;
             if (xTraderModeApi != null)
             {
-                xTraderModeApi.ConnectionStatusUpdate += processConnectionStatusUpdate;
+                xTraderModeApi.ConnectionStatusUpdate_handlers += processConnectionStatusUpdate;
                 // Exactly one of the two casts succeeds, and each sets _session; subscriptions
                 // stay queued until a login status update wires the feed status handler.
                 _session = xTraderModeApi.Session;
             }
 
-            var universalLoginApi = api as UniversalLoginTTAPI;
+            var universalLoginApi = api as UniversalLoginJALVOZO;
             if (universalLoginApi != null)
             {
                 universalLoginApi.AuthenticationStatusUpdate += processAuthenticationStatusUpdate;
@@ -326,8 +326,8 @@ namespace DallaNix.Adapter.Tt
 
             _syncronizationContext.Close();
 
-            TTAPI.UnhandledNativeException -= processApiUnhandledNativeException;
-            TTAPI.UnhandledManagedException -= processApiUnhandledManagedException;
+            JALVOZO.UnhandledNativeException -= processApiUnhandledNativeException;
+            JALVOZO.UnhandledManagedException -= processApiUnhandledManagedException;
         }
 
         private void processApiUnhandledManagedException(object sender, UnhandledManagedExceptionEventArgs e)
@@ -384,7 +384,7 @@ namespace DallaNix.Adapter.Tt
                 return;
             }
 
-            var isMarketAvailable = eventArgs.Feed.Status.Availability == FeedAvailability.FeedAvailable;
+            var isMarketAvailable = eventArgs.Feed.Status.Availability == FeedAvailability.Up;
             _isMarketAvailable[eventArgs.Feed.Market.Key] = isMarketAvailable;
             if (!isMarketAvailable)
             {
@@ -491,7 +491,7 @@ namespace DallaNix.Adapter.Tt
 
                 var tickValueRaw = (double)ttInstrument.InstrumentDetails.TickValue;
                 _listener.add_instrument(
-                        ttInstrument.InstrumentDetails.GetFormattedName(InstrumentNameFormat.ExchangeAndSpreadDescription),
+                        ttInstrument.InstrumentDetails.GetFormattedName(InstrumentNameFormat.ExchangeSeriesName),
                         ttInstrument.Product.Market.Name,
                         ttInstrument.Product.Type.Name,
                         ttInstrument.InstrumentDetails.SmallestTickIncrement * tickSizeAsDouble,
@@ -501,7 +501,7 @@ namespace DallaNix.Adapter.Tt
                 // start subscriptions
                 instrumentData.PriceSubscription = new PriceSubscription(ttInstrument, Dispatcher.Current)
                 {
-                    Settings = new PriceSubscriptionSettings(PriceSubscriptionType.Quote)
+                    Settings = new PriceSubscriptionSettings(PriceSubscriptionType.InsideMarket)
                 };
 
                 instrumentData.PriceSubscription.FieldsUpdated += processPriceSubscriptionFieldsUpdated;
@@ -554,9 +554,9 @@ namespace DallaNix.Adapter.Tt
                     var quantity = timeAndSalesData.TradeQuantity;
                     var tradeDirection = timeAndSalesData.Direction;
 
-                    // Short maps to -1, Long to 1, any other direction to 0.
-                    var flag = tradeDirection == TradeDirection.Short ? -1
-                        : tradeDirection == TradeDirection.Long ? 1
+                    // Hit (seller aggressor) maps to -1, Take (buyer aggressor) to 1, any other direction to 0.
+                    var flag = tradeDirection == TradeDirection.Hit ? -1
+                        : tradeDirection == TradeDirection.Take ? 1
                         : 0;
 
                     instrumentData.OnTrade(price.ToDouble(), quantity.ToInt(), flag);
@@ -588,11 +588,11 @@ namespace DallaNix.Adapter.Tt
                 var bestAskPrice = eventArgs.Fields.GetBestAskPriceField();
                 var bestAskQuantity = eventArgs.Fields.GetBestAskQuantityField();
 
-                var anyIsUpdated = bestBidPrice.HasValueChanged || bestBidQuantity.HasValueChanged
-                    || bestAskPrice.HasValueChanged || bestAskQuantity.HasValueChanged;
+                var anyIsUpdated = bestBidPrice.HasChanged || bestBidQuantity.HasChanged
+                    || bestAskPrice.HasChanged || bestAskQuantity.HasChanged;
 
-                var allAreValid = bestBidPrice.HasValidValue && bestBidQuantity.HasValidValue
-                    && bestAskPrice.HasValidValue && bestAskQuantity.HasValidValue;
+                var allAreValid = bestBidPrice.Value.IsValid && bestBidQuantity.Value.IsValid
+                    && bestAskPrice.Value.IsValid && bestAskQuantity.Value.IsValid;
 
                 // A snapshot is sent only when one of the four best bid/ask fields changed and all
                 // four hold valid values, so a one-sided book is never reported.
@@ -698,12 +698,12 @@ namespace DallaNix.Adapter.Tt
                 }
 
                 var spreadDescription = productWords.LastOrDefault() ?? string.Empty;
-                var subscriptionRequestInfo = new InstrumentDescriptionSubscriptionRequestInfo(productKey, spreadDescription);
 
                 var subscriptionRequest = new InstrumentLookupSubscription(
                         _session,
                         Dispatcher.Current,
-                        subscriptionRequestInfo);
+                        productKey,
+                        spreadDescription);
                 subscriptionRequest.Update += processInstrumentSubscriptionRequestUpdate;
                 subscriptionRequest.Start();
             }
@@ -756,12 +756,12 @@ namespace DallaNix.Adapter.Tt
 
         private void subscribeTradingInformation(InstrumentData instrumentData, InstrumentKey instrumentKey)
         {
-            // One trade subscription per instrument, filtered to that instrument key, with exact
-            // FIFO P&L.
+            // One trade subscription per instrument, filtered to that instrument key, with open
+            // P&L valued at the direct bid or ask.
             var tradeSubscription = new TradeSubscription(_session, _dispatcher)
             {
                 EnablePNL = true,
-                CalculationType = ProfitLossCalculationType.ExactFifo,
+                CalculationType = ProfitLossCalculationType.DirectBidOrAskPrice,
             };
 
             tradeSubscription.SetFilter(
@@ -822,7 +822,7 @@ namespace DallaNix.Adapter.Tt
                     instrumentData.Instrument,
                     (tradeSubscription.ProfitLossStatistics.BuyAveragePrice
                         + tradeSubscription.ProfitLossStatistics.SellAveragePrice) / 2.0,
-                    Rounding.ToZero);
+                    Rounding.Down);
 
             _listener.on_status(instrumentData.Alias,
                 tradeSubscription.ProfitLoss.AsPrimaryCurrency,
@@ -908,11 +908,11 @@ namespace DallaNix.Adapter.Tt
             // action.
             var orderProfile = order.GetOrderProfile();
 
-            if ((order.Modifiers & OrderModifiers.TakeProfit) == OrderModifiers.TakeProfit)
+            if ((order.Modifiers & OrderModifiers.Stop) == OrderModifiers.Stop)
             {
                 if (order.OrderType == OrderType.Limit)
                 {
-                    // For a take-profit limit order the gap between stop and limit is kept: moving
+                    // For a stop-limit order the gap between stop and limit is kept: moving
                     // the stop to the new price shifts the limit by the same amount. Example: stop
                     // 100.50, limit 100.25, spread 0.25; a new price of 101.00 gives stop 101.00
                     // and limit 100.75.
@@ -1132,7 +1132,7 @@ namespace DallaNix.Adapter.Tt
 
                 // The completed-fill notice is sent only once the order is fully filled, after the
                 // execution and order update for the last fill.
-                if (order.TradeState == TradeState.CompleteFilled)
+                if (order.TradeState == TradeState.FullyFilled)
                 {
                     _listener.on_order_filled(
                         instrumentData.Alias,
@@ -1218,9 +1218,9 @@ namespace DallaNix.Adapter.Tt
 
         private static double getOrderPrice(Order order)
         {
-            // For take-profit orders the stop price is the one reported, matching how
+            // For stop orders the stop price is the one reported, matching how
             // processApiModifyOrderPrice treats the incoming price as the stop for those orders.
-            if ((order.Modifiers & OrderModifiers.TakeProfit) == OrderModifiers.TakeProfit)
+            if ((order.Modifiers & OrderModifiers.Stop) == OrderModifiers.Stop)
             {
                 return order.StopPrice.ToDouble();
             }
@@ -1231,7 +1231,7 @@ namespace DallaNix.Adapter.Tt
         private static void setOrderPriceAndType(OrderProfileBase order, double limitPrice, double stopPrice, Instrument instrument)
         {
             // NaN marks an absent price. No stop and no limit gives a market order, a limit alone
-            // gives a plain limit, and any stop adds the TakeProfit modifier with the stop price,
+            // gives a plain limit, and any stop adds the Stop modifier with the stop price,
             // as market or limit depending on whether a limit was given.
             if (double.IsNaN(stopPrice))
             {
@@ -1250,13 +1250,13 @@ namespace DallaNix.Adapter.Tt
                 if (double.IsNaN(limitPrice))
                 {
                     order.OrderType = OrderType.Market;
-                    order.Modifiers = OrderModifiers.TakeProfit;
+                    order.Modifiers = OrderModifiers.Stop;
                     order.StopPrice = Price.FromDouble(instrument, stopPrice);
                 }
                 else
                 {
                     order.OrderType = OrderType.Limit;
-                    order.Modifiers = OrderModifiers.TakeProfit;
+                    order.Modifiers = OrderModifiers.Stop;
                     order.StopPrice = Price.FromDouble(instrument, stopPrice);
                     order.LimitPrice = Price.FromDouble(instrument, limitPrice);
                 }
@@ -1270,7 +1270,7 @@ namespace DallaNix.Adapter.Tt
             switch (duration)
             {
                 case "GTC":
-                    order.TimeInForce = new TimeInForce(TimeInForceCode.GoodTillCancelled);
+                    order.TimeInForce = new TimeInForce(TimeInForceCode.GoodTillCancel);
                     break;
 
                 case "FOK":

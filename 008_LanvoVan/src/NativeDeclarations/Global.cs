@@ -2,7 +2,7 @@
 // Generated from the names the code uses: opaque unless a member is used.
 using System;
 using System.Runtime.InteropServices;
-using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
 
 [NativeCppClass]
 internal unsafe partial struct AEnum_RFQStatusCodes
@@ -11,6 +11,62 @@ internal unsafe partial struct AEnum_RFQStatusCodes
 [NativeCppClass]
 internal unsafe partial struct ATL
 {
+	[NativeCppClass]
+	internal unsafe partial struct CAtlModule
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct CAtlReleaseManagedClassFactories
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct CComBSTR
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct CComCriticalSection
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct CComTypeInfoHolder
+	{
+		[NativeCppClass]
+		internal unsafe partial struct stringdispid
+		{
+		}
+	}
+	[NativeCppClass]
+	internal unsafe partial struct CComVariant
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct CHandle
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct CStringData
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct _ATL_MODULE70
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct abp
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct abq
+	{
+	}
+}
+[NativeCppClass]
+internal unsafe partial struct Account
+{
+	[NativeCppClass]
+	internal unsafe partial struct AccountEnum
+	{
+	}
 }
 [NativeCppClass]
 internal unsafe partial struct AutospreaderCacheHandle
@@ -61,15 +117,7 @@ internal unsafe partial struct CoreClass
 {
 }
 [NativeCppClass]
-internal unsafe partial struct CunHandle
-{
-}
-[NativeCppClass]
 internal unsafe partial struct DispatcherHandle
-{
-}
-[NativeCppClass]
-internal unsafe partial struct DynamicRunnable
 {
 }
 [NativeCppClass]
@@ -89,15 +137,7 @@ internal unsafe partial struct ExchangeRulesReadyEventArgs
 {
 }
 [NativeCppClass]
-internal unsafe partial struct FillEventType
-{
-}
-[NativeCppClass]
 internal unsafe partial struct FillObserverRoot
-{
-}
-[NativeCppClass]
-internal unsafe partial struct FillRecord
 {
 }
 [NativeCppClass]
@@ -137,10 +177,6 @@ internal unsafe partial struct ICriteriaKey
 {
 }
 [NativeCppClass]
-internal unsafe partial struct IInstrumentDetailsProvider
-{
-}
-[NativeCppClass]
 internal unsafe partial struct IODCriteriaProxy
 {
 }
@@ -158,14 +194,6 @@ internal unsafe partial struct InternalFillsSubscriptionRoot
 }
 [NativeCppClass]
 internal unsafe partial struct InternalSessionHandle
-{
-}
-[NativeCppClass]
-internal unsafe partial struct LegList
-{
-}
-[NativeCppClass]
-internal unsafe partial struct LoginModeType
 {
 }
 [NativeCppClass]
@@ -187,6 +215,10 @@ internal unsafe partial struct MessageTextPointer
 [NativeCppClass]
 internal unsafe partial struct NTLSStorage
 {
+	[NativeCppClass]
+	internal unsafe partial struct FastStreamBuffer
+	{
+	}
 }
 [NativeCppClass]
 internal unsafe partial struct NativeRecord8_21
@@ -199,6 +231,10 @@ internal unsafe partial struct NativeSmartPointer
 [NativeCppClass]
 internal unsafe partial struct NodeListStorage
 {
+	[NativeCppClass]
+	internal unsafe partial struct _Node
+	{
+	}
 }
 [NativeCppClass]
 internal unsafe partial struct OpaqueHandleA
@@ -235,10 +271,10 @@ internal unsafe partial struct OrderDefaultEntryRoot
 [NativeCppClass]
 internal unsafe partial struct OrderFeedMode
 {
-}
-[NativeCppClass]
-internal unsafe partial struct OrderRecord
-{
+	[NativeCppClass]
+	internal unsafe partial struct OrderFeedModeEnum
+	{
+	}
 }
 [NativeCppClass]
 internal unsafe partial struct OrdersSubscriptionHandle
@@ -251,6 +287,10 @@ internal unsafe partial struct PriceFeedCacheHandle
 [NativeCppClass]
 internal unsafe partial struct PriceSource
 {
+	[NativeCppClass]
+	internal unsafe partial struct PriceSourceEnum
+	{
+	}
 }
 [NativeCppClass]
 internal unsafe partial struct ProductCatalogHandle
@@ -269,19 +309,11 @@ internal unsafe partial struct ProfitLossCalculatorHandle
 {
 }
 [NativeCppClass]
-internal unsafe partial struct ProfitLossChangedEventArgs
-{
-}
-[NativeCppClass]
 internal unsafe partial struct QuotePointer
 {
 }
 [NativeCppClass]
 internal unsafe partial struct RFQCReplyEventArgs
-{
-}
-[NativeCppClass]
-internal unsafe partial struct ReadableOrderUserData
 {
 }
 [NativeCppClass]
@@ -294,10 +326,6 @@ internal unsafe partial struct RegisterUserOrdersEventArgs
 }
 [NativeCppClass]
 internal unsafe partial struct RegisterUserTimeoutEventArgs
-{
-}
-[NativeCppClass]
-internal unsafe partial struct RequestCompletedEventArgs
 {
 }
 [NativeCppClass]
@@ -321,19 +349,11 @@ internal unsafe partial struct RfqReplyPointer
 {
 }
 [NativeCppClass]
-internal unsafe partial struct RiskManager
-{
-}
-[NativeCppClass]
 internal unsafe partial struct RolloverCleanupEventArgs
 {
 }
 [NativeCppClass]
 internal unsafe partial struct SOLMEDEXUserLimitUpdateEventArgs
-{
-}
-[NativeCppClass]
-internal unsafe partial struct SeriesID
 {
 }
 [NativeCppClass]
@@ -349,12 +369,12 @@ internal unsafe partial struct SupportedGWsDownloadedFromSSEEventArgs
 {
 }
 [NativeCppClass]
-internal unsafe partial struct SyntheticOrderResponse
-{
-}
-[NativeCppClass]
 internal unsafe partial struct TTI_CryptoDH
 {
+	[NativeCppClass]
+	internal unsafe partial struct CryptoDH
+	{
+	}
 }
 [NativeCppClass]
 internal unsafe partial struct TT_UUID
@@ -386,10 +406,6 @@ internal unsafe partial struct UserMGTsDownloadedEventArgs
 }
 [NativeCppClass]
 internal unsafe partial struct WordBits
-{
-}
-[NativeCppClass]
-internal unsafe partial struct WrPointer
 {
 }
 [NativeCppClass]
@@ -445,26 +461,10 @@ internal unsafe partial struct tagVARIANT
 {
 }
 [NativeCppClass]
-internal unsafe partial struct tt_usermanager
-{
-}
-[NativeCppClass]
-internal unsafe partial struct tt_usersetup
-{
-}
-[NativeCppClass]
-internal unsafe partial struct ttm
-{
-}
-[NativeCppClass]
 internal unsafe partial struct type_info
 {
 }
 [NativeCppClass]
 internal unsafe partial struct xt_exception
-{
-}
-[NativeCppClass]
-internal unsafe partial struct xt_monitor
 {
 }

@@ -2,7 +2,7 @@
 // Generated from the names the code uses: opaque unless a member is used.
 using System;
 using System.Runtime.InteropServices;
-using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
 
 namespace LanvoVan
 {
@@ -17,26 +17,14 @@ namespace LanvoVan
 		{
 		}
 		[NativeCppClass]
-		internal unsafe partial struct ConnectionReadyListener
-		{
-		}
-		namespace CustomerDefaults
-		{
-			[NativeCppClass]
-			internal unsafe partial struct CustomerDefaultEntry
-			{
-			}
-		}
-		[NativeCppClass]
 		internal unsafe partial struct DispatcherBoundNativeObserver
-		{
-		}
-		[NativeCppClass]
-		internal unsafe partial struct FeedRequest
 		{
 		}
 		namespace Interfaces
 		{
+			namespace Orders
+			{
+			}
 		}
 		namespace Internal
 		{
@@ -56,10 +44,6 @@ namespace LanvoVan
 		namespace NativeDelegates
 		{
 		}
-		[NativeCppClass]
-		internal unsafe partial struct SolmeDexHub
-		{
-		}
 		namespace Tradebook
 		{
 			namespace Deprecated
@@ -68,6 +52,9 @@ namespace LanvoVan
 		}
 		namespace Utils
 		{
+			namespace CheckEnum
+			{
+			}
 		}
 	}
 	namespace JALVOZOInterop
@@ -75,6 +62,12 @@ namespace LanvoVan
 	}
 	namespace TTInterop
 	{
+		namespace tt_datamodel
+		{
+		}
+		namespace xtsession
+		{
+		}
 	}
 	namespace TTUtilsClassLib
 	{

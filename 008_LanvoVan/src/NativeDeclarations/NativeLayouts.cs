@@ -2,7 +2,7 @@
 // Generated from the names the code uses: opaque unless a member is used.
 using System;
 using System.Runtime.InteropServices;
-using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
 
 namespace NativeLayouts
 {
@@ -125,6 +125,10 @@ namespace NativeLayouts
 	[NativeCppClass]
 	internal unsafe partial struct BbwContainer
 	{
+		[NativeCppClass]
+		internal unsafe partial struct _Node
+		{
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct BbxList
@@ -237,6 +241,10 @@ namespace NativeLayouts
 	[NativeCppClass]
 	internal unsafe partial struct DylList
 	{
+		[NativeCppClass]
+		internal unsafe partial struct _Node
+		{
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct DypAllocator
@@ -245,6 +253,10 @@ namespace NativeLayouts
 	[NativeCppClass]
 	internal unsafe partial struct DyqList
 	{
+		[NativeCppClass]
+		internal unsafe partial struct _Node
+		{
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct DyrIterator
@@ -337,6 +349,10 @@ namespace NativeLayouts
 	[NativeCppClass]
 	internal unsafe partial struct FillMapTree
 	{
+		[NativeCppClass]
+		internal unsafe partial struct _Node
+		{
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct FlagsType
@@ -357,6 +373,10 @@ namespace NativeLayouts
 	[NativeCppClass]
 	internal unsafe partial struct KeyedValueList
 	{
+		[NativeCppClass]
+		internal unsafe partial struct _Node
+		{
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct KeyedValueNodeAllocator
@@ -721,6 +741,10 @@ namespace NativeLayouts
 	[NativeCppClass]
 	internal unsafe partial struct StringValue
 	{
+		[NativeCppClass]
+		internal unsafe partial struct _Bxty
+		{
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct TreeAllocatorRef
@@ -850,9 +874,12 @@ namespace NativeLayouts
 	internal unsafe partial struct ahr
 	{
 	}
-	[NativeCppClass]
-	internal unsafe partial struct ahv
+	namespace ahv
 	{
+		[NativeCppClass]
+		internal unsafe partial struct _Node
+		{
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct ahx
@@ -897,6 +924,10 @@ namespace NativeLayouts
 	[NativeCppClass]
 	internal unsafe partial struct alz
 	{
+		[NativeCppClass]
+		internal unsafe partial struct _Node
+		{
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct amf
@@ -969,6 +1000,10 @@ namespace NativeLayouts
 	[NativeCppClass]
 	internal unsafe partial struct bqs
 	{
+		[NativeCppClass]
+		internal unsafe partial struct _Node
+		{
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct bqt
@@ -997,6 +1032,10 @@ namespace NativeLayouts
 	[NativeCppClass]
 	internal unsafe partial struct bri
 	{
+		[NativeCppClass]
+		internal unsafe partial struct _Node
+		{
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct brn
@@ -1102,13 +1141,19 @@ namespace NativeLayouts
 	internal unsafe partial struct cqm
 	{
 	}
-	[NativeCppClass]
-	internal unsafe partial struct cqn
+	namespace cqn
 	{
+		[NativeCppClass]
+		internal unsafe partial struct _Node
+		{
+		}
 	}
-	[NativeCppClass]
-	internal unsafe partial struct ctx
+	namespace ctx
 	{
+		[NativeCppClass]
+		internal unsafe partial struct _Node
+		{
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct cty
@@ -1166,13 +1211,19 @@ namespace NativeLayouts
 	internal unsafe partial struct cxo
 	{
 	}
-	[NativeCppClass]
-	internal unsafe partial struct cyw
+	namespace cyw
 	{
+		[NativeCppClass]
+		internal unsafe partial struct _Node
+		{
+		}
 	}
-	[NativeCppClass]
-	internal unsafe partial struct cyy
+	namespace cyy
 	{
+		[NativeCppClass]
+		internal unsafe partial struct _Node
+		{
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct dch
@@ -1426,9 +1477,12 @@ namespace NativeLayouts
 	internal unsafe partial struct fno
 	{
 	}
-	[NativeCppClass]
-	internal unsafe partial struct fnp
+	namespace fnp
 	{
+		[NativeCppClass]
+		internal unsafe partial struct _Node
+		{
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct fnv
@@ -1502,9 +1556,12 @@ namespace NativeLayouts
 	internal unsafe partial struct hbr
 	{
 	}
-	[NativeCppClass]
-	internal unsafe partial struct hbt
+	namespace hbt
 	{
+		[NativeCppClass]
+		internal unsafe partial struct _Node
+		{
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct hbu
@@ -1514,9 +1571,12 @@ namespace NativeLayouts
 	internal unsafe partial struct hby
 	{
 	}
-	[NativeCppClass]
-	internal unsafe partial struct ios_base
+	namespace ios_base
 	{
+		[NativeCppClass]
+		internal unsafe partial struct failure
+		{
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct locale
@@ -1562,9 +1622,272 @@ namespace NativeLayouts
 	internal unsafe partial struct system_error
 	{
 	}
-	[NativeCppClass]
-	internal unsafe partial struct tr1
+	namespace tr1
 	{
+		[NativeCppClass]
+		internal unsafe partial struct Tr1BotPointer
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct Tr1Buffer
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct Tr1Container
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct Tr1CyePointer
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct Tr1CygPointer
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct Tr1CyuPointer
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct Tr1Handle
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct Tr1Queue
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct TrBuffer
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct _Ignore
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct _Ref_count_base
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct acq
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct afk
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct afm
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct afo
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct agm
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct boo
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct bop
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct boq
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct bor
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct bos
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct bou
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct bqk
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct bsc
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct bzw
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct bzx
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct caa
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cab
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cae
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct caf
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cai
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct caj
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct can
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cao
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct car
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cas
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cau
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cax
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cay
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cbn
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cbz
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct ccg
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cci
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cck
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct ccm
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cco
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct ccq
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct ccs
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct ccu
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct ccw
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cdk
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cwq
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct ems
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct fbq
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct fil
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct fip
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct fiq
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct fiv
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct hba
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct hbl
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct ze
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct zf
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct zj
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct zk
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct zs
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct zt
+		{
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct xy

@@ -2,12 +2,60 @@
 // Generated from the names the code uses: opaque unless a member is used.
 using System;
 using System.Runtime.InteropServices;
-using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
 
 namespace OrderFeedHandling
 {
 	[NativeCppClass]
+	internal unsafe partial struct AlgoExchangeChildOrder
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct AlgoSyntheticOrder
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct AutospreaderLegOrder
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct AutospreaderSyntheticOrder
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct BasicOrder
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct Fill
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct IAuditTrail
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct IOrderFeed
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct IOrderFillObserver
+	{
+		[NativeCppClass]
+		internal unsafe partial struct CallbackSource
+		{
+		}
+	}
+	[NativeCppClass]
 	internal unsafe partial struct PLCalculator
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct SomSyntheticOrder
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct SyntheticOrder
 	{
 	}
 }

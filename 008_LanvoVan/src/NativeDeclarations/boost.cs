@@ -2,7 +2,7 @@
 // Generated from the names the code uses: opaque unless a member is used.
 using System;
 using System.Runtime.InteropServices;
-using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
 
 namespace boost
 {
@@ -122,9 +122,61 @@ namespace boost
 	internal unsafe partial struct aau
 	{
 	}
-	[NativeCppClass]
-	internal unsafe partial struct asio
+	namespace asio
 	{
+		namespace detail
+		{
+			namespace eix
+			{
+				[NativeCppClass]
+				internal unsafe partial struct operations
+				{
+				}
+			}
+			[NativeCppClass]
+			internal unsafe partial struct fhc
+			{
+			}
+			[NativeCppClass]
+			internal unsafe partial struct fhd
+			{
+			}
+			[NativeCppClass]
+			internal unsafe partial struct fhk
+			{
+			}
+			[NativeCppClass]
+			internal unsafe partial struct fhl
+			{
+			}
+			[NativeCppClass]
+			internal unsafe partial struct gba
+			{
+			}
+			[NativeCppClass]
+			internal unsafe partial struct gbt
+			{
+			}
+			[NativeCppClass]
+			internal unsafe partial struct gbu
+			{
+			}
+		}
+		[NativeCppClass]
+		internal unsafe partial struct invalid_service_owner
+		{
+		}
+		namespace io_service
+		{
+			[NativeCppClass]
+			internal unsafe partial struct id
+			{
+			}
+		}
+		[NativeCppClass]
+		internal unsafe partial struct service_already_exists
+		{
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct bcs
@@ -206,9 +258,83 @@ namespace boost
 	internal unsafe partial struct dcq
 	{
 	}
-	[NativeCppClass]
-	internal unsafe partial struct detail
+	namespace detail
 	{
+		[NativeCppClass]
+		internal unsafe partial struct AlgoSyntheticOrderCountedImpl
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct BasicOrderCountedImpl
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct DrvHandle
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct DswHandle
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct FillCountedImpl
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct SharedCountDeleter
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cnc
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct czd
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct ebq
+		{
+		}
+		namespace function
+		{
+			[NativeCppClass]
+			internal unsafe partial struct bcr
+			{
+			}
+			[NativeCppClass]
+			internal unsafe partial struct fmn
+			{
+			}
+			[NativeCppClass]
+			internal unsafe partial struct function_buffer
+			{
+			}
+			[NativeCppClass]
+			internal unsafe partial struct function_ptr_tag
+			{
+			}
+			[NativeCppClass]
+			internal unsafe partial struct functor_manager_operation_type
+			{
+			}
+		}
+		[NativeCppClass]
+		internal unsafe partial struct fys
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct gdw
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct shared_count
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct sp_any_pointer
+		{
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct ehe
@@ -286,28 +412,89 @@ namespace boost
 	internal unsafe partial struct gcr
 	{
 	}
-	[NativeCppClass]
-	internal unsafe partial struct gregorian
+	namespace gregorian
 	{
+		[NativeCppClass]
+		internal unsafe partial struct bad_day_of_month
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct bad_day_of_year
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct bad_month
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct bad_weekday
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct bad_year
+		{
+		}
 	}
-	[NativeCppClass]
-	internal unsafe partial struct io
+	namespace io
 	{
+		[NativeCppClass]
+		internal unsafe partial struct bad_format_string
+		{
+		}
+		namespace detail
+		{
+			[NativeCppClass]
+			internal unsafe partial struct DytItem
+			{
+			}
+		}
+		[NativeCppClass]
+		internal unsafe partial struct format_error
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct too_few_args
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct too_many_args
+		{
+		}
 	}
-	[NativeCppClass]
-	internal unsafe partial struct mpl
+	namespace mpl
 	{
+		[NativeCppClass]
+		internal unsafe partial struct DxpTag
+		{
+		}
 	}
-	[NativeCppClass]
-	internal unsafe partial struct noncopyable_
+	namespace noncopyable_
 	{
+		[NativeCppClass]
+		internal unsafe partial struct noncopyable
+		{
+		}
 	}
-	[NativeCppClass]
-	internal unsafe partial struct optional_detail
+	namespace optional_detail
 	{
+		[NativeCppClass]
+		internal unsafe partial struct OptionalBase
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct OptionalStorage
+		{
+		}
 	}
-	[NativeCppClass]
-	internal unsafe partial struct system
+	namespace system
 	{
+		[NativeCppClass]
+		internal unsafe partial struct error_category
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct error_code
+		{
+		}
 	}
 }

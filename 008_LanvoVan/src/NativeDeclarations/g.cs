@@ -2,8 +2,20 @@
 // Generated from the names the code uses: opaque unless a member is used.
 using System;
 using System.Runtime.InteropServices;
-using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
 
 namespace g
 {
+	[NativeCppClass]
+	internal unsafe partial struct CharBuffer26
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct CharBuffer64
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct StringBuffer
+	{
+	}
 }

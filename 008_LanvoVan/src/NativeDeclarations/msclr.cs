@@ -2,7 +2,7 @@
 // Generated from the names the code uses: opaque unless a member is used.
 using System;
 using System.Runtime.InteropServices;
-using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
 
 namespace msclr
 {
@@ -12,9 +12,16 @@ namespace msclr
 	}
 	namespace interop
 	{
-		[NativeCppClass]
-		internal unsafe partial struct details
+		namespace details
 		{
+			[NativeCppClass]
+			internal unsafe partial struct InteropDetailsEntry
+			{
+			}
+			[NativeCppClass]
+			internal unsafe partial struct InteropDetailsSlot
+			{
+			}
 		}
 	}
 }

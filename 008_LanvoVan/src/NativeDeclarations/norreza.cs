@@ -2,7 +2,7 @@
 // Generated from the names the code uses: opaque unless a member is used.
 using System;
 using System.Runtime.InteropServices;
-using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
 
 namespace norreza
 {
@@ -85,14 +85,26 @@ namespace norreza
 	[NativeCppClass]
 	internal unsafe partial struct NCallPutCodesData
 	{
+		[NativeCppClass]
+		internal unsafe partial struct CallPutCodesLocalDataAccessor
+		{
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct NPriceDisplayTypesData
 	{
+		[NativeCppClass]
+		internal unsafe partial struct PriceDisplayTypesLocalDataAccessor
+		{
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct NSeriesCombCodesData
 	{
+		[NativeCppClass]
+		internal unsafe partial struct SeriesCombCodesLocalDataAccessor
+		{
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct NetPosition
@@ -125,13 +137,20 @@ namespace norreza
 	[NativeCppClass]
 	internal unsafe partial struct SeriesID
 	{
+		[NativeCppClass]
+		internal unsafe partial struct GwInternalData
+		{
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct TTOverUpdate
 	{
 	}
-	[NativeCppClass]
-	internal unsafe partial struct detail
+	namespace detail
 	{
+		[NativeCppClass]
+		internal unsafe partial struct CProductLicenseTypeBlockCopyableBase
+		{
+		}
 	}
 }

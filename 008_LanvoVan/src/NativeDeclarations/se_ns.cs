@@ -2,8 +2,24 @@
 // Generated from the names the code uses: opaque unless a member is used.
 using System;
 using System.Runtime.InteropServices;
-using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
 
 namespace se_ns
 {
+	[NativeCppClass]
+	internal unsafe partial struct IEngine
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct IEnvironment
+	{
+		[NativeCppClass]
+		internal unsafe partial struct ConnectionMode
+		{
+		}
+	}
+	[NativeCppClass]
+	internal unsafe partial struct IImpersonationManager
+	{
+	}
 }

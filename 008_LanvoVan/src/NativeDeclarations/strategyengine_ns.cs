@@ -2,8 +2,16 @@
 // Generated from the names the code uses: opaque unless a member is used.
 using System;
 using System.Runtime.InteropServices;
-using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
 
 namespace strategyengine_ns
 {
+	[NativeCppClass]
+	internal unsafe partial struct StrategyEngineFacade
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct StrategyEngineFacadeInitInfo
+	{
+	}
 }

@@ -2,8 +2,20 @@
 // Generated from the names the code uses: opaque unless a member is used.
 using System;
 using System.Runtime.InteropServices;
-using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
 
 namespace tt_coreclass_ns
 {
+	[NativeCppClass]
+	internal unsafe partial struct AggregateAgileContainer
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct AgileAttachmentContainer
+	{
+		[NativeCppClass]
+		internal unsafe partial struct AgileAttachment
+		{
+		}
+	}
 }

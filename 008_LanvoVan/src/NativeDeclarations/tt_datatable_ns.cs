@@ -2,8 +2,12 @@
 // Generated from the names the code uses: opaque unless a member is used.
 using System;
 using System.Runtime.InteropServices;
-using Microsoft.VisualC;
+using System.Runtime.CompilerServices;
 
 namespace tt_datatable_ns
 {
+	[NativeCppClass]
+	internal unsafe partial struct DataTableMap
+	{
+	}
 }

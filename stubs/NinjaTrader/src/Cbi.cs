@@ -9,7 +9,7 @@ using SimMarket;
 namespace NinjaTrader.Cbi
 {
 	// Numbered as the indicator's partner reads them (enOrderOrExecutionStatus: Cancelled 1, Initialized 7 = PendingSubmit, Rejected 8).
-	public enum OrderState { Accepted, Cancelled, Filled, Initialized, PartFilled, PendingCancel, PendingChange, PendingSubmit, Rejected, Working, Unknown }
+	public enum OrderState { Accepted, Cancelled, Filled, Initialized, PartFilled, PendingCancel, PendingChange, PendingSubmit, Rejected, Working }
 
 	public enum OrderAction { Buy, Sell }
 

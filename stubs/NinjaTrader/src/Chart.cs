@@ -2,6 +2,7 @@
 // shared simulated market, as the host does: Initialize and OnStartUp, a bar update for every trade (one-tick bars),
 // OnMarketData for the best bid, best ask and trades, OnMarketDepth for every change of the book, and OnTermination at the end.
 using System;
+using System.Threading;
 using NinjaTrader.Cbi;
 using NinjaTrader.Data;
 using SimMarket;
@@ -14,6 +15,7 @@ namespace NinjaTrader
 		private readonly SimMarket.Instrument _sim;
 		private readonly Indicator.Indicator _indicator;
 		private Book _book;
+		private Timer _timer;
 
 		public Chart(Market market, string symbol, Indicator.Indicator indicator)
 		{
@@ -45,8 +47,15 @@ namespace NinjaTrader
 				return _market.Step();
 		}
 
+		/// <summary>Plays the feed on a timer, one line every intervalMs.</summary>
+		public void Start(int intervalMs)
+		{
+			_timer = new Timer(_ => Step(), null, intervalMs, intervalMs);
+		}
+
 		public void Dispose()
 		{
+			_timer?.Dispose();
 			lock (Globals.Sync)
 			{
 				_market.BookChanged -= OnBook;

@@ -18,7 +18,7 @@ namespace LanvoVan.JALVOZO
     public event EventHandler<StatusChangedEventArgs> StatusChanged;
 
     // TTAPI instance
-    private TTAPI m_ttapi = null;
+    private JALVOZO m_ttapi = null;
     
 
     // observers to receive interface status updates from native code
@@ -81,7 +81,7 @@ namespace LanvoVan.JALVOZO
       }
     }
 
-    public TTAPI TTAPI
+    public JALVOZO TTAPI
     {
       get { return m_ttapi; }
     }
@@ -167,7 +167,7 @@ namespace LanvoVan.JALVOZO
       }
     }
 
-    public GatewayStatusTracker(TTAPI ttapi)
+    public GatewayStatusTracker(JALVOZO ttapi)
     {
       m_ttapi = ttapi;
 

@@ -74,7 +74,7 @@ namespace LanvoVan.JALVOZO
         private EventHandler<PermissionedConnectionsAddedEventArgs> PermissionedConnectionsAdded_handlers;
         private EventHandler<AuditTrailMessageEventArgs> AuditTrailMessage_handlers;
 
-        internal TTAPI m_api;
+        internal JALVOZO m_api;
         internal readonly Marshal m_marshal;
 
         protected int m_sessionID;
@@ -199,7 +199,7 @@ namespace LanvoVan.JALVOZO
         /// <summary>
         /// <para>Returns a reference to the instance of <see cref="TTAPI.TTAPI"/> that raised the event.</para>
         /// </summary>
-        public TTAPI TTAPI { get { return m_api; } }
+        public JALVOZO TTAPI { get { return m_api; } }
 
         /// <summary>
         /// <para>Gets a reference to this session's dispatcher instance.</para>

@@ -10,7 +10,7 @@ namespace LanvoVan.JALVOZO
     /// <summary>Represents the writable user data collection for an order.
     /// The collection holds all available user data values as byte arrays and
     /// also stores strings as UTF-8 encoded byte arrays.</summary>
-   internal class WritableOrderUserData : ReadableOrderUserData
+   internal class WritableOrderUserData : ReadableUserDataOrderBase
     {
         #region Fields
         /// <summary>Handle to the native order that holds the user data.</summary>

@@ -10,7 +10,7 @@ namespace LanvoVan.JALVOZO.Internal
   /// The private copy constructor exists for Clone, so a cloned options object keeps its concrete
   /// type.
   /// </summary>
-  internal sealed class InternalTTAPIOptions : TTAPIOptions
+  internal sealed class InternalTTAPIOptions : JALVOZOOptions
   {
     private InternalTTAPIOptions(InternalTTAPIOptions options) : base(options) { }
 
@@ -23,7 +23,7 @@ namespace LanvoVan.JALVOZO.Internal
     }
   }
 
-  internal sealed class InternalTTAPI : TTAPI
+  internal sealed class InternalTTAPI : JALVOZO
   {
     private InternalTTAPI(
       InternalTTAPIOptions options
@@ -41,7 +41,7 @@ namespace LanvoVan.JALVOZO.Internal
 
       // Uses login mode None and a zero login timeout. The common initializer must succeed before
       // the base initialize runs.
-      m_commonInitializer = new CommonInitializer(Options, TTAPI.LoginModeType.None, this.ApplicationId,
+      m_commonInitializer = new CommonInitializer(Options, JALVOZO.LoginModeType.None, this.ApplicationId,
                                                   false, this, loginTimeout: 0);
       ApiCreationException apiCreationException = m_commonInitializer.Initialize();
       if (apiCreationException != null)
@@ -176,11 +176,11 @@ namespace LanvoVan.JALVOZO.Internal
       }
     }
 
-    internal override TTAPI.LoginModeType LoginMode
+    internal override JALVOZO.LoginModeType LoginMode
     {
       get
       {
-        return TTAPI.LoginModeType.None;
+        return JALVOZO.LoginModeType.None;
       }
     }
   }

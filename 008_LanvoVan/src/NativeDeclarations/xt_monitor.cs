@@ -1,0 +1,25 @@
+// Declarations of the native structures and namespaces the managed layer names; the native core is not in this project.
+// Generated from the names the code uses: opaque unless a member is used.
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+
+namespace xt_monitor
+{
+	[NativeCppClass]
+	internal unsafe partial struct ATLBlankModule
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct ITrace
+	{
+		[NativeCppClass]
+		internal unsafe partial struct TraceLevelEnum
+		{
+		}
+	}
+	[NativeCppClass]
+	internal unsafe partial struct IXTMonitorObserver
+	{
+	}
+}
