@@ -10,15 +10,7 @@ using Severity = LanvoVan.Logging.Severity;
 
 internal partial class Module1
 {
-    [DllImport("", EntryPoint = "_mktime64", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal extern static unsafe long _mktime64(TmStruct* p0);
-
-    [DllImport("", EntryPoint = "delete", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal extern static unsafe void delete(void* p0);
-
-    [DllImport("", EntryPoint = "aveg", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
+    [DllImport("__Internal", EntryPoint = "aveg", CallingConvention = CallingConvention.Cdecl, SetLastError = true)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     internal extern static unsafe NativeContracts.ConnectionKey* aveg(NativeContracts.ConnectionKey* p0, ushort p1, ushort p2, int p3, sbyte* p4, sbyte* p5, sbyte* p6);
 

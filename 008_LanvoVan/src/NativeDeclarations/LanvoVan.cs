@@ -9,10 +9,6 @@ namespace LanvoVan
 	namespace JALVOZO
 	{
 		[NativeCppClass]
-		internal unsafe partial struct AsyncOperationError
-		{
-		}
-		[NativeCppClass]
 		internal unsafe partial struct AutospreaderInstrumentCache_NativeObserver
 		{
 		}
@@ -35,9 +31,6 @@ namespace LanvoVan
 		namespace LiquidityProvision
 		{
 		}
-		namespace ManagedRunnable
-		{
-		}
 		namespace Messages
 		{
 		}
@@ -47,12 +40,6 @@ namespace LanvoVan
 		namespace Tradebook
 		{
 			namespace Deprecated
-			{
-			}
-		}
-		namespace Utils
-		{
-			namespace CheckEnum
 			{
 			}
 		}
