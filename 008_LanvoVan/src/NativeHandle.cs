@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.ExceptionServices;
+using boost;
 
 internal partial class NativeHandle : IDisposable
 {

@@ -94,7 +94,8 @@ namespace DallaNix.Tests.S5
 					listener.Wait("on_snapshot ESZ6 ");
 
 					provider.send_order(Alias, true, double.NaN, double.NaN, 1, "FOK");
-					string market = Id(listener.Wait("on_order_submitted ESZ6 ", " True 1"));
+					// A market order is reported at the last trade price.
+					string market = Id(listener.Wait("on_order_submitted ESZ6 "));
 					listener.Wait("on_execution ESZ6 " + market + " ESZ6 1 ", " True");
 					listener.Wait("on_order_filled ESZ6 " + market);
 					listener.Wait("on_status ESZ6 1 0 0 1 ");

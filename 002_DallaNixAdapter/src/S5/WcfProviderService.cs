@@ -34,7 +34,15 @@ namespace DallaNix.Adapter.S5
 			// The API object is created and all its events are raised on this message-pump thread.
 			// Every public call marshals onto it through Invoke, so the handlers and the
 			// dictionaries are touched from one thread only.
-			var thread = new System.Threading.Thread(() => System.Windows.Forms.Application.Run(_synchronizationContext)) {IsBackground = true};
+			// Under Mono the API's WinForms timer does not tick while the hidden pump is the loop's
+			// main form, so the loop runs without one; the pump becomes it on closing, which ends the loop.
+			var thread = new System.Threading.Thread(() =>
+			{
+				var context = new System.Windows.Forms.ApplicationContext();
+				_synchronizationContext.FormClosing += (sender, args) => context.MainForm = _synchronizationContext;
+				var handle = _synchronizationContext.Handle;
+				System.Windows.Forms.Application.Run(context);
+			}) {IsBackground = true};
 
 			var waitHandle = new System.Threading.ManualResetEvent(false);
 			_synchronizationContext.HandleCreated += (sender, args) =>

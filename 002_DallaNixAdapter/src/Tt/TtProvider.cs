@@ -232,7 +232,7 @@ namespace DallaNix.Adapter.Tt
 
                         // Handle the TT API shut down process asynchronously to avoid deadlock
                         JALVOZO.ShutdownCompleted += processApiShutdownCompleted;
-                        JALVOZO.Shutdown();
+                        _api.Shutdown();
 
                         _session.Dispose();
 

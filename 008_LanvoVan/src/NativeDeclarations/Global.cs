@@ -63,8 +63,35 @@ internal unsafe partial struct ATL
 [NativeCppClass]
 internal unsafe partial struct Account
 {
+	internal enum AccountEnum
+	{
+	}
+}
+[NativeCppClass]
+internal unsafe partial struct AgileNS
+{
 	[NativeCppClass]
-	internal unsafe partial struct AccountEnum
+	internal unsafe partial struct FillTransCodeBuffer
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct OrderSourceCodeBuffer
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct OrderStatusCodeBuffer
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct OrderStatusModifierCodeBuffer
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct OrderTypeCodeBuffer
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct PartFillCodeBuffer
 	{
 	}
 }
@@ -78,6 +105,10 @@ internal unsafe partial struct AutotoolsCommonCriteriaProxy
 }
 [NativeCppClass]
 internal unsafe partial struct AutotoolsCriteriaProxy
+{
+}
+[NativeCppClass]
+internal unsafe partial struct CAutospreaderEngine
 {
 }
 [NativeCppClass]
@@ -95,6 +126,15 @@ internal unsafe partial struct CSlopLevel
 [NativeCppClass]
 internal unsafe partial struct CSpreadParams
 {
+	internal static unsafe int GetBaseNumerator(CSpreadParams* p0) { return default(int); }
+	internal static unsafe int GetBaseDenominator(CSpreadParams* p0) { return default(int); }
+	internal static unsafe bool IsQueueHolderEnabled(CSpreadParams* p0) { return default(bool); }
+	internal static unsafe int GetCalculatedNumerator(CSpreadParams* p0) { return default(int); }
+	internal static unsafe int GetCalculatedDenominator(CSpreadParams* p0) { return default(int); }
+	internal static unsafe int GetDecimals(CSpreadParams* p0) { return default(int); }
+	internal static unsafe int GetPrecision(CSpreadParams* p0) { return default(int); }
+	internal static unsafe void RemoveAllLegs(CSpreadParams* p0) { }
+	internal static unsafe void Recalculate(CSpreadParams* p0) { }
 }
 [NativeCppClass]
 internal unsafe partial struct ConnectionNotTradableEventArgs
@@ -197,6 +237,10 @@ internal unsafe partial struct InternalSessionHandle
 {
 }
 [NativeCppClass]
+internal unsafe partial struct ManagedHandle
+{
+}
+[NativeCppClass]
 internal unsafe partial struct MassQuotePointer
 {
 }
@@ -219,6 +263,60 @@ internal unsafe partial struct NTLSStorage
 	internal unsafe partial struct FastStreamBuffer
 	{
 	}
+}
+internal static unsafe partial class NativeMethods
+{
+	internal static unsafe void CopyConstructSpreadKey(CSpreadKey* p0, CSpreadKey* p1) { }
+	internal static unsafe void DestroySpreadKey(CSpreadKey* p0) { }
+	internal static unsafe void CopyConstructInfo(xt_interop.XTInfo* p0, xt_interop.XTInfo* p1) { }
+	internal static unsafe void DestroyInfo(xt_interop.XTInfo* p0) { }
+	internal static unsafe void ReleaseBklHandle(boost.BklHandle* p0) { }
+	internal static unsafe void Delete(boost.BklHandle* p0) { }
+	internal static unsafe void ReleaseOrderRecord(boost.OrderRecord* p0) { }
+	internal static unsafe void Delete(boost.OrderRecord* p0) { }
+	internal static unsafe int GetSettlementPricePrecision(NativeContracts.Contract* p0) { return default(int); }
+	internal static unsafe int GetSettlementPriceDecimals(NativeContracts.Contract* p0) { return default(int); }
+	internal static unsafe int GetClosePricePrecision(NativeContracts.Contract* p0) { return default(int); }
+	internal static unsafe int GetClosePriceDecimals(NativeContracts.Contract* p0) { return default(int); }
+	internal static unsafe sbyte* GetGatewayName(int p0) { return default(sbyte*); }
+	internal static unsafe bool IsEnvironmentObserverEnabled() { return default(bool); }
+	internal static unsafe EnvironmentNativeObserver* OperatorNew(ulong p0) { return default(EnvironmentNativeObserver*); }
+	internal static unsafe EnvironmentNativeObserver* ConstructEnvironmentObserver(EnvironmentNativeObserver* p0, LanvoVan.JALVOZO.Session p1, LanvoVan.JALVOZO.Dispatcher p2) { return p0; }
+	internal static unsafe void OperatorDelete(EnvironmentNativeObserver* p0) { }
+}
+internal static unsafe partial class NativeModule
+{
+	internal static unsafe void DestroyBkx(boost.BkxNativeObject* p0) { }
+	internal static unsafe void Delete(boost.BkxNativeObject* p0) { }
+	internal static unsafe void DestroyCvd(boost.CvdNativeObject* p0) { }
+	internal static unsafe void Delete(boost.CvdNativeObject* p0) { }
+	internal static unsafe void DestroyCve(boost.CveNativeObject* p0) { }
+	internal static unsafe void Delete(boost.CveNativeObject* p0) { }
+	internal static unsafe void DestroyCvc(boost.CvcNativeObject* p0) { }
+	internal static unsafe void Delete(boost.CvcNativeObject* p0) { }
+	internal static unsafe NativeContracts.EventQueue* CreateUIEventQueue() { return default(NativeContracts.EventQueue*); }
+	internal static unsafe void PostRunnable(NativeContracts.EventQueue* p0, LanvoVan.JALVOZO.RunnableWrapper* p1, int p2, bool p3) { }
+	internal static unsafe NativeContracts.StartableWorkerEventQueue* OperatorNew(int p0) { return default(NativeContracts.StartableWorkerEventQueue*); }
+	internal static unsafe void OperatorDelete(void* p0) { }
+	internal static unsafe void StopStartableWorkerEventQueue(NativeContracts.StartableWorkerEventQueue* p0) { }
+	internal static unsafe void StartStartableWorkerEventQueue(NativeContracts.StartableWorkerEventQueue* p0) { }
+	internal static unsafe void RunStartableWorkerEventQueue(NativeContracts.StartableWorkerEventQueue* p0) { }
+	internal static unsafe LanvoVan.JALVOZO.GatewayStatusTracker_ChObserver* NewChObserver(LanvoVan.JALVOZO.GatewayStatusTracker p0, LanvoVan.JALVOZO.Dispatcher p1) { return default(LanvoVan.JALVOZO.GatewayStatusTracker_ChObserver*); }
+}
+internal static unsafe partial class NativePriceCalculator
+{
+	internal static unsafe double GetPriceAsDouble(OrderFeedHandling.Fill* p0) { return default(double); }
+	internal static unsafe bool IsTradablePrice(norreza.SeriesID* p0, int p1) { return default(bool); }
+	internal static unsafe int ConvertPriceIntToInt(norreza.SeriesID* p0, int p1, int p2, NativeContracts.PriceCalculator.RoundingTypeEnum p3) { return default(int); }
+	internal static unsafe int ConvertPriceIntToTicks(norreza.SeriesID* p0, int p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2, int p3, int p4) { return default(int); }
+	internal static unsafe double ConvertPriceIntToDouble(norreza.SeriesID* p0, int p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2, int p3, int p4) { return default(double); }
+	internal static unsafe int ConvertPriceTicksToInt(norreza.SeriesID* p0, int p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2, int p3, int p4) { return default(int); }
+	internal static unsafe int ConvertPriceDoubleToInt(norreza.SeriesID* p0, double p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2, int p3, int p4) { return default(int); }
+	internal static unsafe int ConvertPriceDoubleToTicks(norreza.SeriesID* p0, double p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2, int p3, int p4) { return default(int); }
+	internal static unsafe double ConvertPriceDoubleToDouble(norreza.SeriesID* p0, double p1, int p2, NativeContracts.PriceCalculator.RoundingTypeEnum p3) { return default(double); }
+	internal static unsafe double PriceDoubleToTickAsDouble(norreza.SeriesID* p0, double p1, int p2, int p3) { return default(double); }
+	internal static unsafe bool IsValidPrice(norreza.SeriesID* p0, double p1) { return default(bool); }
+	internal static unsafe bool IsValidPrice(norreza.SeriesID* p0, int p1) { return default(bool); }
 }
 [NativeCppClass]
 internal unsafe partial struct NativeRecord8_21
@@ -260,6 +358,16 @@ internal unsafe partial struct OpenExchangeRetryingEventArgs
 internal unsafe partial struct OrderAcceptEventArgs
 {
 }
+internal static unsafe partial class OrderAgileHelper
+{
+	internal static unsafe void GetOTC_AgileIdList(norreza.Order* p0, System.Collections.Generic.List<int> p1) { }
+	internal static unsafe bool GetOTC_AgileChar(norreza.Order* p0, short p1, out char p2) { p2 = default; return default(bool); }
+	internal static unsafe bool GetOTC_AgileInt16(norreza.Order* p0, short p1, out short p2) { p2 = default; return default(bool); }
+	internal static unsafe bool GetOTC_AgileInt32(norreza.Order* p0, short p1, out int p2) { p2 = default; return default(bool); }
+	internal static unsafe bool GetOTC_AgileInt64(norreza.Order* p0, short p1, out long p2) { p2 = default; return default(bool); }
+	internal static unsafe bool GetOTC_AgileDouble(norreza.Order* p0, short p1, out double p2) { p2 = default; return default(bool); }
+	internal static unsafe bool GetOTC_AgileString(norreza.Order* p0, short p1, out string p2) { p2 = default; return default(bool); }
+}
 [NativeCppClass]
 internal unsafe partial struct OrderDefaultEntriesRoot
 {
@@ -271,8 +379,7 @@ internal unsafe partial struct OrderDefaultEntryRoot
 [NativeCppClass]
 internal unsafe partial struct OrderFeedMode
 {
-	[NativeCppClass]
-	internal unsafe partial struct OrderFeedModeEnum
+	internal enum OrderFeedModeEnum
 	{
 	}
 }
@@ -287,9 +394,11 @@ internal unsafe partial struct PriceFeedCacheHandle
 [NativeCppClass]
 internal unsafe partial struct PriceSource
 {
-	[NativeCppClass]
-	internal unsafe partial struct PriceSourceEnum
+	internal enum PriceSourceEnum
 	{
+		DirectMarket,
+		DirectAndSpreads,
+		DirectAndSwitchedLegs,
 	}
 }
 [NativeCppClass]
@@ -413,6 +522,14 @@ internal unsafe partial struct XTraderHandle
 {
 }
 [NativeCppClass]
+internal unsafe partial struct _EXCEPTION_POINTERS
+{
+}
+[NativeCppClass]
+internal unsafe partial struct _RTL_CRITICAL_SECTION
+{
+}
+[NativeCppClass]
 internal unsafe partial struct _variant_t
 {
 }
@@ -456,8 +573,16 @@ internal unsafe partial struct hbk
 internal unsafe partial struct in_addr
 {
 }
+internal static unsafe partial class module_globals
+{
+	internal static unsafe bool bhia(norreza.SeriesID* p0) { return default(bool); }
+	internal static unsafe bool bhpf(norreza.SeriesID* p0, int p1) { return default(bool); }
+}
 [NativeCppClass]
 internal unsafe partial struct tagVARIANT
+{
+}
+internal static unsafe partial class tt_cs_jalvozo
 {
 }
 [NativeCppClass]

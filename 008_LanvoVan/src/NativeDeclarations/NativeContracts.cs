@@ -9,48 +9,42 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct ASReturnCodes
 	{
-		[NativeCppClass]
-		internal unsafe partial struct ASReturnCodesEnum
+		internal enum ASReturnCodesEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct Account
 	{
-		[NativeCppClass]
-		internal unsafe partial struct AccountEnum
+		internal enum AccountEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct AccumulateTriggerQuantity
 	{
-		[NativeCppClass]
-		internal unsafe partial struct AccumulateTriggerQuantityEnum
+		internal enum AccumulateTriggerQuantityEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct AlgoOrderDisconnectAction
 	{
-		[NativeCppClass]
-		internal unsafe partial struct AlgoOrderDisconnectActionEnum
+		internal enum AlgoOrderDisconnectActionEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct AutospreaderLegType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct AutospreaderLegTypeEnum
+		internal enum AutospreaderLegTypeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct AvoidCrossing
 	{
-		[NativeCppClass]
-		internal unsafe partial struct AvoidCrossingEnum
+		internal enum AvoidCrossingEnum
 		{
 		}
 	}
@@ -61,16 +55,14 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct BuySell
 	{
-		[NativeCppClass]
-		internal unsafe partial struct BuySellEnum
+		internal enum BuySellEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct ChildManagedStatus
 	{
-		[NativeCppClass]
-		internal unsafe partial struct ChildManagedStatusEnum
+		internal enum ChildManagedStatusEnum
 		{
 		}
 	}
@@ -93,8 +85,7 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct ContractDataType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct ContractDataTypeEnum
+		internal enum ContractDataTypeEnum
 		{
 		}
 	}
@@ -109,32 +100,28 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct ContractMarketDepthType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct ContractMarketDepthTypeEnum
+		internal enum ContractMarketDepthTypeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct ContractNameFormat
 	{
-		[NativeCppClass]
-		internal unsafe partial struct ContractNameFormatEnum
+		internal enum ContractNameFormatEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct ContractPropertyType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct ContractPropertyTypeEnum
+		internal enum ContractPropertyTypeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct CouponFrequency
 	{
-		[NativeCppClass]
-		internal unsafe partial struct CouponFrequencyEnum
+		internal enum CouponFrequencyEnum
 		{
 		}
 	}
@@ -153,8 +140,7 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct EndTimeAction
 	{
-		[NativeCppClass]
-		internal unsafe partial struct EndTimeActionEnum
+		internal enum EndTimeActionEnum
 		{
 		}
 	}
@@ -165,6 +151,10 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct EventQueue
 	{
+		internal static unsafe bool isCurrentThread(NativeContracts.EventQueue* p0) { return default(bool); }
+		internal static unsafe void addEvent(NativeContracts.EventQueue* p0, LanvoVan.JALVOZO.RunnableWrapper* p1, int p2, bool p3) { }
+		internal static unsafe void clearAndStop() { }
+		internal static unsafe void destroy(NativeContracts.EventQueue* p0) { }
 	}
 	[NativeCppClass]
 	internal unsafe partial struct ExchangeContract
@@ -185,24 +175,21 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct ExchangeOrderType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct ExchangeOrderTypeEnum
+		internal enum ExchangeOrderTypeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct ExtFieldType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct ExtFieldTypeEnum
+		internal enum ExtFieldTypeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct FeedOptions
 	{
-		[NativeCppClass]
-		internal unsafe partial struct FeedOptionsEnum
+		internal enum FeedOptionsEnum
 		{
 		}
 	}
@@ -213,40 +200,35 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct FieldChangeDirection
 	{
-		[NativeCppClass]
-		internal unsafe partial struct FieldChangeDirectionEnum
+		internal enum FieldChangeDirectionEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct FieldDisplayFormat
 	{
-		[NativeCppClass]
-		internal unsafe partial struct FieldDisplayFormatEnum
+		internal enum FieldDisplayFormatEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct FieldID
 	{
-		[NativeCppClass]
-		internal unsafe partial struct FieldIDEnum
+		internal enum FieldIDEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct FieldMergeSource
 	{
-		[NativeCppClass]
-		internal unsafe partial struct FieldMergeSourceEnum
+		internal enum FieldMergeSourceEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct FillTransaction
 	{
-		[NativeCppClass]
-		internal unsafe partial struct FillTransactionEnum
+		internal enum FillTransactionEnum
 		{
 		}
 	}
@@ -257,16 +239,14 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct HedgeType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct HedgeTypeEnum
+		internal enum HedgeTypeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct HoldOrderFeatures
 	{
-		[NativeCppClass]
-		internal unsafe partial struct HoldOrderFeaturesEnum
+		internal enum HoldOrderFeaturesEnum
 		{
 		}
 	}
@@ -275,10 +255,13 @@ namespace NativeContracts
 	{
 	}
 	[NativeCppClass]
+	internal unsafe partial struct IRunnable
+	{
+	}
+	[NativeCppClass]
 	internal unsafe partial struct ImpliedPricesSubscriptionType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct ImpliedPricesSubscriptionTypeEnum
+		internal enum ImpliedPricesSubscriptionTypeEnum
 		{
 		}
 	}
@@ -293,40 +276,35 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct LeftoverAction
 	{
-		[NativeCppClass]
-		internal unsafe partial struct LeftoverActionEnum
+		internal enum LeftoverActionEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct LeftoverActionTime
 	{
-		[NativeCppClass]
-		internal unsafe partial struct LeftoverActionTimeEnum
+		internal enum LeftoverActionTimeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct LimitPriceType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct LimitPriceTypeEnum
+		internal enum LimitPriceTypeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct LogLevel
 	{
-		[NativeCppClass]
-		internal unsafe partial struct LogLevelEnum
+		internal enum LogLevelEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct LoggerSeverity
 	{
-		[NativeCppClass]
-		internal unsafe partial struct LoggerSeverityEnum
+		internal enum LoggerSeverityEnum
 		{
 		}
 	}
@@ -345,8 +323,7 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct MergingSubscriptionType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct MergingSubscriptionTypeEnum
+		internal enum MergingSubscriptionTypeEnum
 		{
 		}
 	}
@@ -357,8 +334,7 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct MessageRouterCommon
 	{
-		[NativeCppClass]
-		internal unsafe partial struct MsgSupportEnum
+		internal enum MsgSupportEnum
 		{
 		}
 	}
@@ -367,42 +343,45 @@ namespace NativeContracts
 	{
 	}
 	[NativeCppClass]
+	internal unsafe partial struct MktData
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct NativeModule
+	{
+	}
+	[NativeCppClass]
 	internal unsafe partial struct OpenClose
 	{
-		[NativeCppClass]
-		internal unsafe partial struct OpenCloseEnum
+		internal enum OpenCloseEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct OpenPLMode
 	{
-		[NativeCppClass]
-		internal unsafe partial struct OpenPLModeEnum
+		internal enum OpenPLModeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct OrderAction
 	{
-		[NativeCppClass]
-		internal unsafe partial struct OrderActionEnum
+		internal enum OrderActionEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct OrderCategory
 	{
-		[NativeCppClass]
-		internal unsafe partial struct OrderCategoryEnum
+		internal enum OrderCategoryEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct OrderClassType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct OrderClassTypeEnum
+		internal enum OrderClassTypeEnum
 		{
 		}
 	}
@@ -413,24 +392,21 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct OrderModifiers
 	{
-		[NativeCppClass]
-		internal unsafe partial struct OrderModifiersEnum
+		internal enum OrderModifiersEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct OrderQuantitiesSubscriptionType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct OrderQuantitiesSubscriptionTypeEnum
+		internal enum OrderQuantitiesSubscriptionTypeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct OrderRestriction
 	{
-		[NativeCppClass]
-		internal unsafe partial struct Predefined
+		internal enum Predefined
 		{
 		}
 		[NativeCppClass]
@@ -441,72 +417,70 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct OrderSource
 	{
-		[NativeCppClass]
-		internal unsafe partial struct OrderSourceEnum
+		internal enum OrderSourceEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct OrderStatus
 	{
-		[NativeCppClass]
-		internal unsafe partial struct OrderStatusEnum
+		internal enum OrderStatusEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct OrderStatusModifier
 	{
-		[NativeCppClass]
-		internal unsafe partial struct OrderStatusModifierEnum
+		internal enum OrderStatusModifierEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct PIQ_SubscriptionType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct PIQ_SubscriptionTypeEnum
+		internal enum PIQ_SubscriptionTypeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct PLCalcType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct PLCalcTypeEnum
+		internal enum PLCalcTypeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct PartialFill
 	{
-		[NativeCppClass]
-		internal unsafe partial struct PartialFillEnum
+		internal enum PartialFillEnum
+		{
+		}
+	}
+	[NativeCppClass]
+	internal unsafe partial struct PriceCalculator
+	{
+		internal enum RoundingTypeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct PriceDisplayType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct PriceDisplayTypeEnum
+		internal enum PriceDisplayTypeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct PriceMode
 	{
-		[NativeCppClass]
-		internal unsafe partial struct PriceModeEnum
+		internal enum PriceModeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct PriceTrigger
 	{
-		[NativeCppClass]
-		internal unsafe partial struct PriceTriggerEnum
+		internal enum PriceTriggerEnum
 		{
 		}
 	}
@@ -525,32 +499,28 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct ProfTradeRole
 	{
-		[NativeCppClass]
-		internal unsafe partial struct ProfTradeRoleEnum
+		internal enum ProfTradeRoleEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct PushSpreadDefReturnCode
 	{
-		[NativeCppClass]
-		internal unsafe partial struct PushSpreadDefReturnCodeEnum
+		internal enum PushSpreadDefReturnCodeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct QuantityMode
 	{
-		[NativeCppClass]
-		internal unsafe partial struct QuantityModeEnum
+		internal enum QuantityModeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct QuoteQuantityCondition
 	{
-		[NativeCppClass]
-		internal unsafe partial struct QuoteQuantityConditionEnum
+		internal enum QuoteQuantityConditionEnum
 		{
 		}
 	}
@@ -561,32 +531,28 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct RejectImmediateTrigger
 	{
-		[NativeCppClass]
-		internal unsafe partial struct RejectImmediateTriggerEnum
+		internal enum RejectImmediateTriggerEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct RejectReasonDetails
 	{
-		[NativeCppClass]
-		internal unsafe partial struct RejectReasonDetailsEnum
+		internal enum RejectReasonDetailsEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct RelatedLinkType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct RelatedLinkTypeEnum
+		internal enum RelatedLinkTypeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct RoutingResult
 	{
-		[NativeCppClass]
-		internal unsafe partial struct RoutingResultEnum
+		internal enum RoutingResultEnum
 		{
 		}
 	}
@@ -597,8 +563,7 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct SlicerType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct SlicerTypeEnum
+		internal enum SlicerTypeEnum
 		{
 		}
 	}
@@ -613,16 +578,14 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct StatusHistory
 	{
-		[NativeCppClass]
-		internal unsafe partial struct StatusHistoryEnum
+		internal enum StatusHistoryEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct SyntheticActionCode
 	{
-		[NativeCppClass]
-		internal unsafe partial struct SyntheticActionCodeEnum
+		internal enum SyntheticActionCodeEnum
 		{
 		}
 	}
@@ -633,16 +596,14 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct SyntheticOrderModifier
 	{
-		[NativeCppClass]
-		internal unsafe partial struct SyntheticOrderModifierEnum
+		internal enum SyntheticOrderModifierEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct SyntheticOrderStatus
 	{
-		[NativeCppClass]
-		internal unsafe partial struct SyntheticOrderStatusEnum
+		internal enum SyntheticOrderStatusEnum
 		{
 		}
 	}
@@ -673,24 +634,21 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct TradePurpose
 	{
-		[NativeCppClass]
-		internal unsafe partial struct TradePurposeEnum
+		internal enum TradePurposeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct TradeReportType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct TradeReportTypeEnum
+		internal enum TradeReportTypeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct TradeState
 	{
-		[NativeCppClass]
-		internal unsafe partial struct TradeStateEnum
+		internal enum TradeStateEnum
 		{
 		}
 	}
@@ -701,24 +659,21 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct TriggerPriceType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct TriggerPriceTypeEnum
+		internal enum TriggerPriceTypeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct UDPCouponFreq
 	{
-		[NativeCppClass]
-		internal unsafe partial struct UDPCouponFreqEnum
+		internal enum UDPCouponFreqEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct UDPDayCountType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct UDPDayCountTypeEnum
+		internal enum UDPDayCountTypeEnum
 		{
 		}
 	}
@@ -733,16 +688,14 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct VAP_SubscriptionType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct VAP_SubscriptionTypeEnum
+		internal enum VAP_SubscriptionTypeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct WholesaleIDs
 	{
-		[NativeCppClass]
-		internal unsafe partial struct WholesaleIDsEnum
+		internal enum WholesaleIDsEnum
 		{
 		}
 	}

@@ -71,6 +71,10 @@ namespace NativeLayouts
 	{
 	}
 	[NativeCppClass]
+	internal unsafe partial struct AttachmentEntryBase
+	{
+	}
+	[NativeCppClass]
 	internal unsafe partial struct AttachmentIterator
 	{
 	}
@@ -84,6 +88,10 @@ namespace NativeLayouts
 	}
 	[NativeCppClass]
 	internal unsafe partial struct AttachmentNodeAllocator
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct AttachmentNodeHead
 	{
 	}
 	[NativeCppClass]
@@ -203,6 +211,10 @@ namespace NativeLayouts
 	{
 	}
 	[NativeCppClass]
+	internal unsafe partial struct DxrIterator
+	{
+	}
+	[NativeCppClass]
 	internal unsafe partial struct DxsIterator
 	{
 	}
@@ -212,6 +224,10 @@ namespace NativeLayouts
 	}
 	[NativeCppClass]
 	internal unsafe partial struct DxvPointer
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct DxwNode
 	{
 	}
 	[NativeCppClass]
@@ -367,6 +383,10 @@ namespace NativeLayouts
 	{
 	}
 	[NativeCppClass]
+	internal unsafe partial struct KeyedValueBase
+	{
+	}
+	[NativeCppClass]
 	internal unsafe partial struct KeyedValueIterator
 	{
 	}
@@ -400,6 +420,10 @@ namespace NativeLayouts
 	}
 	[NativeCppClass]
 	internal unsafe partial struct NativeCopyForwarder
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct NativeLayoutBlock32_02
 	{
 	}
 	[NativeCppClass]
@@ -874,7 +898,8 @@ namespace NativeLayouts
 	internal unsafe partial struct ahr
 	{
 	}
-	namespace ahv
+	[NativeCppClass]
+	internal unsafe partial struct ahv
 	{
 		[NativeCppClass]
 		internal unsafe partial struct _Node
@@ -934,6 +959,10 @@ namespace NativeLayouts
 	{
 	}
 	[NativeCppClass]
+	internal unsafe partial struct aqc
+	{
+	}
+	[NativeCppClass]
 	internal unsafe partial struct bcz
 	{
 	}
@@ -947,6 +976,10 @@ namespace NativeLayouts
 	}
 	[NativeCppClass]
 	internal unsafe partial struct bfk
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct bhj
 	{
 	}
 	[NativeCppClass]
@@ -1148,6 +1181,10 @@ namespace NativeLayouts
 		{
 		}
 	}
+	[NativeCppClass]
+	internal unsafe partial struct ctw
+	{
+	}
 	namespace ctx
 	{
 		[NativeCppClass]
@@ -1185,6 +1222,10 @@ namespace NativeLayouts
 	}
 	[NativeCppClass]
 	internal unsafe partial struct cvu
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct cvv
 	{
 	}
 	[NativeCppClass]
@@ -1246,6 +1287,10 @@ namespace NativeLayouts
 	{
 	}
 	[NativeCppClass]
+	internal unsafe partial struct ddw
+	{
+	}
+	[NativeCppClass]
 	internal unsafe partial struct eaz
 	{
 	}
@@ -1259,6 +1304,10 @@ namespace NativeLayouts
 	}
 	[NativeCppClass]
 	internal unsafe partial struct ebh
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct ebp
 	{
 	}
 	[NativeCppClass]
@@ -1315,6 +1364,10 @@ namespace NativeLayouts
 	}
 	[NativeCppClass]
 	internal unsafe partial struct ewo
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct exception
 	{
 	}
 	[NativeCppClass]
@@ -1477,7 +1530,8 @@ namespace NativeLayouts
 	internal unsafe partial struct fno
 	{
 	}
-	namespace fnp
+	[NativeCppClass]
+	internal unsafe partial struct fnp
 	{
 		[NativeCppClass]
 		internal unsafe partial struct _Node
@@ -1633,7 +1687,15 @@ namespace NativeLayouts
 		{
 		}
 		[NativeCppClass]
+		internal unsafe partial struct Tr1BufferBase
+		{
+		}
+		[NativeCppClass]
 		internal unsafe partial struct Tr1Container
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct Tr1ContainerBase
 		{
 		}
 		[NativeCppClass]
@@ -1649,11 +1711,27 @@ namespace NativeLayouts
 		{
 		}
 		[NativeCppClass]
+		internal unsafe partial struct Tr1CyvPointer
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct Tr1CzaPointer
+		{
+		}
+		[NativeCppClass]
 		internal unsafe partial struct Tr1Handle
 		{
 		}
 		[NativeCppClass]
+		internal unsafe partial struct Tr1HandleBase
+		{
+		}
+		[NativeCppClass]
 		internal unsafe partial struct Tr1Queue
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct Tr1QueueBase
 		{
 		}
 		[NativeCppClass]
@@ -1685,7 +1763,39 @@ namespace NativeLayouts
 		{
 		}
 		[NativeCppClass]
+		internal unsafe partial struct afy
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct agb
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct agf
+		{
+		}
+		[NativeCppClass]
 		internal unsafe partial struct agm
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct aha
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct ahd
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct ahf
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct ahg
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct ahl
 		{
 		}
 		[NativeCppClass]
@@ -1825,7 +1935,111 @@ namespace NativeLayouts
 		{
 		}
 		[NativeCppClass]
+		internal unsafe partial struct ccy
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cdb
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cde
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cdh
+		{
+		}
+		[NativeCppClass]
 		internal unsafe partial struct cdk
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cdn
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cdq
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cdt
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cdw
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cea
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct ceb
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cec
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct ced
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cee
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cef
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct ceg
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct ceh
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cei
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cej
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cel
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cet
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cew
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cez
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cfc
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cfg
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cfj
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct cfm
 		{
 		}
 		[NativeCppClass]
@@ -1834,6 +2048,10 @@ namespace NativeLayouts
 		}
 		[NativeCppClass]
 		internal unsafe partial struct ems
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct fbh
 		{
 		}
 		[NativeCppClass]
@@ -1857,11 +2075,23 @@ namespace NativeLayouts
 		{
 		}
 		[NativeCppClass]
+		internal unsafe partial struct fld
+		{
+		}
+		[NativeCppClass]
 		internal unsafe partial struct hba
 		{
 		}
 		[NativeCppClass]
 		internal unsafe partial struct hbl
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct hbn
+		{
+		}
+		[NativeCppClass]
+		internal unsafe partial struct hbq
 		{
 		}
 		[NativeCppClass]

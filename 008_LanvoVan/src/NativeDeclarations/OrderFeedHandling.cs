@@ -13,6 +13,12 @@ namespace OrderFeedHandling
 	[NativeCppClass]
 	internal unsafe partial struct AlgoSyntheticOrder
 	{
+		internal unsafe bool getIgnoreQuantities() { return default(bool); }
+		internal unsafe void setIgnoreQuantities(bool p0) { }
+	}
+	[NativeCppClass]
+	internal unsafe partial struct AutospreaderEngine
+	{
 	}
 	[NativeCppClass]
 	internal unsafe partial struct AutospreaderLegOrder
@@ -23,7 +29,19 @@ namespace OrderFeedHandling
 	{
 	}
 	[NativeCppClass]
+	internal unsafe partial struct AutospreaderSyntheticOrder_SetForceDeleteHedges
+	{
+	}
+	[NativeCppClass]
 	internal unsafe partial struct BasicOrder
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct BasicOrder_GetIsOnHold
+	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct CAutospreaderEngine_GetConnectionInfo
 	{
 	}
 	[NativeCppClass]
@@ -49,6 +67,8 @@ namespace OrderFeedHandling
 	[NativeCppClass]
 	internal unsafe partial struct PLCalculator
 	{
+		internal unsafe void clear() { }
+		internal unsafe int getLots() { return default(int); }
 	}
 	[NativeCppClass]
 	internal unsafe partial struct SomSyntheticOrder

@@ -142,6 +142,10 @@ namespace boost
 			{
 			}
 			[NativeCppClass]
+			internal unsafe partial struct fhf
+			{
+			}
+			[NativeCppClass]
 			internal unsafe partial struct fhk
 			{
 			}

@@ -24,4 +24,8 @@ namespace msclr
 			}
 		}
 	}
+	[NativeCppClass]
+	internal unsafe partial struct lock
+	{
+	}
 }

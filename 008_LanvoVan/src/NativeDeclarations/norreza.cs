@@ -19,6 +19,10 @@ namespace norreza
 	{
 	}
 	[NativeCppClass]
+	internal unsafe partial struct AEnum_LICENSE_TYPE
+	{
+	}
+	[NativeCppClass]
 	internal unsafe partial struct AEnum_OrderSourceCodes
 	{
 	}
@@ -58,12 +62,10 @@ namespace norreza
 	internal unsafe partial struct BlindCarrier
 	{
 	}
-	[NativeCppClass]
-	internal unsafe partial struct BuySellCodesEnum
+	internal enum BuySellCodesEnum
 	{
 	}
-	[NativeCppClass]
-	internal unsafe partial struct CallPutCodesEnum
+	internal enum CallPutCodesEnum
 	{
 	}
 	[NativeCppClass]
@@ -118,8 +120,7 @@ namespace norreza
 	internal unsafe partial struct Order
 	{
 	}
-	[NativeCppClass]
-	internal unsafe partial struct PriceDisplayTypesEnum
+	internal enum PriceDisplayTypesEnum
 	{
 	}
 	[NativeCppClass]
@@ -130,8 +131,7 @@ namespace norreza
 	internal unsafe partial struct RfqContext
 	{
 	}
-	[NativeCppClass]
-	internal unsafe partial struct SeriesCombCodesEnum
+	internal enum SeriesCombCodesEnum
 	{
 	}
 	[NativeCppClass]
@@ -143,6 +143,10 @@ namespace norreza
 		}
 	}
 	[NativeCppClass]
+	internal unsafe partial struct SourceHistoryDetails
+	{
+	}
+	[NativeCppClass]
 	internal unsafe partial struct TTOverUpdate
 	{
 	}
@@ -152,5 +156,14 @@ namespace norreza
 		internal unsafe partial struct CProductLicenseTypeBlockCopyableBase
 		{
 		}
+	}
+	[NativeCppClass]
+	internal unsafe partial struct tt_cs_jalvozo
+	{
+		internal static unsafe int GetPV(OrderFeedHandling.BasicOrder* p0) { return default(int); }
+		internal static unsafe short getOffsetLimitVS(OrderFeedHandling.SomSyntheticOrder* p0) { return default(short); }
+		internal static unsafe int GetPV(ofh_ns.BasicOrder* p0) { return default(int); }
+		internal static unsafe void SetPV(ofh_ns.BasicOrder* p0, int p1) { }
+		internal static unsafe void setOffsetLimitVS(OrderFeedHandling.SomSyntheticOrder* p0, short p1) { }
 	}
 }

@@ -105,8 +105,7 @@ namespace ofh_ns
 		internal unsafe partial struct FeedModifiers
 		{
 		}
-		[NativeCppClass]
-		internal unsafe partial struct FillCallbackEnum
+		internal enum FillCallbackEnum
 		{
 		}
 		[NativeCppClass]
@@ -201,8 +200,7 @@ namespace ofh_ns
 		internal unsafe partial struct OrderBookSnapshotOneGatewayEventArgs
 		{
 		}
-		[NativeCppClass]
-		internal unsafe partial struct OrderCallbackEnum
+		internal enum OrderCallbackEnum
 		{
 		}
 		[NativeCppClass]
@@ -265,8 +263,7 @@ namespace ofh_ns
 		internal unsafe partial struct StartOfDayPositionsDownloadTimeoutEventArgs
 		{
 		}
-		[NativeCppClass]
-		internal unsafe partial struct StatusCallbackEnum
+		internal enum StatusCallbackEnum
 		{
 		}
 		[NativeCppClass]

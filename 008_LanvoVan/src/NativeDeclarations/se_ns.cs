@@ -13,8 +13,7 @@ namespace se_ns
 	[NativeCppClass]
 	internal unsafe partial struct IEnvironment
 	{
-		[NativeCppClass]
-		internal unsafe partial struct ConnectionMode
+		internal enum ConnectionMode
 		{
 		}
 	}

@@ -10,4 +10,8 @@ namespace tt_datatable_ns
 	internal unsafe partial struct DataTableMap
 	{
 	}
+	[NativeCppClass]
+	internal unsafe partial struct DataTableMsg
+	{
+	}
 }

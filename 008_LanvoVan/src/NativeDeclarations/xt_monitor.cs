@@ -13,9 +13,13 @@ namespace xt_monitor
 	[NativeCppClass]
 	internal unsafe partial struct ITrace
 	{
-		[NativeCppClass]
-		internal unsafe partial struct TraceLevelEnum
+		internal enum TraceLevelEnum
 		{
+			TL_C,
+			TL_E,
+			TL_W,
+			TL_I,
+			TL_D,
 		}
 	}
 	[NativeCppClass]

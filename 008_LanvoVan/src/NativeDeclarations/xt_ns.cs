@@ -13,8 +13,7 @@ namespace xt_ns
 	[NativeCppClass]
 	internal unsafe partial struct AccumulateTriggerQuantity
 	{
-		[NativeCppClass]
-		internal unsafe partial struct AccumulateTriggerQuantityEnum
+		internal enum AccumulateTriggerQuantityEnum
 		{
 		}
 	}
@@ -29,8 +28,7 @@ namespace xt_ns
 	[NativeCppClass]
 	internal unsafe partial struct ConnectionCapabilities
 	{
-		[NativeCppClass]
-		internal unsafe partial struct ConnectionCapabilitiesEnum
+		internal enum ConnectionCapabilitiesEnum
 		{
 		}
 	}
@@ -45,17 +43,18 @@ namespace xt_ns
 	[NativeCppClass]
 	internal unsafe partial struct ContractFeature
 	{
-		[NativeCppClass]
-		internal unsafe partial struct ContractFeatureEnum
+		internal enum ContractFeatureEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct ContractHandler
 	{
-		[NativeCppClass]
-		internal unsafe partial struct GlobalMergeTypeEnum
+		internal enum GlobalMergeTypeEnum
 		{
+			DirectLegsEnum,
+			ComputedSpreadsEnum,
+			BoughtAndSoldLegsEnum,
 		}
 	}
 	[NativeCppClass]
@@ -69,8 +68,7 @@ namespace xt_ns
 	[NativeCppClass]
 	internal unsafe partial struct EndTimeAction
 	{
-		[NativeCppClass]
-		internal unsafe partial struct EndTimeActionEnum
+		internal enum EndTimeActionEnum
 		{
 		}
 	}
@@ -85,8 +83,7 @@ namespace xt_ns
 	[NativeCppClass]
 	internal unsafe partial struct FillEventType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct FillEventTypeEnum
+		internal enum FillEventTypeEnum
 		{
 		}
 	}
@@ -97,8 +94,7 @@ namespace xt_ns
 	[NativeCppClass]
 	internal unsafe partial struct GAL_Tag
 	{
-		[NativeCppClass]
-		internal unsafe partial struct GAL_TagEnum
+		internal enum GAL_TagEnum
 		{
 		}
 	}
@@ -109,24 +105,21 @@ namespace xt_ns
 	[NativeCppClass]
 	internal unsafe partial struct LeftoverAction
 	{
-		[NativeCppClass]
-		internal unsafe partial struct LeftoverActionEnum
+		internal enum LeftoverActionEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct LeftoverActionTime
 	{
-		[NativeCppClass]
-		internal unsafe partial struct LeftoverActionTimeEnum
+		internal enum LeftoverActionTimeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct LimitPriceType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct LimitPriceTypeEnum
+		internal enum LimitPriceTypeEnum
 		{
 		}
 	}
@@ -137,8 +130,7 @@ namespace xt_ns
 	[NativeCppClass]
 	internal unsafe partial struct MarketType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct Predefined
+		internal enum Predefined
 		{
 		}
 		[NativeCppClass]
@@ -149,56 +141,49 @@ namespace xt_ns
 	[NativeCppClass]
 	internal unsafe partial struct OTCConfigurationType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct OTCConfigurationTypeEnum
+		internal enum OTCConfigurationTypeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct OpenClose
 	{
-		[NativeCppClass]
-		internal unsafe partial struct OpenCloseEnum
+		internal enum OpenCloseEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct OpenPLMode
 	{
-		[NativeCppClass]
-		internal unsafe partial struct OpenPLModeEnum
+		internal enum OpenPLModeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct OrderHint
 	{
-		[NativeCppClass]
-		internal unsafe partial struct OrderHintEnum
+		internal enum OrderHintEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct PriceCalculator
 	{
-		[NativeCppClass]
-		internal unsafe partial struct RoundingTypeEnum
+		internal enum RoundingTypeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct PriceMode
 	{
-		[NativeCppClass]
-		internal unsafe partial struct PriceModeEnum
+		internal enum PriceModeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct PriceTrigger
 	{
-		[NativeCppClass]
-		internal unsafe partial struct PriceTriggerEnum
+		internal enum PriceTriggerEnum
 		{
 		}
 	}
@@ -209,8 +194,7 @@ namespace xt_ns
 	[NativeCppClass]
 	internal unsafe partial struct ProductType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct Predefined
+		internal enum Predefined
 		{
 		}
 		[NativeCppClass]
@@ -221,24 +205,21 @@ namespace xt_ns
 	[NativeCppClass]
 	internal unsafe partial struct QuantityMode
 	{
-		[NativeCppClass]
-		internal unsafe partial struct QuantityModeEnum
+		internal enum QuantityModeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct QuoteQuantityCondition
 	{
-		[NativeCppClass]
-		internal unsafe partial struct QuoteQuantityConditionEnum
+		internal enum QuoteQuantityConditionEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct RejectImmediateTrigger
 	{
-		[NativeCppClass]
-		internal unsafe partial struct RejectImmediateTriggerEnum
+		internal enum RejectImmediateTriggerEnum
 		{
 		}
 	}
@@ -257,16 +238,14 @@ namespace xt_ns
 	[NativeCppClass]
 	internal unsafe partial struct Status
 	{
-		[NativeCppClass]
-		internal unsafe partial struct StatusCodeEnum
+		internal enum StatusCodeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct SyntheticActionCode
 	{
-		[NativeCppClass]
-		internal unsafe partial struct SyntheticActionCodeEnum
+		internal enum SyntheticActionCodeEnum
 		{
 		}
 	}
@@ -277,40 +256,35 @@ namespace xt_ns
 	[NativeCppClass]
 	internal unsafe partial struct TimeUnits
 	{
-		[NativeCppClass]
-		internal unsafe partial struct TimeUnitsEnum
+		internal enum TimeUnitsEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct TriggerPriceType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct TriggerPriceTypeEnum
+		internal enum TriggerPriceTypeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct UDPPriceType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct UDPPriceTypeEnum
+		internal enum UDPPriceTypeEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct UDPValidationErrorCodes
 	{
-		[NativeCppClass]
-		internal unsafe partial struct UDPValidationErrorCodesEnum
+		internal enum UDPValidationErrorCodesEnum
 		{
 		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct UDPYieldType
 	{
-		[NativeCppClass]
-		internal unsafe partial struct UDPYieldTypeEnum
+		internal enum UDPYieldTypeEnum
 		{
 		}
 	}

@@ -57,7 +57,7 @@ namespace LanvoVan.JALVOZO.Tradebook
         /// One tracker per session and dispatcher; a second caller on the same thread gets the same
         /// instance and its books.
         /// </summary>
-        public static NoneFilteredOrderFillTracker GetTrackerForCurrentThread(JALVOZO.Session session)
+        public static NoneFilteredOrderFillTracker GetTrackerForCurrentThread(LanvoVan.JALVOZO.Session session)
         {
             Dispatcher dispatcher = Dispatcher.Current;
             // The cast holds only while nothing else stores a different type under this user-data
@@ -78,7 +78,7 @@ namespace LanvoVan.JALVOZO.Tradebook
 
 
         private readonly Dispatcher m_Dispatcher;
-        private readonly JALVOZO.Session m_Session;
+        private readonly LanvoVan.JALVOZO.Session m_Session;
         private readonly OrdersSubscription m_OrdersSubscription;
         private readonly LanvoVan.JALVOZO.InternalFillsSubscription m_FillSubscription;
         private readonly Dictionary<string, Order> m_OrdersIncludeChildren =
@@ -90,7 +90,7 @@ namespace LanvoVan.JALVOZO.Tradebook
 
         private volatile bool IsSubscribed;
 
-        private NoneFilteredOrderFillTracker(JALVOZO.Session session, Dispatcher dispatcher)
+        private NoneFilteredOrderFillTracker(LanvoVan.JALVOZO.Session session, Dispatcher dispatcher)
         {
             m_Session = session;
             m_Dispatcher = dispatcher;
@@ -167,7 +167,7 @@ namespace LanvoVan.JALVOZO.Tradebook
             }
         }
 
-        public JALVOZO.Session Session
+        public LanvoVan.JALVOZO.Session Session
         {
             get
             {

@@ -82,7 +82,7 @@ namespace LanvoVan.JALVOZO.CustomerDefaults
     /// <summary>
     /// Customer defaults of one customer for a gateway, market, product and product type.
     /// </summary>
-    internal partial class CustomerDefaultEntry
+    public partial class CustomerDefaultEntry
     {
     }
 }

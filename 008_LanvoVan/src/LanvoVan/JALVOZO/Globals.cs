@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using LanvoVan;
 using LanvoVan.JALVOZO;
 using LanvoVan.Logging;
+using LanvoVan.JALVOZO.Tradebook;
 
 namespace LanvoVan.JALVOZO
 {

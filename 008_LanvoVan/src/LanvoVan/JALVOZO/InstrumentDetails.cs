@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using LanvoVan.JALVOZOInterop;
 using renmetec_ns;
 using System.Diagnostics;
+using norreza;
 
 namespace LanvoVan.JALVOZO
 {

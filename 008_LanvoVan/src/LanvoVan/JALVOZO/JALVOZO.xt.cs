@@ -737,7 +737,7 @@ namespace LanvoVan.JALVOZO
 
         #region Internal Events
 
-        public event EventHandler<XTraderStatusUpdatedEventArgs> InternalXTraderStatusUpdated_handlers;
+        internal event EventHandler<XTraderStatusUpdatedEventArgs> InternalXTraderStatusUpdated_handlers;
         internal void raise_InternalXTraderStatusUpdated(
             Object sender, XTraderStatusUpdatedEventArgs args)
         {
@@ -822,7 +822,7 @@ namespace LanvoVan.JALVOZO
 
 
 
-        public event EventHandler<PermissionedConnectionsAddedEventArgs> PermissionedConnectionsAdded_handlers;
+        internal event EventHandler<PermissionedConnectionsAddedEventArgs> PermissionedConnectionsAdded_handlers;
         internal void raise_PermissionedConnectionsAdded(
             Object sender, PermissionedConnectionsAddedEventArgs args)
         {

@@ -1,4 +1,5 @@
 using LanvoVan.Utils;
+using boost;
 
 namespace LanvoVan.JALVOZO
 {

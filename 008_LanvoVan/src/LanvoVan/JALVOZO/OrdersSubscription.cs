@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using norreza;
 using System.Runtime.CompilerServices;
+using boost;
 
 namespace LanvoVan.JALVOZO
 {

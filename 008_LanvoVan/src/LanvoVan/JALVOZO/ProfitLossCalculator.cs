@@ -4,6 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using LanvoVan.JALVOZO;
 using OrderFeedHandling;
+using LanvoVan.JALVOZO.Tradebook;
 
 
 namespace LanvoVan.JALVOZO

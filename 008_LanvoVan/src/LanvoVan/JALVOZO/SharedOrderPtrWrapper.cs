@@ -1,3 +1,4 @@
+using boost;
 namespace LanvoVan.JALVOZO
 {
 	/// <summary>
