@@ -50,7 +50,11 @@ namespace DallaNix.Example
 			switch (platform)
 			{
 				case "cqg": return ProvidersFactory.CreateCqgProvider(Listener<ICqgListener>());
-				case "nt": return ProvidersFactory.CreateNtProvider(Listener<INtListener>(), "DallaNixExample");
+				case "nt":
+					// The adapter holds the mutex first; then the NinjaTrader stand-in runs its chart in this process.
+					var nt = ProvidersFactory.CreateNtProvider(Listener<INtListener>(), "DallaNixExample");
+					new NinjaTrader.Chart(SimMarket.Market.Open(), Environment.GetEnvironmentVariable("NT_SYMBOL") ?? "ESZ6", new NinjaTrader.Indicator.DallaNixIndicator()).Start(500);
+					return nt;
 				case "s5": return ProvidersFactory.CreateS5Provider(Listener<IS5Listener>());
 				case "ta": return ProvidersFactory.CreateTaProvider(Listener<ITaListener>());
 				case "tt": return ProvidersFactory.CreateTtProvider(Listener<ITtListener>());

@@ -784,7 +784,7 @@ internal partial class Module1
     internal static unsafe NativeContracts.ContractMarketDepthType* SetMarketDepthTypeFromMerge(NativeContracts.ContractMarketDepthType* self, MergeType mergeType, DepthType depthType)
     {
         NativeContracts.ContractMarketDepthType.ContractMarketDepthTypeEnum depthValue;
-        if (depthType == DepthType.Aggregated)
+        if (depthType == DepthType.Market)
         {
             NativeContracts.ContractMarketDepthType.ContractMarketDepthTypeEnum aggregatedChoice;
             if (mergeType != MergeType.Raw)

@@ -245,7 +245,9 @@ internal partial class Module1
     internal static unsafe void bart(NTLSStorage.FastStreamBuffer* p0, int* p1) { }
     internal static unsafe void bart(ttm.api.cTTMDataStreamingReader* p0, int* p1) { }
     internal static unsafe void bazy(NativeLayouts.ddw* p0) { }
+    internal static unsafe LanvoVan.JALVOZO.OfhObserver* bbfh(LanvoVan.JALVOZO.OfhObserver* p0, LanvoVan.JALVOZO.GatewayListSubscription p1, LanvoVan.JALVOZO.Dispatcher p2) { return p0; }
     internal static unsafe void bbfi(LanvoVan.JALVOZO.OfhObserver* p0) { }
+    internal static unsafe ContractHandlerObserver* bbfn(ContractHandlerObserver* p0, LanvoVan.JALVOZO.GatewayListSubscription p1, LanvoVan.JALVOZO.Dispatcher p2) { return p0; }
     internal static unsafe void bbfo(ContractHandlerObserver* p0) { }
     internal static unsafe void bdzq(NativeLayouts.cvv* p0) { }
     internal static unsafe void bdzu(NativeLayouts.cvv* p0) { }
@@ -322,4 +324,28 @@ internal partial class Module1
     internal static unsafe void strcpy_s(sbyte* p0, ulong p1, sbyte* p2) { }
     internal static unsafe int strncpy_s(sbyte* p0, ulong p1, sbyte* p2, ulong p3) { return default(int); }
     internal static unsafe void delete(void* p0, void* p1) { }
+    internal static unsafe boost.system.error_category* AnlaCategory;
+    internal static unsafe boost.system.error_category* AriyCategory;
+    internal static void AtExitCleanup() { }
+    internal static unsafe void* BuyAttachmentNode(NativeLayouts.NativeRecord32_22* p0, NativeLayouts.AttachmentEntry* p1) { return default(void*); }
+    internal static unsafe void* BuyNode(NativeLayouts.NativeRecord32_30* p0, NativeLayouts.KeyedValue* p1) { return default(void*); }
+    internal static unsafe void* BuyNode(NativeLayouts.NativeRecord32_25* p0, NativeLayouts.NativeRecord32_25* p1) { return default(void*); }
+    internal static unsafe void* GetBusinessLayer() { return default(void*); }
+    internal static unsafe boost.system.error_category* GetGenericCategoryInstance() { return default(boost.system.error_category*); }
+    internal static unsafe CSpreadKey* GetSpreadKey(CSpreadKey* p0) { return p0; }
+    internal static unsafe void InsertAttachmentNode(NativeLayouts.AttachmentMap* p0, NativeLayouts.AttachmentIterator* p1, void* p2, bool p3) { }
+    internal static unsafe void InsertNode(NativeLayouts.FillMap* p0, NativeLayouts.FillMapIterator* p1, NativeLayouts.NativeLayoutBlock8_45 p2, void* p3) { }
+    internal static unsafe void InsertNodeAt(NativeLayouts.KeyedValueTree* p0, NativeLayouts.KeyedValueIterator* p1, NativeLayouts.NativeLayoutBlock8_50 p2, void* p3) { }
+    internal static unsafe bool ParseProductName(void* p0, norreza.ProdID* p1, NativeLayouts.StdString* p2, xt_fmt.NameStyle.Enum p3) { return default(bool); }
+    internal static unsafe void SendSpreadRequest(void* p0, xt_ns.ASReturnCodes* p1, CSpreadKey* p2) { }
+    internal static unsafe char* SysAllocStringByteLen(sbyte* p0, uint p1) { return default(char*); }
+    internal static unsafe uint SysStringByteLen(char* p0) { return default(uint); }
+    internal static unsafe void bajy(NativeLayouts.NativeLayoutBlock32_17* p0, NativeLayouts.cxo* p1, void* p2, bool p3) { }
+    internal static unsafe void* baki(NativeLayouts.bqx* p0, xt_ns.ConnectionKey* p1) { return default(void*); }
+    internal static unsafe void bgin(NativeLayouts.NativeLayoutBlock32_03* p0, NativeLayouts.bre* p1, NativeLayouts.NativeLayoutBlock8_75 p2, void* p3) { }
+    internal static unsafe void* bgje(NativeLayouts.bqt* p0, NativeLayouts.brf* p1) { return default(void*); }
+    internal static unsafe void bgsm(void* p0, NativeLayouts.StdString* p1, ushort* p2) { }
+    internal static unsafe bool bgsn(void* p0) { return default(bool); }
+    internal static unsafe NativeLayouts.StdString* bgso(void* p0) { return default(NativeLayouts.StdString*); }
+    internal static unsafe void* bgul() { return default(void*); }
 }

@@ -454,7 +454,7 @@ namespace LanvoVan.JALVOZO
                 // When parsing fails, quantLot becomes 0, which differs from InvalidValue, so text
                 // in any non-Lots format counts as valid.
                 int.TryParse(m_sValue, out quantLot);
-                chk = (DisplayFormat == QuantityDisplayFormat.Lots);
+                chk = (DisplayFormat == QuantityDisplayFormat.Contracts);
             }
 
             // The AS case requires an InstrumentDetails object

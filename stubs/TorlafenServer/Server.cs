@@ -120,7 +120,7 @@ namespace TorlafenServer
 		{
 			_mainListener = listen(_port, _main);
 			_priceListener = listen(_port + 1, _price);
-			_stepTimer = new Timer(_ => run(() => _market.Step(), null), null, 0, aStepMs);
+			_stepTimer = new Timer(_ => run(() => _market.Step()), null, 0, aStepMs);
 			_keepAliveTimer = new Timer(_ => keepAlive(), null, 1000, 1000);
 		}
 
@@ -167,7 +167,7 @@ namespace TorlafenServer
 		{
 			var conn = new Conn {Client = new ProtoClient<ClientRequest, ClientResponse>(aSocket), Socket = aSocket};
 			conn.Client.OnDisconnected += (c, e) => { lock (_lock) aList.Remove(conn); };
-			conn.Client.OnNewMessage += (c, request) => run(null, () => process(conn, request));
+			conn.Client.OnNewMessage += (c, request) => run(() => process(conn, request));
 			lock (_lock)
 			{
 				aList.Add(conn);
@@ -177,17 +177,16 @@ namespace TorlafenServer
 		}
 
 		/// <summary>
-		/// Runs a market call and the answer to a request under the one lock: the answer goes out first,
-		/// then what the market raised meanwhile, in order.
+		/// Runs a request or a feed step under the one lock; what the market raised meanwhile goes out
+		/// after the answer to the request, in order.
 		/// </summary>
-		private void run(Action aMarketCall, Action anAnswer)
+		private void run(Action anAction)
 		{
 			lock (_lock)
 			{
 				try
 				{
-					if (aMarketCall != null) aMarketCall();
-					if (anAnswer != null) anAnswer();
+					anAction();
 				}
 				catch (Exception e)
 				{

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.Configuration;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -20,22 +18,12 @@ namespace DallaNix.Tests.S5
 	public class S5ProviderTests
 	{
 		private const string Alias = "ESZ6";
-		private const int Port = 47411;
-
-		static S5ProviderTests()
-		{
-			// The servers on this machine.
-			NameValueCollection settings = ConfigurationManager.AppSettings;
-			typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(settings, false, null);
-			settings["S5.Host"] = "127.0.0.1";
-			settings["S5.DemoHost"] = "127.0.0.1";
-			settings["S5.Port"] = Port.ToString(CultureInfo.InvariantCulture);
-		}
+		// tests/App.config points S5.Host, S5.DemoHost and S5.Port at this machine.
+		private static readonly int Port = int.Parse(ConfigurationManager.AppSettings["S5.Port"], CultureInfo.InvariantCulture);
 
 		private static Server Start()
 		{
-			// The default feed beside the test assembly (Market.Open looks beside the shadow copy).
-			var server = new Server(Market.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "simmarket.txt")), Port);
+			var server = new Server(Market.Open(), Port);
 			server.Start(100);
 			return server;
 		}

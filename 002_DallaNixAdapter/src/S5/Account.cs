@@ -447,7 +447,7 @@ namespace DallaNix.Adapter.S5
 
             private static string getDuration(OrderFlags anOrderFlags)
             {
-                // Both GoodForDay and no flags at all are reported as DAY. Other flag values use
+                // No flags at all is reported as DAY. Other flag values use
                 // their upper-case enum name.
                 if (anOrderFlags == OrderFlags.None)
                 {

@@ -283,6 +283,10 @@ internal static unsafe partial class NativeMethods
 	internal static unsafe EnvironmentNativeObserver* OperatorNew(ulong p0) { return default(EnvironmentNativeObserver*); }
 	internal static unsafe EnvironmentNativeObserver* ConstructEnvironmentObserver(EnvironmentNativeObserver* p0, LanvoVan.JALVOZO.Session p1, LanvoVan.JALVOZO.Dispatcher p2) { return p0; }
 	internal static unsafe void OperatorDelete(EnvironmentNativeObserver* p0) { }
+	internal static unsafe bool GetUserData(long p0, short p1, NativeLayouts.StdString* p2, bool p3) { return default(bool); }
+	internal static unsafe bool GetUserDataIds(long p0, NativeLayouts.AaxAllocator* p1) { return default(bool); }
+	internal static unsafe bool HasUserData(long p0, short p1) { return default(bool); }
+	internal static unsafe bool RemoveUserData(long p0, short p1) { return default(bool); }
 }
 internal static unsafe partial class NativeModule
 {
@@ -302,6 +306,12 @@ internal static unsafe partial class NativeModule
 	internal static unsafe void StartStartableWorkerEventQueue(NativeContracts.StartableWorkerEventQueue* p0) { }
 	internal static unsafe void RunStartableWorkerEventQueue(NativeContracts.StartableWorkerEventQueue* p0) { }
 	internal static unsafe LanvoVan.JALVOZO.GatewayStatusTracker_ChObserver* NewChObserver(LanvoVan.JALVOZO.GatewayStatusTracker p0, LanvoVan.JALVOZO.Dispatcher p1) { return default(LanvoVan.JALVOZO.GatewayStatusTracker_ChObserver*); }
+	internal static unsafe bool IsFeedRequestError(int p0) { return default(bool); }
+	internal static unsafe NativeContracts.Field* GetContractField(NativeContracts.Contract* p0, int p1, int p2, int p3) { return default(NativeContracts.Field*); }
+	internal static unsafe int GetFieldInt(NativeContracts.Field* p0) { return default(int); }
+	internal static unsafe double GetFieldDouble(NativeContracts.Field* p0) { return default(double); }
+	internal static unsafe int GetFieldUInt64(NativeContracts.Field* p0) { return default(int); }
+	internal static unsafe NativeContracts.StartableWorkerEventQueue* ConstructStartableWorkerEventQueue(NativeContracts.StartableWorkerEventQueue* p0) { return p0; }
 }
 internal static unsafe partial class NativePriceCalculator
 {
@@ -325,6 +335,11 @@ internal unsafe partial struct NativeRecord8_21
 [NativeCppClass]
 internal unsafe partial struct NativeSmartPointer
 {
+}
+internal static unsafe partial class NativeTimeFunctions
+{
+	internal static unsafe void Reset(NativeContracts.Time* p0) { }
+	internal static unsafe void Set(NativeContracts.Time* p0, int p1, int p2, int p3, int p4) { }
 }
 [NativeCppClass]
 internal unsafe partial struct NodeListStorage
@@ -489,6 +504,10 @@ internal unsafe partial struct TTI_CryptoDH
 internal unsafe partial struct TT_UUID
 {
 }
+internal static unsafe partial class TimerFacade
+{
+	internal static unsafe void shutdown() { }
+}
 [NativeCppClass]
 internal unsafe partial struct TmStruct
 {
@@ -500,6 +519,10 @@ internal unsafe partial struct TraderLimitUpdateEventArgs
 [NativeCppClass]
 internal unsafe partial struct TraderPointer
 {
+}
+internal static unsafe partial class UnsafeNativeMethods
+{
+	internal static unsafe NativeContracts.LegList* Contract_nativeLegList(NativeContracts.Contract* p0) { return default(NativeContracts.LegList*); }
 }
 [NativeCppClass]
 internal unsafe partial struct UserID
@@ -540,6 +563,17 @@ internal unsafe partial struct abg
 [NativeCppClass]
 internal unsafe partial struct agz
 {
+}
+internal static unsafe partial class boost_ns
+{
+	internal static unsafe void axjj(boost.FillRecord* p0) { }
+	internal static unsafe void delete(void* p0) { }
+	internal static unsafe void axhm(boost.OrderRecord* p0) { }
+	internal static unsafe norreza.Order* brbv(OrderFeedHandling.BasicOrder* p0, bool p1) { return default(norreza.Order*); }
+	internal static unsafe bool axmi(OrderFeedHandling.BasicOrder* p0) { return default(bool); }
+	internal static unsafe bool bgve(OrderFeedHandling.BasicOrder* p0) { return default(bool); }
+	internal static unsafe bool bgvf(OrderFeedHandling.BasicOrder* p0) { return default(bool); }
+	internal static unsafe bool bgvh(OrderFeedHandling.BasicOrder* p0) { return default(bool); }
 }
 [NativeCppClass]
 internal unsafe partial struct cna
@@ -584,6 +618,7 @@ internal unsafe partial struct tagVARIANT
 }
 internal static unsafe partial class tt_cs_jalvozo
 {
+	internal static unsafe System.Collections.Generic.IList<LanvoVan.JALVOZO.Order> GetOrderListFromSnapshot(LanvoVan.JALVOZO.Session p0, boost.CunHandle* p1) { return new System.Collections.Generic.List<LanvoVan.JALVOZO.Order>(); }
 }
 [NativeCppClass]
 internal unsafe partial struct type_info

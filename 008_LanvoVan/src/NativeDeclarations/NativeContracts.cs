@@ -349,6 +349,7 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct NativeModule
 	{
+		internal static unsafe LanvoVan.JALVOZO.LegList* GetLegList(NativeContracts.Contract* p0) { return default(LanvoVan.JALVOZO.LegList*); }
 	}
 	[NativeCppClass]
 	internal unsafe partial struct OpenClose

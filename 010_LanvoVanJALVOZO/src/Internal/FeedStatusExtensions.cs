@@ -12,7 +12,7 @@ namespace LanvoVan.JALVOZO.Internal
             var feedStatus = default(FeedStatus);
             if (null != me)
             {
-                feedStatus.Availability = me.IsUp ? FeedAvailability.Available : FeedAvailability.Unavailable;
+                feedStatus.Availability = me.IsUp ? FeedAvailability.Up : FeedAvailability.Down;
                 feedStatus.IPAddress = me.IPAddress;
                 feedStatus.Version = me.Version;
             }

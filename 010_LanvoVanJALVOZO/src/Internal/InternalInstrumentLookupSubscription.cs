@@ -323,7 +323,7 @@ namespace LanvoVan.JALVOZO.Internal
           // A market counts as ready when at least one of its price feeds is Available.
           foreach (PriceFeed feed in market.PriceFeeds.Values)
           {
-            if (feed.Status.Availability == FeedAvailability.Available)
+            if (feed.Status.Availability == FeedAvailability.Up)
             {
               isFeedReady = true;
               break;

@@ -12,7 +12,7 @@ namespace LanvoVan.JALVOZO.Internal
         {
             FeedStatus status = new FeedStatus()
             {
-                Availability = FeedAvailability.Available,
+                Availability = FeedAvailability.Up,
                 IPAddress = new IPAddress(System.BitConverter.GetBytes((uint)this.Session.JALVOZO.LocalIP)),
             };
 

@@ -146,7 +146,7 @@ namespace LanvoVan.JALVOZO.Internal
                                 (evArgs) => OnPriceFeedsUpdated(evArgs)
                             );
 
-                            if (feedStatus.Availability == FeedAvailability.Available)
+                            if (feedStatus.Availability == FeedAvailability.Up)
                             {
                                 // Only an Available status merges in this gateway's product types.
                                 // Other statuses update the price feed and nothing more.

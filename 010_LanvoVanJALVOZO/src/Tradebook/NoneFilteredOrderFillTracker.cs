@@ -278,7 +278,7 @@ namespace LanvoVan.JALVOZO.Tradebook
         {
             // A complete fill drops the order and a partial one replaces it; in both cases the
             // fill is stored.
-            if (fillType == FillType.Complete)
+            if (fillType == FillType.Full)
             {
                 DoRemoveOrder(newOrder);
             }

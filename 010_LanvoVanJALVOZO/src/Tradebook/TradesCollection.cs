@@ -175,7 +175,7 @@ namespace LanvoVan.JALVOZO.Tradebook
         var soKey = fill.SiteOrderKey;
         if (m_allTrades.TryGetValue(soKey, out trade))
         {
-          if (trade.State == TradeState.Complete || trade.State == TradeState.Dead)
+          if (trade.State == TradeState.FullyFilled || trade.State == TradeState.Dead)
           {
             //The rollover fill will re-add it, if this was intentional.
             m_allTrades.Remove(soKey);

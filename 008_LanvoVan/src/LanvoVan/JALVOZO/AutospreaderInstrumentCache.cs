@@ -27,7 +27,7 @@ namespace LanvoVan.JALVOZO
                 // finally block frees it. Once construction succeeds, the memory is kept and owned
                 // by m_pNativeObserver.
                 AutospreaderInstrumentCache_NativeObserver* observer =
-                    (AutospreaderInstrumentCache_NativeObserver*)Marshal.AllocHGlobal(sizeof(AutospreaderInstrumentCache_NativeObserver));
+                    (AutospreaderInstrumentCache_NativeObserver*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(AutospreaderInstrumentCache_NativeObserver));
                 bool shouldRelease = false;
                 try
                 {
@@ -40,7 +40,7 @@ namespace LanvoVan.JALVOZO
                 finally 
                 { 
                     if(!shouldRelease && observer != null)
-                        Marshal.FreeHGlobal((IntPtr)observer);
+                        System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)observer);
                 }
             }
         }

@@ -220,6 +220,33 @@ namespace LanvoVan.JALVOZO
     /// </summary>
     public abstract partial class DispatcherObject
     {
+        private readonly Dispatcher m_dispatcher;
+
+        internal DispatcherObject(Dispatcher dispatcher)
+        {
+            m_dispatcher = dispatcher;
+        }
+
+        /// <summary>
+        /// An object of a session is bound to the session's default dispatcher.
+        /// </summary>
+        internal DispatcherObject(Session session)
+            : this(session.DefaultDispatcher)
+        {
+        }
+
+        public Dispatcher Dispatcher => m_dispatcher;
+
+        public bool CheckAccess()
+        {
+            return m_dispatcher.CheckAccess();
+        }
+
+        public void VerifyAccess()
+        {
+            if (!CheckAccess())
+                throw new InvalidOperationException("The calling thread cannot access this object because a different thread owns it.");
+        }
     }
 
     /// <summary>
@@ -236,7 +263,7 @@ namespace LanvoVan.JALVOZO
 
         internal RunnableWrapper* CreateWrapper()
         {
-            RunnableWrapper* wrapper = (RunnableWrapper*)Marshal.AllocHGlobal(sizeof(RunnableWrapper));
+            RunnableWrapper* wrapper = (RunnableWrapper*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(RunnableWrapper));
             Module1.AllocateManagedRunnableHandle((msclr.InteropHandle*)wrapper, this);
             return wrapper;
         }
@@ -249,7 +276,7 @@ namespace LanvoVan.JALVOZO
         {
             ManagedRunnable runnable = Module1.GetManagedRunnable((msclr.InteropHandle*)wrapper);
             Module1.FreeManagedRunnableHandle((msclr.InteropHandle*)wrapper);
-            Marshal.FreeHGlobal((IntPtr)wrapper);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)wrapper);
             try
             {
                 runnable.run();

@@ -258,7 +258,11 @@ namespace LanvoVan.JALVOZO
 		StartOfDayFill = 68,
 		Close = 67,
 		XRiskAdmin = 65,
-		Open = 79
+		Open = 79,
+		ModificationRecord = 86,
+		SpecialRecord = 87,
+		RolloverRecord = 88,
+		Administrative = 89,
 	}
 
 	[System.CodeDom.Compiler.GeneratedCode("XML Enum Generator", "1.0.0.12")]
@@ -323,7 +327,8 @@ namespace LanvoVan.JALVOZO
 		Error = 3,
 		OrderRemovedAvoidCrossingDeleteResting = 2,
 		Success = 1,
-		None = 0
+		None = 0,
+		Sent = 4,
 	}
 
 	[System.CodeDom.Compiler.GeneratedCode("XML Enum Generator", "1.0.0.12")]
@@ -596,7 +601,8 @@ namespace LanvoVan.JALVOZO
 	{
 		Fill = 2,
 		Order = 1,
-		Price = 0
+		Price = 0,
+		Undefined = 3,
 	}
 
 	[System.CodeDom.Compiler.GeneratedCode("XML Enum Generator", "1.0.0.12")]
@@ -721,7 +727,14 @@ namespace LanvoVan.JALVOZO
 		AutospreaderSyntheticOrder = 3,
 		AutospreaderLegOrder = 1,
 		SomExchangeChildOrder = 2,
-		NativeExchangeOrder = 0
+		NativeExchangeOrder = 0,
+		Order = 8,
+		Child = 9,
+		Parent = 10,
+		Aggregator = 11,
+		Future = 12,
+		AutospreaderLeg = 13,
+		AutospreaderSynthetic = 14,
 	}
 
 	[Flags]
@@ -828,7 +841,7 @@ namespace LanvoVan.JALVOZO
 		void OnRFQCReply(string message, int requestId, RFQStatusCodes statusCode, ActionCode actionCode);
 	}
 
-	public interface ITTUSHubObserver
+	internal interface ITTUSHubObserver
 	{
 		void OnSOLMEDEXHubGatewayListChanged();
 		void OnSOLMEDEXHubUserInfoChanged();

@@ -41,7 +41,7 @@ namespace LanvoVan.JALVOZO
 
         internal JALVOZOOptions Options => m_options;
 
-        internal Guid ApplicationId => m_options.m_applicationId;
+        internal Guid ApplicationId => m_options.ApplicationIdValue;
 
         internal abstract LoginModeType LoginMode { get; }
 
@@ -127,7 +127,7 @@ namespace LanvoVan.JALVOZO
             if (session != null)
                 session.Dispose();
             if (m_commonInitializer != null)
-                m_commonInitializer.Shutdown(waitForCompletion);
+                m_commonInitializer.Shutdown();
             PostShutdown();
             NotifyClientShutdownComplete();
         }
@@ -152,5 +152,10 @@ namespace LanvoVan.JALVOZO
             ShutdownApi(true);
             GC.SuppressFinalize(this);
         }
+    }
+
+    public partial class JALVOZOOptions
+    {
+        internal Guid ApplicationIdValue => m_applicationId;
     }
 }

@@ -255,7 +255,8 @@ namespace LanvoVan.JALVOZO
     Cancelled = 4,
     Deleted = 5,
     PositionReserve = 6,
-    Routing = 7
+    Routing = 7,
+    Dead = 8,
   };
 
   [GeneratedCode("XML Enum Generator", "1.0.0.12")]

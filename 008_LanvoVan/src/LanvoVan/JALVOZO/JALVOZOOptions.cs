@@ -8,7 +8,7 @@ namespace LanvoVan.JALVOZO
     /// Specifies options for creating JALVOZO instances.
     /// </summary>
     ///
-    public class JALVOZOOptions
+    public partial class JALVOZOOptions
     {
         /// <summary>
         /// This app Id is used to differentiate applications over web services.

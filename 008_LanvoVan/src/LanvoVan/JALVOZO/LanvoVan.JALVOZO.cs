@@ -1874,7 +1874,7 @@ namespace LanvoVan.JALVOZO
     /// <summary>
     /// Holds a marshaling context and releases it when disposed.
     /// </summary>
-    unsafe internal class Marshal : IDisposable
+    unsafe internal partial class Marshal : IDisposable
     {
         private readonly msclr.interop.marshal_context m_context;
 

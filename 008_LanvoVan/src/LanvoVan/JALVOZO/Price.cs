@@ -897,7 +897,7 @@ namespace LanvoVan.JALVOZO
 				// nowhere.
 				if (offset != 0 && !price.IsValid)
 				{
-					Rounding rounding = (offset > 0) ? LanvoVan.JALVOZO.Rounding.Higher : LanvoVan.JALVOZO.Rounding.Lower;
+					Rounding rounding = (offset > 0) ? LanvoVan.JALVOZO.Rounding.Up : LanvoVan.JALVOZO.Rounding.Down;
 					// The copy built above always has m_isAutospreaderFill false, so this branch
 					// always takes Offset(0, rounding).
 					price = price.m_isAutospreaderFill ? Invalid : price.Offset(0, rounding);

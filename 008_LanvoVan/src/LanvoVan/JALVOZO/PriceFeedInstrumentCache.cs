@@ -25,7 +25,7 @@ namespace LanvoVan.JALVOZO
                 // The native observer lives in unmanaged memory. It is freed here only if
                 // construction throws. After that, m_pNativeObserver owns it.
                 PriceFeedInstrumentCache_NativeObserver* observer =
-                    (PriceFeedInstrumentCache_NativeObserver*)Marshal.AllocHGlobal(sizeof(PriceFeedInstrumentCache_NativeObserver));
+                    (PriceFeedInstrumentCache_NativeObserver*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(PriceFeedInstrumentCache_NativeObserver));
                 bool shouldRelease = false;
                 try
                 {
@@ -36,7 +36,7 @@ namespace LanvoVan.JALVOZO
                 finally
                 {
                     if (!shouldRelease && observer != null)
-                        Marshal.FreeHGlobal((IntPtr)observer);
+                        System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)observer);
                 }
             }
 

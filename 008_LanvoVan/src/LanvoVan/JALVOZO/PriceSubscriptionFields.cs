@@ -367,7 +367,7 @@ namespace LanvoVan.JALVOZO
     private DepthType getDepthTypeFromSubscription()
     {
       // Any price data setting other than DetailedDepth maps to MarketDepth.
-      return m_subscription.Settings.PriceData == PriceSubscriptionType.DetailedDepth ? DepthType.DetailedDepth : DepthType.MarketDepth;
+      return m_subscription.Settings.PriceData == PriceSubscriptionType.DetailedDepth ? DepthType.Detailed : DepthType.Market;
     }
 
     private MergeType getMergeTypeFromSubscription()
@@ -598,7 +598,7 @@ namespace LanvoVan.JALVOZO
     {
       // Market-depth and detailed-depth fields are cached separately, so switching the
       // subscription's depth type never hands back a field built for the other type.
-      Field[][] fieldArray = depthType == DepthType.MarketDepth ? m_cachedMarketDepthFields : m_cachedDetailedDepthFields;
+      Field[][] fieldArray = depthType == DepthType.Market ? m_cachedMarketDepthFields : m_cachedDetailedDepthFields;
       Field[] fields = fieldArray[depthLevel];
       if (fields == null)
       {

@@ -64,7 +64,10 @@ namespace LanvoVan.JALVOZO.Autospreader
     Hedge = 1,
     PositionReserve = 2,
     TradeOut = 3,
-    SniperLeg = 4
+    SniperLeg = 4,
+    Order = 5,
+    Opposite = 6,
+    OppositeImpliedOut = 7,
   };
 
   [StructLayout(LayoutKind.Sequential, Size = 16)]

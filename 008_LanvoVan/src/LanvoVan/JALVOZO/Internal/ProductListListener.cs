@@ -57,7 +57,7 @@ namespace LanvoVan.JALVOZO.Internal
                     // Unmanaged memory is freed only if construction throws. Once constructed, it
                     // is owned by m_pNativeObserver.
                     ProductListListener_NativeObserver* listener =
-                    (ProductListListener_NativeObserver*)Marshal.AllocHGlobal(sizeof(ProductListListener_NativeObserver));
+                    (ProductListListener_NativeObserver*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(ProductListListener_NativeObserver));
                     bool shouldRelease = false;
                     try
                     {
@@ -68,7 +68,7 @@ namespace LanvoVan.JALVOZO.Internal
                     finally
                     {
                         if (!shouldRelease && listener != null)
-                            Marshal.FreeHGlobal((IntPtr)listener);
+                            System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)listener);
                     }
                 }
                 // post a call to register the native observer
