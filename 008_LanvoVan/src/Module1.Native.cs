@@ -6,7 +6,7 @@ internal partial class Module1
 {
     internal static unsafe ContractHandlerObserver* @new(int p0) { return default(ContractHandlerObserver*); }
     internal static unsafe NativeLayouts.bfi* @new(ulong p0) { return default(NativeLayouts.bfi*); }
-    internal static boost.system.error_category* AnuzCategory;
+    internal static unsafe boost.system.error_category* AnuzCategory;
     internal static unsafe NativeLayouts.StdString* AppendString(NativeLayouts.StdString* p0, ulong p1, sbyte p2) { return p0; }
     internal static unsafe void AssignBblPool(boost.BblHolder* p0, tt_smq_ns.MMSharedPool* p1) { }
     internal static unsafe void AssignBitsFromString(WordBits* p0, NativeLayouts.StdString* p1, ulong p2, ulong p3, int p4, int p5) { }
@@ -30,6 +30,7 @@ internal partial class Module1
     internal static unsafe void AttachPoolPointer(tt_coreutils_ns.detail.PoolPointerHolder* p0) { }
     internal static unsafe void AttachStreamableCore(tt_stream_ns.Stream* p0, sbyte* p1, tt_stream_ns.Streamable* p2) { }
     internal static unsafe NativeLayouts.DxwNode* BuildDxwNode(NativeLayouts.NativeRecord32_34* p0, NativeLayouts.DxvPointer* p1) { return default(NativeLayouts.DxwNode*); }
+    internal static unsafe void* BuyNode(NativeLayouts.NativeRecord32_25* p0, NativeLayouts.FillMapEntrySource* p1) { return default(void*); }
     internal static unsafe void CancelScheduledTask(int p0) { }
     internal static unsafe void CleanupAtlModule(ATL.CAtlModule* p0) { }
     internal static unsafe void ClearDciEntries(NativeLayouts.dci* p0) { }
@@ -50,14 +51,19 @@ internal partial class Module1
     internal static unsafe void CopyConstructLegAccount(ofh_ns.LegAccountInfo* p0, ofh_ns.LegAccountInfo* p1) { }
     internal static unsafe void CopyConstructSpread(xt_ns.SpreadInfo* p0, xt_ns.SpreadInfo* p1) { }
     internal static unsafe void CopyConstructZr(boost.ZrPointer* p0, boost.ZrPointer* p1) { }
+    internal static unsafe ofh_ns.LegAccountInfo* CopyLegAccounts(ofh_ns.LegAccountInfo* p0, ofh_ns.LegAccountInfo* p1, ofh_ns.LegAccountInfo* p2, NativeLayouts._Nonscalar_ptr_iterator_tag p3) { return p0; }
     internal static unsafe NativeLayouts.StdString* CopyRangeCheckedCore(NativeLayouts.StdString* p0, NativeLayouts.StdString* p1, NativeLayouts.StdString* p2, NativeLayouts.SgAllocator* p3, NativeLayouts._Nonscalar_ptr_iterator_tag p4) { return p0; }
     internal static unsafe NativeLayouts.StdString* CopyRangeUncheckedCore(NativeLayouts.StdString* p0, NativeLayouts.StdString* p1, NativeLayouts.StdString* p2, NativeLayouts.SgAllocator* p3, int p4, NativeLayouts._Nonscalar_ptr_iterator_tag p5) { return p0; }
+    internal static unsafe System.Exception CreateAsyncOperationError(NativeContracts.Status* p0) { return default(System.Exception); }
     internal static unsafe ttm.client.cTTMClientConfigInfo* CreateDefaultClientConfig() { return default(ttm.client.cTTMClientConfigInfo*); }
+    internal static unsafe void DeallocateRange(boost.ZrPointer* p0, boost.ZrPointer* p1, NativeLayouts.BqdAllocator* p2, NativeLayouts._Nonscalar_ptr_iterator_tag p3) { }
     internal static unsafe void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0) { }
     internal static unsafe void DestroyAbbContents(NativeLayouts.AbbAllocator* p0) { }
     internal static unsafe void DestroyAbcContents(NativeLayouts.AbcAllocator* p0) { }
     internal static unsafe void DestroyAttachmentMap(NativeLayouts.AttachmentMap* p0) { }
     internal static unsafe void DestroyAxjContents(NativeLayouts.AxjType* p0) { }
+    internal static unsafe void DestroyChildOrders(ofh_ns.ChildOrderInfo* p0, ofh_ns.ChildOrderInfo* p1, NativeLayouts.AxhAllocator* p2, NativeLayouts._Nonscalar_ptr_iterator_tag p3) { }
+    internal static unsafe void DestroyChildrenOrderRange(ofh_ns.ChildrenOrderInfo* p0, ofh_ns.ChildrenOrderInfo* p1, NativeLayouts.AphAllocator* p2, NativeLayouts._Nonscalar_ptr_iterator_tag p3) { }
     internal static unsafe void DestroyCryptoDHMembers(TTI_CryptoDH.CryptoDH* p0) { }
     internal static unsafe void DestroyDxvMembers(NativeLayouts.DxvPointer* p0) { }
     internal static unsafe void DestroyDxyContainer(NativeLayouts.DxyContainer* p0) { }
@@ -107,7 +113,7 @@ internal partial class Module1
     internal static unsafe void DisposeBufferBase(NativeLayouts.BufferBase* p0) { }
     internal static unsafe void DisposeException(NativeLayouts.exception* p0) { }
     internal static unsafe void EnterCriticalSection(_RTL_CRITICAL_SECTION* p0) { }
-    internal static void* ErrorReportHook;
+    internal static unsafe void* ErrorReportHook;
     internal static unsafe long FindAttachmentByKey(NativeLayouts.AttachmentMap* p0, short* p1) { return default(long); }
     internal static unsafe NativeLayouts.FillMapTree._Node* FindLowerBound(NativeLayouts.FillMap* p0, NativeLayouts.StdString* p1) { return default(NativeLayouts.FillMapTree._Node*); }
     internal static unsafe void* FindNodeByKey(NativeLayouts.DxzMap* p0, NativeLayouts.StdString* p1) { return default(void*); }
@@ -129,10 +135,10 @@ internal partial class Module1
     internal static unsafe void JALVOZOSession_unsubscribe_UserSubscriptionReplies(LanvoVan.JALVOZO.Internal.OnRegisterUserListener_NativeObserver* p0) { }
     internal static unsafe void LeaveCriticalSection(_RTL_CRITICAL_SECTION* p0) { }
     internal static unsafe void ManageFunctionPointer(boost.detail.function.function_buffer* p0, boost.detail.function.function_buffer* p1, boost.detail.function.functor_manager_operation_type p2) { }
-    internal static boost.system.error_category* MiscCategory;
+    internal static unsafe boost.system.error_category* MiscCategory;
     internal static unsafe ulong MultiByteToWideChar(uint p0, uint p1, sbyte* p2, int p3, void* p4, int p5) { return default(ulong); }
     internal static unsafe void NativeSetAPILicense() { }
-    internal static boost.system.error_category* NetworkCategory;
+    internal static unsafe boost.system.error_category* NetworkCategory;
     internal static unsafe void OffsetDxr(NativeLayouts.DxrIterator* p0, long p1) { }
     internal static unsafe void PushSpread(NativeLayouts.SpreadVector* p0, xt_ns.SpreadInfo* p1) { }
     internal static unsafe void RaiseException(uint p0, uint p1, uint p2, void* p3) { }
@@ -162,7 +168,7 @@ internal partial class Module1
     internal static unsafe int ScheduleRecurringTask(NativeContracts.EventQueue* p0, NativeContracts.IRunnable* p1, uint p2, uint p3, uint p4, bool p5) { return default(int); }
     internal static unsafe bool SetCoreValue(CoreClass* p0, short p1, NativeLayouts.StdString* p2, bool p3) { return default(bool); }
     internal static unsafe void SysFreeString(char* p0) { }
-    internal static boost.system.error_category* SystemCategory;
+    internal static unsafe boost.system.error_category* SystemCategory;
     internal static unsafe void TlsFree(uint p0) { }
     internal static unsafe bool TryGetAggregateContainerValue(CoreClass* p0, short p1, tt_coreclass_ns.AggregateAgileContainer* p2, bool p3) { return default(bool); }
     internal static unsafe bool TryGetCharValue(CoreClass* p0, short p1, char* p2, bool p3) { return default(bool); }
@@ -176,8 +182,7 @@ internal partial class Module1
     internal static unsafe void UninitializedFillLegAccounts(ofh_ns.LegAccountInfo* p0, ulong p1, ofh_ns.LegAccountInfo* p2, NativeLayouts.ApfAllocator* p3, long p4, NativeLayouts._Nonscalar_ptr_iterator_tag p5) { }
     internal static unsafe int VariantCopy(tagVARIANT* p0, tagVARIANT* p1) { return default(int); }
     internal static unsafe void VariantInit(tagVARIANT* p0) { }
-    internal static unsafe void WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, void* p6, void* p7) { }
-    internal static unsafe int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, void* p4, int p5, void* p6, void* p7) { return default(int); }
+    internal static unsafe bool WriteBuffer(NTLSStorage.FastStreamBuffer* p0, sbyte* p1, int p2) { return default(bool); }
     internal static unsafe void WriteCharValue(NTLSStorage.FastStreamBuffer* p0, char* p1) { }
     internal static unsafe void WriteCharValue(ttm.api.cTTMDataStreamingReader* p0, char* p1) { }
     internal static unsafe void WriteCoreClass(CoreClass* p0, tt_stream_ns.FasterWireStreamBase* p1) { }
@@ -194,7 +199,8 @@ internal partial class Module1
     internal static unsafe void _atexit_m(delegate*<void> p0) { }
     internal static unsafe void _com_issue_error(int p0) { }
     internal static unsafe int _mbscmp(byte* p0, byte* p1) { return default(int); }
-    internal static ofh_ns.IOrderFeed** avcd;
+    internal static unsafe ofh_ns.IOrderFeed** avcd;
+    internal static unsafe void aveg(NativeContracts.ConnectionKey* p0, NativeContracts.ConnectionKey* p1) { }
     internal static unsafe void avej(boost.WrPointer* p0) { }
     internal static unsafe void avet(AutotoolsCriteriaProxy* p0) { }
     internal static unsafe void aveu(AutotoolsCriteriaProxy* p0) { }
@@ -311,15 +317,15 @@ internal partial class Module1
     internal static unsafe void bhtc(ttm.api.cTTMDataStreamingWriter* p0, tt_stream_ns.BlackBoxStreamable* p1) { }
     internal static unsafe NativeLayouts.bcz* brbc(NativeLayouts.bcz* p0, sbyte* p1) { return p0; }
     internal static bool checkedModeEnabled;
-    internal static void* clientConfigInfo;
+    internal static unsafe ttm.client.cTTMClientConfigInfo* clientConfigInfo;
     internal static unsafe NativeContracts.EventQueue* getXTMonitorQueue() { return default(NativeContracts.EventQueue*); }
-    internal static long* globalHandle;
+    internal static unsafe long* globalHandle;
     internal static unsafe uint htonl(uint p0) { return default(uint); }
     internal static unsafe sbyte* memchr(sbyte* p0, sbyte p1, ulong p2) { return p0; }
     internal static unsafe void memcpy_s(sbyte* p0, ulong p1, sbyte* p2, ulong p3) { }
     internal static unsafe void memmove_s(sbyte* p0, ulong p1, sbyte* p2, ulong p3) { }
     internal static unsafe char* memmove(void* p0, void* p1, ulong p2) { return default(char*); }
-    internal static ofh_ns.IOrderFeed** orderFeedHolder;
+    internal static unsafe ofh_ns.IOrderFeed** orderFeedHolder;
     internal static bool s_bAskUserWhenExceptionUnhandled;
     internal static unsafe void strcpy_s(sbyte* p0, ulong p1, sbyte* p2) { }
     internal static unsafe int strncpy_s(sbyte* p0, ulong p1, sbyte* p2, ulong p3) { return default(int); }
@@ -340,6 +346,7 @@ internal partial class Module1
     internal static unsafe void SendSpreadRequest(void* p0, xt_ns.ASReturnCodes* p1, CSpreadKey* p2) { }
     internal static unsafe char* SysAllocStringByteLen(sbyte* p0, uint p1) { return default(char*); }
     internal static unsafe uint SysStringByteLen(char* p0) { return default(uint); }
+    internal static unsafe int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7) { return default(int); }
     internal static unsafe void bajy(NativeLayouts.NativeLayoutBlock32_17* p0, NativeLayouts.cxo* p1, void* p2, bool p3) { }
     internal static unsafe void* baki(NativeLayouts.bqx* p0, xt_ns.ConnectionKey* p1) { return default(void*); }
     internal static unsafe void bgin(NativeLayouts.NativeLayoutBlock32_03* p0, NativeLayouts.bre* p1, NativeLayouts.NativeLayoutBlock8_75 p2, void* p3) { }

@@ -169,13 +169,13 @@ namespace LanvoVan.JALVOZO
             }
             else
             {
-                Session.JALVOZO.InstrumentLookupSubscriptionManager.SubmitSubscription(this);
+                Session.TTAPI.InstrumentLookupSubscriptionManager.SubmitSubscription(this);
             }
         }
 
         protected override void StopImpl()
         {
-            Session.JALVOZO.InstrumentLookupSubscriptionManager.StopSubscription(this);
+            Session.TTAPI.InstrumentLookupSubscriptionManager.StopSubscription(this);
         }
 
         #endregion

@@ -27,7 +27,7 @@ namespace LanvoVan.JALVOZO
             : base(session, dispatcher)
         {
             m_ProductKey = productKey;
-            m_FindProduct = new FindProduct(session.JALVOZO);
+            m_FindProduct = new FindProduct(session.TTAPI);
             Session.MarketCatalog.TryGetProduct(productKey, out m_Product);
         }
 

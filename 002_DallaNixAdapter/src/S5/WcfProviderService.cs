@@ -680,7 +680,7 @@ namespace DallaNix.Adapter.S5
 				case OrderState.Cancelled:
 					_wcfListenerClient.OnOrderCancelled(symbol, orderId);
 					break;
-				// AwaitingOwner is reported to the receiver as a rejection.
+				// A rejected order is reported to the receiver as a rejection.
 				case OrderState.Rejected:
 					_wcfListenerClient.OnOrderRejected(symbol, orderId, order.IsBuySide);
 					break;
@@ -707,7 +707,7 @@ namespace DallaNix.Adapter.S5
 				if (_subscribed.TryGetValue(symbol, out subscribtion) && subscribtion != null)
 				{
 				    subscribtion.OrderTracker.AddCommand(command.ID);
-				    // A completed modify leaves the order Replaced, which is when new price and
+				    // A completed modify leaves the order Accepted, which is when new price and
 				    // quantity are sent.
 				    if (order.CurrentState == OrderState.Accepted)
 				        reportOrderChanged(symbol, order);

@@ -37,12 +37,12 @@ namespace LanvoVan
         /// <summary>
         /// The native order the handle points at; throws once the handle is disposed.
         /// </summary>
-        public unsafe OrderFeedHandling.BasicOrder* GetRef()
+        public unsafe ofh_ns.BasicOrder* GetRef()
         {
             boost.BklHandle* pPtr = m_ptr;
             if (pPtr == null)
                 throw new ObjectDisposedException(string.Empty);
-            return *(OrderFeedHandling.BasicOrder**)pPtr;
+            return *(ofh_ns.BasicOrder**)pPtr;
         }
     }
 

@@ -110,6 +110,10 @@ internal unsafe partial struct AutotoolsCriteriaProxy
 [NativeCppClass]
 internal unsafe partial struct CAutospreaderEngine
 {
+	internal enum ASFeatureEnum
+	{
+		ASFeatureEnum_BrokerSnipe,
+	}
 }
 [NativeCppClass]
 internal unsafe partial struct CDefaultKey
@@ -124,6 +128,10 @@ internal unsafe partial struct CSlopLevel
 {
 }
 [NativeCppClass]
+internal unsafe partial struct CSpreadLegParams
+{
+}
+[NativeCppClass]
 internal unsafe partial struct CSpreadParams
 {
 	internal static unsafe int GetBaseNumerator(CSpreadParams* p0) { return default(int); }
@@ -135,6 +143,12 @@ internal unsafe partial struct CSpreadParams
 	internal static unsafe int GetPrecision(CSpreadParams* p0) { return default(int); }
 	internal static unsafe void RemoveAllLegs(CSpreadParams* p0) { }
 	internal static unsafe void Recalculate(CSpreadParams* p0) { }
+	internal static unsafe void InsertLeg(CSpreadParams* p0, uint p1, CSpreadLegParams* p2) { }
+	internal static unsafe void RemoveLeg(CSpreadParams* p0, uint p1) { }
+	internal static unsafe int GetLegCount(CSpreadParams* p0) { return default(int); }
+	internal static unsafe CSpreadLegParams* GetLeg(CSpreadParams* p0, uint p1) { return default(CSpreadLegParams*); }
+	internal static unsafe bool IsYieldSpread(CSpreadParams* p0) { return default(bool); }
+	internal static unsafe void DetachRiskManager(CSpreadParams* p0) { }
 }
 [NativeCppClass]
 internal unsafe partial struct ConnectionNotTradableEventArgs
@@ -203,6 +217,10 @@ internal unsafe partial struct GatewayListHandle
 [NativeCppClass]
 internal unsafe partial struct GatewayStatusHandle
 {
+}
+internal static unsafe partial class GatewayUserConfig
+{
+	internal static unsafe bool getUintSetting(void* p0, int p1, CAutospreaderEngine.ASFeatureEnum p2) { return default(bool); }
 }
 [NativeCppClass]
 internal unsafe partial struct HINSTANCE__
@@ -310,8 +328,127 @@ internal static unsafe partial class NativeModule
 	internal static unsafe NativeContracts.Field* GetContractField(NativeContracts.Contract* p0, int p1, int p2, int p3) { return default(NativeContracts.Field*); }
 	internal static unsafe int GetFieldInt(NativeContracts.Field* p0) { return default(int); }
 	internal static unsafe double GetFieldDouble(NativeContracts.Field* p0) { return default(double); }
-	internal static unsafe int GetFieldUInt64(NativeContracts.Field* p0) { return default(int); }
 	internal static unsafe NativeContracts.StartableWorkerEventQueue* ConstructStartableWorkerEventQueue(NativeContracts.StartableWorkerEventQueue* p0) { return p0; }
+	internal static unsafe bool IsAutospreaderLegFill(OrderFeedHandling.Fill* p0) { return default(bool); }
+	internal static unsafe bool IsAutospreaderSyntheticFill(OrderFeedHandling.Fill* p0) { return default(bool); }
+	internal static unsafe bool IsSSEChildFill(OrderFeedHandling.Fill* p0) { return default(bool); }
+	internal static unsafe bool IsSniperLegFill(OrderFeedHandling.Fill* p0) { return default(bool); }
+	internal static unsafe bool IsHedgeFill(OrderFeedHandling.Fill* p0) { return default(bool); }
+	internal static unsafe bool IsQuotingFill(OrderFeedHandling.Fill* p0) { return default(bool); }
+	internal static unsafe bool IsExchangeSpreadLegFill(OrderFeedHandling.Fill* p0) { return default(bool); }
+	internal static unsafe boost.OrderRecord* CreateOrderRecord(norreza.Order* p0) { return default(boost.OrderRecord*); }
+	internal static unsafe boost.OrderRecord* CreateOrderRecord(norreza.Order* p0, NativeContracts.IConnectionInfo* p1) { return default(boost.OrderRecord*); }
+	internal static unsafe void SetOrderSeries(ofh_ns.BasicOrder* p0, norreza.SeriesID* p1, int p2) { }
+	internal static unsafe void SetOrderMonitoringUserName(ofh_ns.BasicOrder* p0, string p1) { }
+	internal static unsafe boost.BklHandle* CreateOrderHandle() { return default(boost.BklHandle*); }
+	internal static unsafe byte* SerializeOrder(norreza.Order* p0, out int p1) { p1 = default; return default(byte*); }
+	internal static unsafe OrderFeedHandling.IOrderFeed* GetOrderFeed() { return default(OrderFeedHandling.IOrderFeed*); }
+	internal static unsafe string GetHostGatewayId() { return default(string); }
+	internal static unsafe NativeContracts.EventQueue* CreateEventQueue() { return default(NativeContracts.EventQueue*); }
+	internal static unsafe bool InitializeContractFinder() { return default(bool); }
+	internal static unsafe void FinalizeLoggers() { }
+	internal static unsafe void FinalizeCore() { }
+	internal static unsafe void FinalizeXTConfig() { }
+	internal static unsafe void FinalizeDradaTia() { }
+	internal static unsafe void FinalizeLoginBase() { }
+	internal static unsafe void ShutdownContractHandler() { }
+	internal static unsafe void UninitializeProcessEnvironment() { }
+	internal static unsafe void StartPoolThreads() { }
+	internal static unsafe void* GetApiThreadsManager() { return default(void*); }
+	internal static unsafe NativeContracts.EventQueue* GetContractFinderEventQueue(void* p0) { return default(NativeContracts.EventQueue*); }
+	internal static unsafe bool IsXTMonitorRunning() { return default(bool); }
+	internal static unsafe void StopXTMonitor() { }
+	internal static unsafe OrderFeedHandling.PLCalculator* CreatePLCalculator(norreza.SeriesID* p0) { return default(OrderFeedHandling.PLCalculator*); }
+	internal static unsafe void DeletePLCalculator(OrderFeedHandling.PLCalculator* p0) { }
+	internal static unsafe sbyte* GetEnumeratedName(int p0, int p1) { return default(sbyte*); }
+	internal static unsafe string GetGatewayId(string p0) { return default(string); }
+	internal static unsafe int GetGatewayMarketId(int p0) { return default(int); }
+	internal static unsafe sbyte* GetCompanyName(ushort p0) { return default(sbyte*); }
+	internal static unsafe sbyte* GetBrokerName(ushort p0) { return default(sbyte*); }
+	internal static unsafe void PopulateSeriesID(norreza.SeriesID* p0, int p1, int p2, int p3, string p4, string p5) { }
+	internal static unsafe sbyte* FormatSeriesName(norreza.SeriesID* p0, int p1) { return default(sbyte*); }
+	internal static unsafe void* CreateXTConnector() { return default(void*); }
+	internal static unsafe int WriteXTAuditTrail(void* p0, string p1, string p2) { return default(int); }
+	internal static unsafe int GetExceptionCode(_EXCEPTION_POINTERS* p0) { return default(int); }
+	internal static unsafe void InitializeOrderFields(ofh_ns.BasicOrder* p0, sbyte* p1, sbyte* p2, sbyte* p3) { }
+	internal static unsafe bool SendOrder(OrderFeedHandling.IOrderFeed* p0, ofh_ns.BasicOrder* p1, bool p2, bool p3, bool p4, bool p5, sbyte** p6) { return default(bool); }
+	internal static unsafe double GetConversionRate(string p0, string p1) { return default(double); }
+	internal static unsafe LanvoVan.JALVOZO.XTObserver* CreateContractObserver(NativeContracts.Contract* p0) { return default(LanvoVan.JALVOZO.XTObserver*); }
+	internal static unsafe NativeContracts.Contract* GetContract(norreza.SeriesID* p0) { return default(NativeContracts.Contract*); }
+	internal static unsafe void SubscribeContract(NativeContracts.Contract* p0, LanvoVan.JALVOZO.XTObserver* p1, int p2, bool p3) { }
+	internal static unsafe void UnsubscribeContract(NativeContracts.Contract* p0, LanvoVan.JALVOZO.XTObserver* p1) { }
+	internal static unsafe int GetMaxDepthLevel(NativeContracts.Contract* p0, int p1, int p2) { return default(int); }
+	internal static unsafe int GetMaxDepthLevelOfMerge(NativeContracts.Contract* p0, int p1, int p2) { return default(int); }
+	internal static unsafe int GetLargestCurrentDepthLevel(NativeContracts.Contract* p0, int p1, int p2) { return default(int); }
+	internal static unsafe int GetLargestCurrentDepthLevelOfMerge(NativeContracts.Contract* p0, int p1, int p2) { return default(int); }
+	internal static unsafe int GetFieldIdCount(NativeContracts.Contract* p0, int p1, int p2, int p3, bool p4) { return default(int); }
+	internal static unsafe LanvoVan.JALVOZO.FieldId GetFieldIdAt(NativeContracts.Contract* p0, int p1, int p2, int p3, bool p4, int p5) { return default(LanvoVan.JALVOZO.FieldId); }
+	internal static unsafe sbyte* GetExceptionMessage(global::xt_exception* p0) { return default(sbyte*); }
+	internal static unsafe OrderFeedHandling.IOrderFillObserver* AddMessageObserver() { return default(OrderFeedHandling.IOrderFillObserver*); }
+	internal static unsafe void RemoveMessageObserver(OrderFeedHandling.IOrderFillObserver* p0) { }
+	internal static unsafe void RequestProducts(LanvoVan.JALVOZO.SharedProductCatalogSubscription_NativeObserver* p0, int p1) { }
+	internal static unsafe void RequestContracts(LanvoVan.JALVOZO.SharedInstrumentCatalogSubscription_NativeObserver* p0, int p1, int p2, int p3, string p4) { }
+	internal static unsafe LanvoVan.JALVOZO.XTObserver* SubscribeTimeAndSales(NativeContracts.Contract* p0) { return default(LanvoVan.JALVOZO.XTObserver*); }
+	internal static unsafe void UnsubscribeTimeAndSales(NativeContracts.Contract* p0, LanvoVan.JALVOZO.XTObserver* p1) { }
+	internal static unsafe OrderFeedHandling.IOrderFillObserver* AddFillObserver(OrderFeedHandling.IOrderFeed* p0, bool p1) { return default(OrderFeedHandling.IOrderFillObserver*); }
+	internal static unsafe void RemoveFillObserver(OrderFeedHandling.IOrderFeed* p0, OrderFeedHandling.IOrderFillObserver* p1) { }
+	internal static unsafe OrderFeedHandling.IOrderFillObserver* AddOrderObserver(OrderFeedHandling.IOrderFeed* p0, bool p1, bool p2) { return default(OrderFeedHandling.IOrderFillObserver*); }
+	internal static unsafe void RemoveOrderObserver(OrderFeedHandling.IOrderFeed* p0, OrderFeedHandling.IOrderFillObserver* p1) { }
+	internal static unsafe void StartFillFeed(OrderFeedHandling.IOrderFeed* p0) { }
+	internal static unsafe void StartOrderFeed(OrderFeedHandling.IOrderFeed* p0) { }
+	internal static unsafe void LoginPriceAndOrderServers(string p0, string p1) { }
+	internal static unsafe void PopulateReadyConnections(string p0) { }
+	internal static unsafe void SetMarketOrderType(ofh_ns.BasicOrder* p0) { }
+	internal static unsafe ulong GetFieldUInt64(NativeContracts.Field* p0) { return default(ulong); }
+	internal static unsafe boost.BklHandle* CopyOrderHandle(void* p0, bool p1) { return default(boost.BklHandle*); }
+	internal static unsafe norreza.SeriesID* CopySeriesID(NativeContracts.Contract* p0) { return default(norreza.SeriesID*); }
+	internal static unsafe norreza.SeriesID* GetResponseSeriesID(boost.BklHandle* p0) { return default(norreza.SeriesID*); }
+	internal static unsafe NativeContracts.Contract* GetLegContract(NativeContracts.LegList* p0, int p1) { return default(NativeContracts.Contract*); }
+	internal static unsafe void DeleteSeriesID(norreza.SeriesID* p0) { }
+	internal static unsafe int GetLegCount(NativeContracts.LegList* p0) { return default(int); }
+	internal static unsafe int GetLegRatio(NativeContracts.LegList* p0, int p1) { return default(int); }
+	internal static unsafe sbyte* GetContractName(NativeContracts.Contract* p0) { return default(sbyte*); }
+	internal static unsafe bool IsContractFeatureSupported(NativeContracts.Contract* p0, int p1) { return default(bool); }
+	internal static unsafe boost.OrderRecord* CreateOrderRecordFromProfile(void* p0) { return default(boost.OrderRecord*); }
+	internal static unsafe norreza.SeriesID* CreateSeriesID() { return default(norreza.SeriesID*); }
+	internal static unsafe ushort GetGatewayListEntryBrokerId(tt_usersetup.GatewayListEntry* p0) { return default(ushort); }
+	internal static unsafe void RegisterProductListObserver(LanvoVan.JALVOZO.Internal.ProductListListener_NativeObserver* p0) { }
+	internal static unsafe void UnregisterProductListObserver(LanvoVan.JALVOZO.Internal.ProductListListener_NativeObserver* p0) { }
+	internal static unsafe void WriteMiniDump(uint p0, string p1) { }
+	internal static unsafe void FindProduct(LanvoVan.JALVOZO.FindProduct_NativeObserver* p0, int p1, int p2, string p3) { }
+	internal static unsafe void FindContractByKey(LanvoVan.JALVOZO.FindContract_NativeObserver* p0, int p1, int p2, string p3, string p4) { }
+	internal static unsafe void FindContractByName(LanvoVan.JALVOZO.FindContract_NativeObserver* p0, int p1, int p2, string p3, string p4) { }
+	internal static unsafe LanvoVan.JALVOZO.GatewayStatusTracker_OfhObserver* NewOfhObserver(LanvoVan.JALVOZO.GatewayStatusTracker p0, LanvoVan.JALVOZO.Dispatcher p1) { return default(LanvoVan.JALVOZO.GatewayStatusTracker_OfhObserver*); }
+	internal static unsafe void TrackPriceServerStatus(LanvoVan.JALVOZO.GatewayStatusTracker_ChObserver* p0, int p1) { }
+	internal static unsafe void LoginAndTrackOrderFill(LanvoVan.JALVOZO.GatewayStatusTracker_OfhObserver* p0, int p1, string p2) { }
+	internal static unsafe void FillServerLoginInfo(NativeContracts.ServerLoginInfo* p0, int p1, ushort p2, string p3, string p4, string p5) { }
+	internal static unsafe int GetEnumeratedCount(int p0) { return default(int); }
+	internal static unsafe int GetEnumeratedId(int p0, int p1) { return default(int); }
+	internal static unsafe int GetGatewayListEntryGatewayId(tt_usersetup.GatewayListEntry* p0) { return default(int); }
+	internal static unsafe int GetConnectionGatewayId(NativeContracts.IConnectionInfo** p0) { return default(int); }
+	internal static unsafe uint GetLocalIP() { return default(uint); }
+	internal static unsafe void FillProductInfo(NativeContracts.ProductInfo* p0, int p1, int p2, int p3, string p4) { }
+	internal static unsafe void FillProdID(norreza.ProdID* p0, int p1, int p2, int p3, string p4) { }
+	internal static unsafe bool ConfirmFill(OrderFeedHandling.Fill* p0, string p1, sbyte** p2) { return default(bool); }
+	internal static unsafe CAutospreaderEngine* AutospreaderEngine;
+	internal static unsafe NativeContracts.IConnectionInfo* CAutospreaderEngine_GetConnectionInfo(CAutospreaderEngine* p0) { return default(NativeContracts.IConnectionInfo*); }
+	internal static unsafe bool BasicOrder_GetIsOnHold(ofh_ns.BasicOrder* p0) { return default(bool); }
+	internal static unsafe void AutospreaderSyntheticOrder_SetForceDeleteHedges(ofh_ns.AutospreaderSyntheticOrder* p0, bool p1) { }
+	internal static unsafe CSpreadParams* FindSpreadParams(string p0, string p1) { return default(CSpreadParams*); }
+	internal static unsafe LanvoVan.JALVOZO.Autospreader.ASReturnCodes SendAutospreaderOrder(ofh_ns.AutospreaderSyntheticOrder* p0) { return default(LanvoVan.JALVOZO.Autospreader.ASReturnCodes); }
+	internal static unsafe SpreadObserver* CreateSpreadObserver(string p0, string p1) { return default(SpreadObserver*); }
+	internal static unsafe bool IsSpreadReady(SpreadObserver* p0) { return default(bool); }
+	internal static unsafe bool IsSpreadTradable(SpreadObserver* p0, int p1) { return default(bool); }
+	internal static unsafe bool IsSpreadLaunched(SpreadObserver* p0, int p1) { return default(bool); }
+	internal static unsafe LanvoVan.JALVOZO.Autospreader.LaunchReturnCode LaunchSpread(SpreadObserver* p0, int p1) { return default(LanvoVan.JALVOZO.Autospreader.LaunchReturnCode); }
+	internal static unsafe void DeleteSpreadObserver(SpreadObserver* p0) { }
+	internal static unsafe LanvoVan.JALVOZO.Autospreader.AutospreaderLegType GetLegOrderType(OrderFeedHandling.AutospreaderLegOrder* p0) { return default(LanvoVan.JALVOZO.Autospreader.AutospreaderLegType); }
+	internal static unsafe sbyte* GetLegOrderSpreadId(OrderFeedHandling.AutospreaderLegOrder* p0) { return default(sbyte*); }
+	internal static unsafe LanvoVan.JALVOZO.SyntheticOrderModifier GetSyntheticOrderModifier(ofh_ns.AutospreaderSyntheticOrder* p0) { return default(LanvoVan.JALVOZO.SyntheticOrderModifier); }
+	internal static unsafe norreza.SeriesID* GetLegSeriesID(CSpreadLegParams* p0) { return default(norreza.SeriesID*); }
+	internal static unsafe NativeContracts.IConnectionInfo** GetLegGatewayId(CSpreadLegParams* p0) { return default(NativeContracts.IConnectionInfo**); }
+	internal static unsafe void SetLegUDP(CSpreadLegParams* p0, bool p1) { }
+	internal static unsafe void SetDeleteAllChildOrders(ofh_ns.BasicOrder* p0, bool p1) { }
 }
 internal static unsafe partial class NativePriceCalculator
 {
@@ -327,6 +464,15 @@ internal static unsafe partial class NativePriceCalculator
 	internal static unsafe double PriceDoubleToTickAsDouble(norreza.SeriesID* p0, double p1, int p2, int p3) { return default(double); }
 	internal static unsafe bool IsValidPrice(norreza.SeriesID* p0, double p1) { return default(bool); }
 	internal static unsafe bool IsValidPrice(norreza.SeriesID* p0, int p1) { return default(bool); }
+	internal static unsafe int ConvertQuantityIntToInt(norreza.SeriesID* p0, int p1, int p2, NativeContracts.PriceCalculator.RoundingTypeEnum p3) { return default(int); }
+	internal static unsafe string ConvertPriceIntToString(norreza.SeriesID* p0, int p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2, int p3, int p4) { return default(string); }
+	internal static unsafe int ConvertQuantityFlowToInt(norreza.SeriesID* p0, int p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2) { return default(int); }
+	internal static unsafe int ConvertQuantityIntToFlow(norreza.SeriesID* p0, int p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2) { return default(int); }
+	internal static unsafe string ConvertPriceDoubleToString(norreza.SeriesID* p0, double p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2) { return default(string); }
+	internal static unsafe string ConvertPriceStringToString(norreza.SeriesID* p0, string p1, int p2, NativeContracts.PriceCalculator.RoundingTypeEnum p3) { return default(string); }
+	internal static unsafe int ConvertPriceStringToInt(norreza.SeriesID* p0, string p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2, int p3, int p4) { return default(int); }
+	internal static unsafe int ConvertPriceStringToTicks(norreza.SeriesID* p0, string p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2, int p3, int p4) { return default(int); }
+	internal static unsafe double ConvertPriceStringToDouble(norreza.SeriesID* p0, string p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2) { return default(double); }
 }
 [NativeCppClass]
 internal unsafe partial struct NativeRecord8_21
@@ -397,6 +543,11 @@ internal unsafe partial struct OrderFeedMode
 	internal enum OrderFeedModeEnum
 	{
 	}
+}
+internal static unsafe partial class OrderPassingStateNative
+{
+	internal static unsafe void Copy(norreza.AEnum_OrderPassingState* p0, norreza.AEnum_OrderPassingState* p1) { }
+	internal static unsafe void Initialize(norreza.AEnum_OrderPassingState* p0) { }
 }
 [NativeCppClass]
 internal unsafe partial struct OrdersSubscriptionHandle
@@ -523,6 +674,8 @@ internal unsafe partial struct TraderPointer
 internal static unsafe partial class UnsafeNativeMethods
 {
 	internal static unsafe NativeContracts.LegList* Contract_nativeLegList(NativeContracts.Contract* p0) { return default(NativeContracts.LegList*); }
+	internal static unsafe LanvoVan.JALVOZO.SharedInstrumentCatalogSubscription_NativeObserver* new_SharedInstrumentCatalogSubscription_NativeObserver(LanvoVan.JALVOZO.PriceFeedSharedInstrumentCatalogSubscription p0, LanvoVan.JALVOZO.Dispatcher p1) { return default(LanvoVan.JALVOZO.SharedInstrumentCatalogSubscription_NativeObserver*); }
+	internal static unsafe norreza.SeriesID* Contract_key(NativeContracts.Contract* p0) { return default(norreza.SeriesID*); }
 }
 [NativeCppClass]
 internal unsafe partial struct UserID

@@ -37,14 +37,6 @@ namespace LanvoVan
 		namespace NativeDelegates
 		{
 		}
-		[NativeCppClass]
-		internal unsafe partial struct Session
-		{
-			internal static unsafe void initializeOrderFields(LanvoVan.JALVOZO.OrderProfileBase p0) { }
-			internal static unsafe System.Collections.Generic.IList<LanvoVan.JALVOZO.OrderProfileBase> sendOrders(System.Collections.Generic.List<LanvoVan.JALVOZO.OrderProfileBase> p0, bool p1, bool p2, bool p3, bool p4) { return default(System.Collections.Generic.IList<LanvoVan.JALVOZO.OrderProfileBase>); }
-			internal static unsafe bool sendSingleOrder(LanvoVan.JALVOZO.OrderProfileBase p0, bool p1, bool p2, bool p3, bool p4) { return default(bool); }
-			internal static unsafe void dispose() { }
-		}
 		namespace Tradebook
 		{
 			namespace Deprecated

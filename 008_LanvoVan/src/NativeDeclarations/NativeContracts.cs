@@ -81,6 +81,7 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct Contract
 	{
+		internal norreza.SeriesID* getKey() { return default(norreza.SeriesID*); }
 	}
 	[NativeCppClass]
 	internal unsafe partial struct ContractDataType
@@ -288,6 +289,10 @@ namespace NativeContracts
 		}
 	}
 	[NativeCppClass]
+	internal unsafe partial struct LegList
+	{
+	}
+	[NativeCppClass]
 	internal unsafe partial struct LimitPriceType
 	{
 		internal enum LimitPriceTypeEnum
@@ -349,7 +354,7 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct NativeModule
 	{
-		internal static unsafe LanvoVan.JALVOZO.LegList* GetLegList(NativeContracts.Contract* p0) { return default(LanvoVan.JALVOZO.LegList*); }
+		internal static unsafe NativeContracts.LegList* GetLegList(NativeContracts.Contract* p0) { return default(NativeContracts.LegList*); }
 	}
 	[NativeCppClass]
 	internal unsafe partial struct OpenClose

@@ -17,10 +17,6 @@ namespace OrderFeedHandling
 		internal unsafe void setIgnoreQuantities(bool p0) { }
 	}
 	[NativeCppClass]
-	internal unsafe partial struct AutospreaderEngine
-	{
-	}
-	[NativeCppClass]
 	internal unsafe partial struct AutospreaderLegOrder
 	{
 	}
@@ -29,24 +25,21 @@ namespace OrderFeedHandling
 	{
 	}
 	[NativeCppClass]
-	internal unsafe partial struct AutospreaderSyntheticOrder_SetForceDeleteHedges
-	{
-	}
-	[NativeCppClass]
 	internal unsafe partial struct BasicOrder
 	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct BasicOrder_GetIsOnHold
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct CAutospreaderEngine_GetConnectionInfo
-	{
+		internal unsafe norreza.Order* Native(bool p0) { return default(norreza.Order*); }
 	}
 	[NativeCppClass]
 	internal unsafe partial struct Fill
 	{
+		internal norreza.SeriesFill series_fill;
+		internal norreza.SeriesFill counter_series_fill;
+		internal norreza.InboundMessage inbound_message;
+		internal norreza.ConfirmationMessage confirmation_message;
+		internal int message_version;
+		internal bool confirmed;
+		internal int gateway_id;
+		internal norreza.SeriesID series_id;
 	}
 	[NativeCppClass]
 	internal unsafe partial struct IAuditTrail
@@ -59,9 +52,10 @@ namespace OrderFeedHandling
 	[NativeCppClass]
 	internal unsafe partial struct IOrderFillObserver
 	{
-		[NativeCppClass]
-		internal unsafe partial struct CallbackSource
+		internal enum CallbackSource
 		{
+			ORDER = 1,
+			FILL = 2,
 		}
 	}
 	[NativeCppClass]
@@ -69,6 +63,24 @@ namespace OrderFeedHandling
 	{
 		internal unsafe void clear() { }
 		internal unsafe int getLots() { return default(int); }
+		internal double getProfitLoss(int p0, int p1) { return default(double); }
+		internal int getOpenProfitLossMode() { return default(int); }
+		internal int getCalculationType() { return default(int); }
+		internal unsafe void addFill(OrderFeedHandling.Fill* p0) { }
+		internal unsafe void removeFill(OrderFeedHandling.Fill* p0) { }
+		internal unsafe void setOpenProfitLossMode(int p0) { }
+		internal unsafe void setCalculationType(int p0) { }
+		internal unsafe int getBuyPosition() { return default(int); }
+		internal unsafe int getSellPosition() { return default(int); }
+		internal unsafe double getTotalBuyPrice() { return default(double); }
+		internal unsafe double getTotalSellPrice() { return default(double); }
+		internal unsafe int getFillCount() { return default(int); }
+		internal bool isRecalculationNeeded(OrderFeedHandling.PLCalculator.InterestedFields p0) { return default(bool); }
+		internal enum InterestedFields
+		{
+			PROFIT_LOSS_INTERESTED_FIELDS,
+			OPEN_PROFIT_LOSS_INTERESTED_FIELDS,
+		}
 	}
 	[NativeCppClass]
 	internal unsafe partial struct SomSyntheticOrder

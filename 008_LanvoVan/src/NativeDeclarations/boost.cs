@@ -300,7 +300,7 @@ namespace boost
 		internal unsafe partial struct ebq
 		{
 		}
-		namespace function
+		namespace @function
 		{
 			[NativeCppClass]
 			internal unsafe partial struct bcr

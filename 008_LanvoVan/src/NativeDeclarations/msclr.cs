@@ -24,8 +24,4 @@ namespace msclr
 			}
 		}
 	}
-	[NativeCppClass]
-	internal unsafe partial struct lock
-	{
-	}
 }

@@ -69,6 +69,14 @@ namespace norreza
 	{
 	}
 	[NativeCppClass]
+	internal unsafe partial struct ConfirmationMessage
+	{
+		internal sbyte* MemberID;
+		internal sbyte* GroupID;
+		internal sbyte* TraderID;
+		internal uint address;
+	}
+	[NativeCppClass]
 	internal unsafe partial struct Date
 	{
 	}
@@ -79,6 +87,18 @@ namespace norreza
 	[NativeCppClass]
 	internal unsafe partial struct FullLegList
 	{
+	}
+	[NativeCppClass]
+	internal unsafe partial struct InboundMessage
+	{
+		internal sbyte* ExchangeGroupID;
+		internal sbyte* ExchangeMemberID;
+		internal sbyte* ExchangeTraderID;
+		internal sbyte* free_form_text2;
+		internal sbyte* free_form_text3;
+		internal sbyte* GroupID;
+		internal sbyte* MemberID;
+		internal sbyte* TraderID;
 	}
 	[NativeCppClass]
 	internal unsafe partial struct LegList
@@ -119,6 +139,25 @@ namespace norreza
 	[NativeCppClass]
 	internal unsafe partial struct Order
 	{
+		internal norreza.SeriesID series_id;
+		internal sbyte* site_order_key;
+		internal int gateway_id;
+		internal sbyte* account;
+		internal int order_action;
+		internal int buy_sell;
+		internal int category;
+		internal bool in_cancel_replace;
+		internal bool is_child;
+		internal bool is_position_reserve;
+		internal int order_qty;
+		internal int working_qty;
+		internal sbyte* synthetic_order_key;
+		internal int target_gateway_id;
+		internal int canceled_qty;
+		internal int pending_qty;
+		internal int limit_price;
+		internal int stop_price;
+		internal sbyte* monitoring_user_name;
 	}
 	internal enum PriceDisplayTypesEnum
 	{
@@ -135,8 +174,47 @@ namespace norreza
 	{
 	}
 	[NativeCppClass]
+	internal unsafe partial struct SeriesDetails
+	{
+		internal unsafe bool get_IsTradedInFlow() { return default(bool); }
+		internal unsafe int get_DeliveryUnit() { return default(int); }
+		internal unsafe int get_LotSize() { return default(int); }
+		internal unsafe double get_TickValue() { return default(double); }
+		internal unsafe int get_SmallestTickIncrement() { return default(int); }
+		internal unsafe bool get_AllTicksTradable() { return default(bool); }
+		internal unsafe int get_ActualTickSize() { return default(int); }
+		internal unsafe int get_MarketId() { return default(int); }
+		internal unsafe int get_ProductTypeId() { return default(int); }
+		internal unsafe sbyte* get_ProductName() { return default(sbyte*); }
+		internal unsafe sbyte* get_SeriesKey() { return default(sbyte*); }
+		internal unsafe sbyte* get_Name() { return default(sbyte*); }
+		internal unsafe string get_GatewayId() { return default(string); }
+		internal unsafe sbyte* get_CurrencyCode() { return default(sbyte*); }
+		internal unsafe bool get_HasInvertedMarket() { return default(bool); }
+		internal unsafe int get_StrikePriceDecimals() { return default(int); }
+		internal unsafe int get_StrikePricePrecision() { return default(int); }
+	}
+	[NativeCppClass]
+	internal unsafe partial struct SeriesFill
+	{
+		internal sbyte* give_up_id;
+		internal sbyte* site_order_key;
+		internal sbyte* MemberID;
+		internal sbyte* fill_source;
+		internal sbyte* fill_key;
+		internal LanvoVan.JALVOZO.BuySell buy_sell;
+		internal LanvoVan.JALVOZO.OpenClose open_close;
+		internal sbyte* account;
+		internal sbyte* spread_id;
+		internal long clearing_date;
+		internal long transaction_time;
+		internal int fill_qty;
+		internal int match_price;
+	}
+	[NativeCppClass]
 	internal unsafe partial struct SeriesID
 	{
+		internal norreza.SeriesDetails get_Details() { return default(norreza.SeriesDetails); }
 		[NativeCppClass]
 		internal unsafe partial struct GwInternalData
 		{

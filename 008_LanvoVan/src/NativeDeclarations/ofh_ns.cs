@@ -29,6 +29,7 @@ namespace ofh_ns
 	[NativeCppClass]
 	internal unsafe partial struct BasicOrder
 	{
+		internal unsafe norreza.Order* Native(bool p0) { return default(norreza.Order*); }
 	}
 	[NativeCppClass]
 	internal unsafe partial struct ChildOrderInfo
@@ -101,9 +102,11 @@ namespace ofh_ns
 		internal unsafe partial struct ExpiredFillModificationEventArgs
 		{
 		}
-		[NativeCppClass]
-		internal unsafe partial struct FeedModifiers
+		[System.Flags] internal enum FeedModifiers
 		{
+			None = 0,
+			Realtime = 1,
+			Sod = 2,
 		}
 		internal enum FillCallbackEnum
 		{
@@ -123,6 +126,12 @@ namespace ofh_ns
 		[NativeCppClass]
 		internal unsafe partial struct FillDownloadStartEventArgs
 		{
+		}
+		internal enum FillEventType
+		{
+			Added,
+			Updated,
+			Deleted,
 		}
 		[NativeCppClass]
 		internal unsafe partial struct FillFeedRealtimeFillAddedEventArgs

@@ -6,4 +6,8 @@ using System.Runtime.CompilerServices;
 
 namespace xt_exception_ns
 {
+	[NativeCppClass]
+	internal unsafe partial struct xt_exception
+	{
+	}
 }

@@ -10,7 +10,7 @@ namespace xt_interop
    ( LayoutKind.Sequential
    , Size = 96
    )]
-   internal struct XTInfo
+   internal partial struct XTInfo
    {
       /// <summary>
       /// Only this field is declared, and the 96-byte Size must equal the native class. Copy with

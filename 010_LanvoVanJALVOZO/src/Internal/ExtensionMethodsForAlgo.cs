@@ -87,7 +87,7 @@ namespace LanvoVan.JALVOZO.Internal
 
         public static HashSet<ProductType> GetSupportedProductTypes(this Session me, GatewayKey gatewayKey)
         {
-            return me.JALVOZO.GatewayStatusTracker.GetSupportedProductTypes(gatewayKey);
+            return me.TTAPI.GatewayStatusTracker.GetSupportedProductTypes(gatewayKey);
         }
 
         public static Product CreateProduct(this Market me, GatewayKey gatewayKey, ProductKey productKey)

@@ -100,7 +100,7 @@ namespace LanvoVan.JALVOZO.Internal
           m_started = true;
           doCallStart = true;
           m_FirstInstrumentLookupSubscription = instrumentLookupSubscription;
-          m_FindContract = new FindContract(instrumentLookupSubscription.Session.JALVOZO);
+          m_FindContract = new FindContract(instrumentLookupSubscription.Session.TTAPI);
         }
         else if (m_lastNotificationEventArgs != null)
         {
@@ -279,7 +279,7 @@ namespace LanvoVan.JALVOZO.Internal
         this.ProductKey.Type == ProductType.AutospreaderSpread ||
         this.ProductKey.Type == ProductType.Aggregator)
       {
-        var details = this.Session.JALVOZO.AutospreaderManager.GetSpreadDetails(instrumentKey);
+        var details = this.Session.TTAPI.AutospreaderManager.GetSpreadDetails(instrumentKey);
         if (details != null)
         {
           foreach (var leg in details.Legs)

@@ -57,7 +57,7 @@ namespace LanvoVan.JALVOZO.Internal
             //
             // 2) Set the the connectionKey's feed status based on what's in the GatewayStatusTracker
             //
-            GatewayStatusTracker statusTracker = base.Session.JALVOZO.GatewayStatusTracker;
+            GatewayStatusTracker statusTracker = base.Session.TTAPI.GatewayStatusTracker;
             GatewayStatusTracker.ServerStatus status = null;
             // The tracker may not have seen this connection yet; then the status is null and the
             // feed status is left as it is until a later StatusChanged event sets it.
@@ -104,7 +104,7 @@ namespace LanvoVan.JALVOZO.Internal
             if (disposing)
             {
                 // Unsubscribes the same handlers that Start attaches.
-                base.Session.JALVOZO.GatewayStatusTracker.StatusChanged -= gatewayStatusChanged;
+                base.Session.TTAPI.GatewayStatusTracker.StatusChanged -= gatewayStatusChanged;
                 base.Session.PermissionedConnectionsAdded -= permissionedConnectionsAdded;
             }
         }
@@ -114,7 +114,7 @@ namespace LanvoVan.JALVOZO.Internal
             // Handlers are attached before the existing connections are replayed, so a connection
             // added in between is not lost; it may be handled twice, which is harmless because
             // TryAdd and GetOrAdd ignore duplicates.
-            base.Session.JALVOZO.GatewayStatusTracker.StatusChanged += gatewayStatusChanged;
+            base.Session.TTAPI.GatewayStatusTracker.StatusChanged += gatewayStatusChanged;
             base.Session.PermissionedConnectionsAdded += permissionedConnectionsAdded;
 
             //

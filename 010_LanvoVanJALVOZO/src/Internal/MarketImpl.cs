@@ -150,7 +150,7 @@ namespace LanvoVan.JALVOZO.Internal
                             {
                                 // Only an Available status merges in this gateway's product types.
                                 // Other statuses update the price feed and nothing more.
-                                var supportedTypes = Session.JALVOZO.GatewayStatusTracker.GetSupportedProductTypes(connectionKey.FeedConnectionKey.GatewayKey);
+                                var supportedTypes = Session.TTAPI.GatewayStatusTracker.GetSupportedProductTypes(connectionKey.FeedConnectionKey.GatewayKey);
 
                                 m_SupportedProductTypesLock.EnterWriteLock();
                                 try

@@ -15,7 +15,7 @@ namespace LanvoVan.JALVOZO.Tradebook
             // added to the spread later are not seen by this filter.
             if (m_instrumentKey.IsAutospreaderSpread())
             {
-                var spreadDetails = m_session.JALVOZO.AutospreaderManager.GetSpreadDetails(m_instrumentKey);
+                var spreadDetails = m_session.TTAPI.AutospreaderManager.GetSpreadDetails(m_instrumentKey);
                 // When no spread details are found, the leg set stays empty and no leg order or
                 // leg fill will match.
                 if (spreadDetails != null)

@@ -101,8 +101,44 @@ namespace LanvoVan.JALVOZO
     {
     }
 
+    /// <summary>
+    /// The universal login's hub: it tells whether the user may trade and through which brokers.
+    /// </summary>
     internal partial class SolmeDexHub
     {
+        private volatile bool m_forceLogOff;
+        private readonly System.Collections.Generic.HashSet<int> m_deniedBrokers = new System.Collections.Generic.HashSet<int>();
+        private readonly System.Collections.Generic.Dictionary<int, string> m_differentialGatewayData = new System.Collections.Generic.Dictionary<int, string>();
+
+        internal bool IsUserForceLogOff()
+        {
+            return m_forceLogOff;
+        }
+
+        internal void SetUserForceLogOff(bool forceLogOff)
+        {
+            m_forceLogOff = forceLogOff;
+        }
+
+        internal bool IsUserAllowedToUseTTAPI()
+        {
+            return !m_forceLogOff;
+        }
+
+        internal bool IsBrokerAllowed(int brokerId)
+        {
+            lock (m_deniedBrokers)
+                return !m_deniedBrokers.Contains(brokerId);
+        }
+
+        /// <summary>
+        /// Forgets the per-gateway data the hub sent since the last full gateway list.
+        /// </summary>
+        internal void ClearDifferentialGatewayData()
+        {
+            lock (m_differentialGatewayData)
+                m_differentialGatewayData.Clear();
+        }
     }
 
     public partial class RiskManager

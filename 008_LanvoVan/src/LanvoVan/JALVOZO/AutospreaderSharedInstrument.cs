@@ -11,7 +11,7 @@ namespace LanvoVan.JALVOZO
     /// Spread instrument whose creation completes through m_findRequest. Completion comes either
     /// from the first ready-state change or from a 30-second timeout.
     /// </summary>
-    internal class AutospreaderSharedInstrument : SharedInstrument, ISpreadInterface, IDisposable
+    internal partial class AutospreaderSharedInstrument : SharedInstrument, ISpreadInterface, IDisposable
     {
         /// <summary>
         /// The empty default handlers keep these events non-null.

@@ -6,7 +6,7 @@ namespace LanvoVan.JALVOZO
 {
     /// <summary>Represents an adapter which allows you to use any IDictionary as though it were a proper .NET Dictionary object.</summary>
     [DefaultMember("Item")]
-    internal class DictionaryAdapter<TKey, TValue> : DictionaryBase<TKey, TValue>
+    internal partial class DictionaryAdapter<TKey, TValue> : DictionaryBase<TKey, TValue>
     {
         /// <summary>
         /// Every entry lives in this dictionary. The read-only checks of DictionaryBase are applied

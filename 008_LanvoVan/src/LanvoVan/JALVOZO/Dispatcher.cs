@@ -82,6 +82,7 @@ namespace LanvoVan.JALVOZO
                 throw new InvalidOperationException("A dispatcher is already attached to this thread.");
             }
             s_current = dispatcher;
+            dispatcher.SetThread();
         }
 
         internal abstract DispatcherType DispatcherType { get; }
@@ -133,6 +134,11 @@ namespace LanvoVan.JALVOZO
             return invokeWithResult(new DynamicRunnable(method, args));
         }
 
+        public object Invoke(Action method)
+        {
+            return Invoke((Delegate)method);
+        }
+
         /// <summary>
         /// Posts the delegate even when called on this dispatcher's thread, and waits for its result.
         /// </summary>
@@ -151,7 +157,7 @@ namespace LanvoVan.JALVOZO
         /// </summary>
         internal void beginInvoke(ManagedRunnable runnable, Session session)
         {
-            if (session != null && session.IsShutdown)
+            if (session != null && session.DefaultDispatcher.IsDisposed)
                 return;
             beginInvoke(runnable);
         }

@@ -45,7 +45,7 @@ namespace LanvoVan.JALVOZO
         internal unsafe ulong getValueAsUInt64()
         {
             NativeContracts.Field* field = getField();
-            ulong value = field == null ? 0 : NativeModule.GetFieldUInt64(field);
+            ulong value = field == null ? 0UL : NativeModule.GetFieldUInt64(field);
             GC.KeepAlive(this);
             return value;
         }

@@ -29,7 +29,7 @@ namespace LanvoVan.JALVOZO
             public GatewayKey? GatewayKey { get; set; }
         }
 
-        private event EventHandler<FindProductEventArgs> Notify;
+        internal event EventHandler<FindProductEventArgs> Notify;
         private JALVOZO m_jalvozo;
         private object m_nativeObserverLock;
         private unsafe FindProduct_NativeObserver* m_pNativeObserver;

@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using LanvoVan;
 using LanvoVan.JALVOZO;
 using LanvoVan.Logging;
-using LanvoVan.JALVOZO.Tradebook;
 
 namespace LanvoVan.JALVOZO
 {

@@ -7,7 +7,7 @@ namespace LanvoVan.JALVOZO
     /// <summary>
     /// Represents the active subscription to an instrument catalog.
     /// </summary>
-    public sealed class InstrumentCatalogSubscription : Subscription
+    public sealed partial class InstrumentCatalogSubscription : Subscription
     {
         #region Member Variables
 

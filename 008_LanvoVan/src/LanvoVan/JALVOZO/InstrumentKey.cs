@@ -11,7 +11,7 @@ namespace LanvoVan.JALVOZO
     /// Represents an instrument by its product and its id.
     /// </summary>
     [DebuggerDisplay("{ToString()}")]
-    public struct InstrumentKey : IEquatable<InstrumentKey>
+    public partial struct InstrumentKey : IEquatable<InstrumentKey>
     {
         /// <summary>
         /// The default value: its product key is empty and its series id is null.

@@ -9,7 +9,7 @@ namespace LanvoVan.JALVOZO
 	/// Internal fill feed subscription that starts the fill feed on behalf
 	/// of a managed fill subscription observer.
 	/// </summary>
-	internal sealed class InternalFillsSubscription : Subscription
+	internal sealed partial class InternalFillsSubscription : Subscription
 	{
 		private readonly object m_observerLock;
 		private unsafe OrderFeedHandling.IOrderFillObserver* m_pObserver;

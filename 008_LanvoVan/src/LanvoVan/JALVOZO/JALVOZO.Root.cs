@@ -152,6 +152,198 @@ namespace LanvoVan.JALVOZO
             ShutdownApi(true);
             GC.SuppressFinalize(this);
         }
+
+        #region Exceptions raised to the client
+
+        /// <summary>
+        /// Raised for an exception a client callback threw; a handler that sets Handled keeps the API running.
+        /// </summary>
+        public static event EventHandler<UnhandledManagedExceptionEventArgs> UnhandledManagedException;
+
+        public static event EventHandler<UnhandledNativeExceptionEventArgs> UnhandledNativeException;
+
+        /// <summary>
+        /// An exception is rethrown unless a handler of UnhandledManagedException marks it handled.
+        /// </summary>
+        internal static bool ShouldRethrowException(Session session, Exception exception)
+        {
+            EventHandler<UnhandledManagedExceptionEventArgs> handlers = UnhandledManagedException;
+            if (handlers == null)
+                return true;
+            UnhandledManagedExceptionEventArgs args = new UnhandledManagedExceptionEventArgs(session, exception);
+            handlers(null, args);
+            return !args.Handled;
+        }
+
+        #endregion
+
+        #region Shared components
+
+        internal static bool IsAutospreaderEngineShutdown;
+
+        private GatewayStatusTracker m_gatewayStatusTracker;
+        private AutospreaderInstrumentCache m_autospreaderInstrumentCache;
+        private PriceFeedInstrumentCache m_priceFeedInstrumentCache;
+        internal SolmeDexHub m_SOLMEDEXHubAPI;
+        internal unsafe void* m_pGatewayUserConfig;
+
+        /// <summary>
+        /// Initializes the API; returns the error, or null on success.
+        /// </summary>
+        internal ApiCreationException Initialize()
+        {
+            return initialize();
+        }
+
+        internal GatewayStatusTracker GatewayStatusTracker
+        {
+            get
+            {
+                if (m_gatewayStatusTracker == null)
+                    m_gatewayStatusTracker = new GatewayStatusTracker(this);
+                return m_gatewayStatusTracker;
+            }
+        }
+
+        internal AutospreaderInstrumentCache AutospreaderInstrumentCache => m_autospreaderInstrumentCache;
+
+        internal PriceFeedInstrumentCache PriceFeedInstrumentCache => m_priceFeedInstrumentCache;
+
+        /// <summary>
+        /// The hub of the universal login; null when the API does not log in through it.
+        /// </summary>
+        internal SolmeDexHub SOLMEDEXHubAPI => m_SOLMEDEXHubAPI;
+
+        internal unsafe OrderFeedHandling.IOrderFeed* OrderFeed => NativeModule.GetOrderFeed();
+
+        /// <summary>
+        /// Starts the local autospreader engine's instrument cache on the autospreader dispatcher.
+        /// </summary>
+        internal void StartAutospreaderManager()
+        {
+            if (m_autospreaderInstrumentCache == null)
+                m_autospreaderInstrumentCache = new AutospreaderInstrumentCache(this);
+        }
+
+        /// <summary>
+        /// Shuts down what every kind of API shares: the gateway tracker and the instrument caches.
+        /// </summary>
+        internal void ShutdownCommon()
+        {
+            if (m_gatewayStatusTracker != null)
+            {
+                m_gatewayStatusTracker.Dispose();
+                m_gatewayStatusTracker = null;
+            }
+            if (m_autospreaderInstrumentCache != null)
+            {
+                m_autospreaderInstrumentCache.Dispose();
+                m_autospreaderInstrumentCache = null;
+            }
+            if (m_priceFeedInstrumentCache != null)
+            {
+                m_priceFeedInstrumentCache.Dispose();
+                m_priceFeedInstrumentCache = null;
+            }
+        }
+
+        #endregion
+
+        #region Trading permissions and connection keys of the logged-in user
+
+        private readonly object m_avoidCrossingLock = new object();
+        private AvoidCrossing m_avoidCrossing;
+        private readonly System.Collections.Generic.Dictionary<BrokerKey, AvoidCrossing> m_avoidCrossingByBroker = new System.Collections.Generic.Dictionary<BrokerKey, AvoidCrossing>();
+
+        /// <summary>
+        /// True when the user trades through several brokers; avoid crossing is then kept per broker.
+        /// </summary>
+        internal bool IsMultiBroker
+        {
+            get
+            {
+                lock (m_avoidCrossingLock)
+                    return m_avoidCrossingByBroker.Count > 1;
+            }
+        }
+
+        internal AvoidCrossing AvoidCrossing
+        {
+            get { lock (m_avoidCrossingLock) return m_avoidCrossing; }
+            set { lock (m_avoidCrossingLock) m_avoidCrossing = value; }
+        }
+
+        internal System.Collections.Generic.Dictionary<BrokerKey, AvoidCrossing> GetAvoidCrossing()
+        {
+            lock (m_avoidCrossingLock)
+                return new System.Collections.Generic.Dictionary<BrokerKey, AvoidCrossing>(m_avoidCrossingByBroker);
+        }
+
+        internal bool GetAvoidCrossingByBroker(int brokerId, ref AvoidCrossing avoidCrossing)
+        {
+            lock (m_avoidCrossingLock)
+            {
+                foreach (System.Collections.Generic.KeyValuePair<BrokerKey, AvoidCrossing> entry in m_avoidCrossingByBroker)
+                {
+                    if (entry.Key.m_id == brokerId)
+                    {
+                        avoidCrossing = entry.Value;
+                        return true;
+                    }
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// A broker may be used unless the hub says the user may not use the API through it.
+        /// </summary>
+        internal bool IsBrokerAllowedToUseTTAPI(int brokerId)
+        {
+            SolmeDexHub hub = m_SOLMEDEXHubAPI;
+            return hub == null || hub.IsBrokerAllowed(brokerId);
+        }
+
+        internal bool IsUserAllowedToTrade(string userName)
+        {
+            SolmeDexHub hub = m_SOLMEDEXHubAPI;
+            return hub == null || !hub.IsUserForceLogOff();
+        }
+
+        internal bool IsUserAllowedToPublishSOD(string riskAccount, out string errorMessage)
+        {
+            return IsUserAllowed(riskAccount, out errorMessage);
+        }
+
+        internal bool IsUserAllowedToManualFill(string riskAccount, out string errorMessage)
+        {
+            return IsUserAllowed(riskAccount, out errorMessage);
+        }
+
+        private bool IsUserAllowed(string riskAccount, out string errorMessage)
+        {
+            errorMessage = null;
+            SolmeDexHub hub = m_SOLMEDEXHubAPI;
+            if (hub != null && hub.IsUserForceLogOff())
+            {
+                errorMessage = "User is not allowed to trade.";
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The gateway of the machine the API runs on, and the keys of its local feeds.
+        /// </summary>
+        internal GatewayKey HostGatewayKey => new GatewayKey(NativeModule.GetHostGatewayId());
+
+        internal FeedConnectionKey LocalConnectionKey => new FeedConnectionKey(HostGatewayKey);
+
+        internal InternalFeedConnectionKey LocalInternalPriceFeedConnectionKey => new InternalFeedConnectionKey(LocalConnectionKey, GatewayFeed.Price);
+
+        internal InternalFeedConnectionKey LocalInternalOrderFeedConnectionKey => new InternalFeedConnectionKey(LocalConnectionKey, GatewayFeed.Order);
+
+        #endregion
     }
 
     public partial class JALVOZOOptions

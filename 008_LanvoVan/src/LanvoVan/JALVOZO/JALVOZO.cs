@@ -65,7 +65,7 @@ namespace LanvoVan.JALVOZO
   [NativeCppClass]
   [MiscellaneousBits(64)]
   [DebugInfoInPDB]
-  internal struct SharedProductCatalogSubscription_NativeObserver
+  internal partial struct SharedProductCatalogSubscription_NativeObserver
   {
     private long m_data;
   }

@@ -505,7 +505,7 @@ namespace LanvoVan.JALVOZO
         private ReaderWriterLockSlim m_PermissionedConnectionsLock = new ReaderWriterLockSlim(LockRecursionPolicy.NoRecursion);
         private IDictionary<InternalFeedConnectionKey, PermissionedConnection> m_PermissionedConnections = new Dictionary<InternalFeedConnectionKey, PermissionedConnection>();
 
-        private ConnectionStatus m_ConnectionStatus = new ConnectionStatus(ConnectionResultCode.Unknown, string.Empty);
+        private ConnectionStatus m_ConnectionStatus = new ConnectionStatus(ConnectionResultCode.Unknown, string.Empty, false);
         private Boolean m_bLoggedIn = false;
         private Boolean m_bXTraderStatusUpdated;
 

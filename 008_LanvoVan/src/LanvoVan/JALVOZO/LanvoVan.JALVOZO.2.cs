@@ -10,7 +10,7 @@ namespace LanvoVan.JALVOZO
     /// List of legs that also holds the native leg lists. Disposing releases both native lists.
     /// </summary>
     [DefaultMember("Item")]
-    class SharedLegList : List<SharedInstrumentLeg>, IDisposable
+    partial class SharedLegList : List<SharedInstrumentLeg>, IDisposable
     {
         #region Members
         Combination m_combo;
@@ -33,7 +33,7 @@ namespace LanvoVan.JALVOZO
         /// The pointer belongs to m_legList. Keep this list reachable, e.g. with GC.KeepAlive,
         /// until the pointer is no longer used.
         /// </summary>
-        unsafe public LegList* GetCoreLegList_use_GC_KeepAlive()
+        unsafe public norreza.LegList* GetCoreLegList_use_GC_KeepAlive()
         {
             return m_legList.GetPointer();
         }

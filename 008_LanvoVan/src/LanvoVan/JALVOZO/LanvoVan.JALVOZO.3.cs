@@ -91,7 +91,7 @@ namespace LanvoVan.JALVOZO {
 	/// <summary>
 	/// Ties instrument details to the fill they were taken from.
 	/// </summary>
-	internal class FillInstrumentDetails : InstrumentDetails
+	internal partial class FillInstrumentDetails : InstrumentDetails
 	{
 		private Fill m_Fill;
 	}
@@ -99,12 +99,12 @@ namespace LanvoVan.JALVOZO {
 	/// <summary>
 	/// Ties instrument details to the order they were taken from.
 	/// </summary>
-	internal class OrderInstrumentDetails : InstrumentDetails
+	internal partial class OrderInstrumentDetails : InstrumentDetails
 	{
 		private Order m_Order;
 	}
 
-	internal class OrderProfileInstrumentDetails : InstrumentDetails
+	internal partial class OrderProfileInstrumentDetails : InstrumentDetails
 	{
 		private OrderProfileBase m_OrderProfile;
 	}

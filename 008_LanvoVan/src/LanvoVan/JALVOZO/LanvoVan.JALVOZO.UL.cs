@@ -10,7 +10,7 @@ namespace LanvoVan.JALVOZO
     /// permissioned connections and permission checks to the UniversalLoginJALVOZO it was built
     /// with.
     /// </summary>
-    internal sealed class UniversalLoginSession : Session
+    internal sealed partial class UniversalLoginSession : Session
     {
         private UniversalLoginJALVOZO m_ulModeApi;
 

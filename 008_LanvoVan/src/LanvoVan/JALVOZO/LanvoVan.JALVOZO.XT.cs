@@ -10,7 +10,7 @@ namespace LanvoVan.JALVOZO
     /// Session for the desktop front-end mode. Besides forwarding defaults and connections to
     /// XTraderModeJALVOZO, it makes trading depend on the front end being available.
     /// </summary>
-    internal sealed class XTraderModeSession : Session
+    internal sealed partial class XTraderModeSession : Session
     {
         private XTraderModeJALVOZO m_xtModeApi;
 

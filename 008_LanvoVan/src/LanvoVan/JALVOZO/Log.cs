@@ -13,7 +13,7 @@ namespace LanvoVan.JALVOZO
     /// method checks severity and category itself, and the "_" method writes without checking, so
     /// its caller must already have asked ShouldLog.
     /// </summary>
-    internal static class Log
+    internal static partial class Log
     {
         /// <summary>
         /// Used by every write and every ShouldLog call, so it has to be assigned before any

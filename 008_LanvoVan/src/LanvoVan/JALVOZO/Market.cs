@@ -11,7 +11,7 @@ namespace LanvoVan.JALVOZO
     /// A market defines the product types it supports and the sets of price feeds,
     /// fill feeds and order feeds that can be consumed for that market.
     /// </remarks>
-    public abstract class Market
+    public abstract partial class Market
     {
         /// <summary>
         /// Construct a market.

@@ -45,7 +45,7 @@ namespace LanvoVan.JALVOZO {
 	/// A <see cref="MarketCatalog"/> is a collection of <see cref="Market"/> instances with
 	/// access to explore them via a variety of mechanisms.
 	/// </summary>
-	public abstract class MarketCatalog: IDisposable {
+	public abstract partial class MarketCatalog: IDisposable {
 		/// <summary>List of handlers to be called when MarketsUpdated.</summary>
 		private EventHandler<MarketCatalogUpdatedEventArgs> MarketsUpdated_handlers;
 

@@ -226,7 +226,7 @@ namespace LanvoVan.JALVOZO
             {
                 unsafe
                 {
-                    Boolean returnVal = OrderFeedHandling.BasicOrder_GetIsOnHold(getNativeOrderRef());
+                    Boolean returnVal = NativeModule.BasicOrder_GetIsOnHold(getNativeOrderRef());
                     GC.KeepAlive(this);
                     return returnVal;
                 }
@@ -407,7 +407,7 @@ namespace LanvoVan.JALVOZO
     /// This class represents a default order or a special order type within an OrderProfile hierarchy.
     /// All OrderProfileBase objects have an Order object associated with them.
     /// </summary>
-    public abstract class SyntheticOrderProfile : OrderProfileBase
+    public abstract partial class SyntheticOrderProfile : OrderProfileBase
     {
         /// <summary>
         /// startNewOrderIdentity is passed through unchanged to the base constructor.

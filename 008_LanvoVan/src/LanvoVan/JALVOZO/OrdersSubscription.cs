@@ -9,7 +9,7 @@ namespace LanvoVan.JALVOZO
 	/// <summary>
 	/// This class provides the user with a way to subscribe to a subset of the order feed.
 	/// </summary>
-	internal class OrdersSubscription : Subscription
+	internal partial class OrdersSubscription : Subscription
 	{
 		/// <summary>
 		/// Lets the caller choose SOK filtering, real fills and event priority, and leaves the site

@@ -7,7 +7,7 @@ namespace LanvoVan.JALVOZO
     /// <summary>
     /// Represents the active subscription to a product catalog.
     /// </summary>
-    public sealed class ProductCatalogSubscription : Subscription
+    public sealed partial class ProductCatalogSubscription : Subscription
     {
         #region Member Variables
 

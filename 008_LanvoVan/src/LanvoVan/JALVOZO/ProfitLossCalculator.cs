@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using LanvoVan.JALVOZO;
 using OrderFeedHandling;
-using LanvoVan.JALVOZO.Tradebook;
 
 
 namespace LanvoVan.JALVOZO

@@ -1453,7 +1453,7 @@ namespace LanvoVan.JALVOZO
 		/// Indicates whether a quantity is valid. Quantity is valid if InstrumentDetails is not null and its quantity 
 		/// has a valid flow value, otherwise false will be returned.
 		/// </summary>
-		public bool IsValid {
+		public unsafe bool IsValid {
 			[return: MarshalAs(UnmanagedType.U1)]
 			get
 			{
@@ -1722,7 +1722,7 @@ namespace LanvoVan.JALVOZO
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
-		internal static bool isValidFlow(InstrumentDetails instrumentDetails, int flowValue)
+		internal static unsafe bool isValidFlow(InstrumentDetails instrumentDetails, int flowValue)
 		{
 			// The native check takes the series ID from the details. The details object is kept
 			// alive past the call below.

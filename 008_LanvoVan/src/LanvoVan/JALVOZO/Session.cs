@@ -793,7 +793,7 @@ namespace LanvoVan.JALVOZO
                     // A market set to "any" matches every gateway. Otherwise the entry's market
                     // key must equal the market key of the connection's gateway.
                     if (!customerDefaultEntry.Market.IsAny
-                        && !(customerDefaultEntry.Market.MarketKey.Value
+                        && !(customerDefaultEntry.Market.Exchange.Value
                             == feedConnectionKey.GatewayKey.MarketKey))
                     {
                         break;

@@ -11,7 +11,7 @@ namespace LanvoVan.JALVOZO {
     /// Shared instrument state. Details and cached name are replaced as the instrument changes, and
     /// subscribers are told through the two events.
     /// </summary>
-    internal class SharedInstrument {
+    internal partial class SharedInstrument {
         private static int s_MaxInstrumentFeatureValue;
         private static int[] s_InstrumentFeatureIntValues;
 
@@ -124,7 +124,7 @@ namespace LanvoVan.JALVOZO {
         public bool IsFeatureSupported(InstrumentFeature feature) { return m_features[(int)feature]; }
 
         public virtual unsafe void BuildLegList(NativeContracts.Contract* contract) {
-            LegList* legList = NativeContracts.NativeModule.GetLegList(contract);
+            NativeContracts.LegList* legList = NativeContracts.NativeModule.GetLegList(contract);
             // With no native leg list, any earlier m_legList is kept as it was.
             if (null != legList) {
                 var jalvozo = m_jalvozo;

@@ -95,7 +95,7 @@ namespace LanvoVan.JALVOZO
             {
                 Log._LogError_114077_TasSub_update_error(this.Session, PrefixForLogging, e.Error.Message);
             }
-            if (Log.ShouldLog((Severity)LogSeverity.Debug, Log.LogCategory.General))
+            if (Log.ShouldLog(Severity.Debug, Log.LogCategory.General))
             {
                 Log._LogDebug_114078_TasSub_update_trace(this.Session, PrefixForLogging, e.Data.Count);
             }

@@ -2,7 +2,7 @@ using LanvoVan.JALVOZO.Internal;
 
 namespace LanvoVan.JALVOZO.Autospreader
 {
-	public class AutospreaderLegOrder : Order
+	public partial class AutospreaderLegOrder : Order
 	{
 		internal unsafe OrderFeedHandling.AutospreaderLegOrder* getNativeASLegOrderRef()
 		{

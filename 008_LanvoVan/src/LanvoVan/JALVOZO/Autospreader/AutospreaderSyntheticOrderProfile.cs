@@ -36,7 +36,7 @@ namespace LanvoVan.JALVOZO.Autospreader
         {
             set
             {
-                OrderFeedHandling.AutospreaderSyntheticOrder_SetForceDeleteHedges((ofh_ns.AutospreaderSyntheticOrder*)getNativeOrderRef(), value);
+                NativeModule.AutospreaderSyntheticOrder_SetForceDeleteHedges((ofh_ns.AutospreaderSyntheticOrder*)getNativeOrderRef(), value);
                 GC.KeepAlive(this);
             }
         }

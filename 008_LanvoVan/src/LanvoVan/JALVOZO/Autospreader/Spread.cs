@@ -88,8 +88,8 @@ namespace LanvoVan.JALVOZO.Autospreader
                     }
                     else
                     {
-                        CAutospreaderEngine* autospreader = OrderFeedHandling.AutospreaderEngine;
-                        cb.OnTradableStatusChange(OrderFeedHandling.CAutospreaderEngine_GetConnectionInfo(autospreader), tradable);
+                        CAutospreaderEngine* autospreader = NativeModule.AutospreaderEngine;
+                        cb.OnTradableStatusChange(NativeModule.CAutospreaderEngine_GetConnectionInfo(autospreader), tradable);
                     }
                 }
             }

@@ -7,7 +7,7 @@ namespace LanvoVan.JALVOZO.CustomerDefaults
     /// <summary>
     /// <para> Placeholder to fake UI behavior to make <see cref="OrderDefaultsSubscription"/> usable by UI when it is retrieving defaults from the <see cref="XTraderModeJALVOZO"/></para>
     /// </summary>
-    internal class OrderDefaultsFindOrderTemplate
+    internal partial class OrderDefaultsFindOrderTemplate
     {
         private ReadOnlyCollection<OrderDefaultEntry> m_orderDefaults;
 

@@ -127,7 +127,7 @@ namespace LanvoVan.JALVOZO.CustomerDefaults
     /// <summary>
     /// Represents the active subscription to the XTrader Order Defaults.
     /// </summary>
-    internal sealed class XTraderModeOrderDefaultsSubscription : OrderDefaultsSubscription
+    internal sealed partial class XTraderModeOrderDefaultsSubscription : OrderDefaultsSubscription
     {
         #region Member Variables
 

@@ -10,7 +10,7 @@ namespace LanvoVan.JALVOZO.Internal
 	/// </summary>
 	internal partial class BasicOrderResponse : IDisposable
 	{
-		private unsafe boost.BklHandle* m_pBasicOrder;
+		internal unsafe boost.BklHandle* m_pBasicOrder;
 
 		#region PInvoke methods
 

@@ -46,13 +46,13 @@ namespace LanvoVan.JALVOZO.Internal
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
-		override internal bool AreBrokersOfSpreadLegsAllowedToUseJALVOZO(Autospreader.SpreadDetails spreadDetails)
+		override internal bool AreBrokersOfSpreadLegsAllowedToUseTTAPI(Autospreader.SpreadDetails spreadDetails)
 		{
 			return true;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
-		override internal bool IsBrokerAllowedToUseJALVOZO( int brokerId )
+		override internal bool IsBrokerAllowedToUseTTAPI( int brokerId )
 		{
 			return true;
 		}

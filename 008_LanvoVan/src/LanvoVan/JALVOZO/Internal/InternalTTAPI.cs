@@ -23,7 +23,7 @@ namespace LanvoVan.JALVOZO.Internal
     }
   }
 
-  internal sealed class InternalTTAPI : JALVOZO
+  internal sealed partial class InternalTTAPI : JALVOZO
   {
     private InternalTTAPI(
       InternalTTAPIOptions options

@@ -25,7 +25,7 @@ namespace LanvoVan.JALVOZO.Internal
   /// <summary>
   /// The wrapper field always starts null; nothing shown here assigns it.
   /// </summary>
-  internal class BasicOrderResponseInstrumentDetails : MutableInstrumentDetails
+  internal partial class BasicOrderResponseInstrumentDetails : MutableInstrumentDetails
   {
     private BasicOrderResponse m_wrapper = null;
   }

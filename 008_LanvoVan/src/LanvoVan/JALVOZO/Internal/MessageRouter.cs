@@ -76,7 +76,7 @@ namespace LanvoVan.JALVOZO.Internal
     /// <summary>
     /// Represents a subscription to the message router. Use this to receive messages for unsupported events such as request replies.
     /// </summary>
-    public class MessageSubscription : Subscription
+    public partial class MessageSubscription : Subscription
     {
 
         /// <summary>

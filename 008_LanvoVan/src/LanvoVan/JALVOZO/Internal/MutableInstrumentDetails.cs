@@ -5,7 +5,7 @@ using norreza;
 namespace LanvoVan.JALVOZO.Internal
 {
     ///<summary> Provides access to create and subscribe to a mutable InstrumentDetails instance. </summary>
-    internal class MutableInstrumentDetails : InstrumentDetails
+    internal partial class MutableInstrumentDetails : InstrumentDetails
     {
         ///<summary> Get the mutable form of the series ID i.e. the implementation pointer. </summary>
         public unsafe SeriesID* GetMutableSeriesID()

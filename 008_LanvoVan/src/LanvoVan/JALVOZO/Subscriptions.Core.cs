@@ -1,0 +1,189 @@
+using System;
+using System.Collections.Generic;
+
+namespace LanvoVan.JALVOZO
+{
+    // Starting a subscription registers its native observer with the core's feed; stopping it
+    // removes the observer again. Site order key filters decide which orders and fills are kept.
+
+    internal sealed partial class InternalFillsSubscription
+    {
+        private readonly HashSet<string> m_sokFilter = new HashSet<string>();
+
+        protected override unsafe void StartImpl()
+        {
+            lock (m_observerLock)
+                m_pObserver = NativeModule.AddFillObserver(Session.OrderFeed, m_realFills);
+        }
+
+        protected override unsafe void StopImpl()
+        {
+            lock (m_observerLock)
+            {
+                if (m_pObserver != null)
+                    NativeModule.RemoveFillObserver(Session.OrderFeed, m_pObserver);
+                m_pObserver = null;
+            }
+        }
+
+        internal void AddSOKFilter(string siteOrderKey)
+        {
+            lock (m_observerLock)
+                m_sokFilter.Add(siteOrderKey);
+        }
+
+        internal void RemoveSOKFilter(string siteOrderKey)
+        {
+            lock (m_observerLock)
+                m_sokFilter.Remove(siteOrderKey);
+        }
+
+        internal void Reset()
+        {
+            lock (m_observerLock)
+                m_sokFilter.Clear();
+        }
+    }
+
+    internal partial class OrdersSubscription
+    {
+        private readonly HashSet<string> m_sokFilter = new HashSet<string>();
+
+        protected override unsafe void StartImpl()
+        {
+            lock (m_observerLock)
+                m_pObserver = NativeModule.AddOrderObserver(Session.OrderFeed, m_realFills, m_prioritizeOptimizedEvents);
+        }
+
+        protected override unsafe void StopImpl()
+        {
+            lock (m_observerLock)
+            {
+                if (m_pObserver != null)
+                    NativeModule.RemoveOrderObserver(Session.OrderFeed, m_pObserver);
+                m_pObserver = null;
+            }
+        }
+
+        internal void AddSOKFilter(string siteOrderKey)
+        {
+            lock (m_observerLock)
+                m_sokFilter.Add(siteOrderKey);
+        }
+
+        internal void RemoveSOKFilter(string siteOrderKey)
+        {
+            lock (m_observerLock)
+                m_sokFilter.Remove(siteOrderKey);
+        }
+
+        internal void Reset()
+        {
+            lock (m_observerLock)
+                m_sokFilter.Clear();
+        }
+    }
+
+    public sealed partial class TimeAndSalesSubscription
+    {
+        /// <summary>
+        /// Trades of the instrument; the subscription must be made on the dispatcher's thread.
+        /// </summary>
+        public TimeAndSalesSubscription(Instrument instrument, Dispatcher dispatcher)
+            : base(instrument.Session, dispatcher)
+        {
+            m_instrument = instrument;
+        }
+
+        private unsafe void Start_Handler()
+        {
+            m_pContract = NativeModule.GetContract(m_instrument.InstrumentDetails.GetNativeSeriesID());
+            m_pObserver = NativeModule.SubscribeTimeAndSales(m_pContract);
+        }
+
+        protected override unsafe void StopImpl()
+        {
+            if (m_pObserver != null)
+                NativeModule.UnsubscribeTimeAndSales(m_pContract, m_pObserver);
+            m_pObserver = null;
+        }
+    }
+
+    internal partial class PriceFeedSharedProductCatalogSubscription
+    {
+        /// <summary>
+        /// Asks the core for the products of every price feed the market has now.
+        /// </summary>
+        private unsafe void onMarketsPriceFeedsUpdated_handler()
+        {
+            lock (m_nativeObserverLock)
+            {
+                if (m_pNativeObserver == null)
+                    return;
+                foreach (PriceFeed feed in m_Market.PriceFeeds.Values)
+                    NativeModule.RequestProducts(m_pNativeObserver, feed.ConnectionKey.GatewayKey.m_id);
+            }
+        }
+
+        protected override unsafe void StopImpl()
+        {
+            lock (m_nativeObserverLock)
+            {
+                m_Market.PriceFeedsUpdated -= onMarketsPriceFeedsUpdated;
+                m_pNativeObserver = null;
+            }
+        }
+    }
+
+    internal partial class PriceFeedSharedInstrumentCatalogSubscription
+    {
+        /// <summary>
+        /// Asks the core for the contracts of the product.
+        /// </summary>
+        private unsafe void start_handler()
+        {
+            lock (m_nativeObserverLock)
+            {
+                if (m_pNativeObserver != null)
+                    NativeModule.RequestContracts(m_pNativeObserver, m_Product.GatewayKey.m_id, (int)m_Product.MarketKey.Id, m_Product.Type.Id, m_Product.Name);
+            }
+        }
+
+        protected override unsafe void StopImpl()
+        {
+            lock (m_nativeObserverLock)
+                m_pNativeObserver = null;
+        }
+    }
+
+    public abstract partial class JALVOZO
+    {
+        internal unsafe void StartFillFeed()
+        {
+            NativeModule.StartFillFeed(OrderFeed);
+        }
+
+        internal unsafe void StartOrderFeed()
+        {
+            NativeModule.StartOrderFeed(OrderFeed);
+        }
+    }
+}
+
+namespace LanvoVan.JALVOZO.Internal
+{
+    public partial class MessageSubscription
+    {
+        protected override unsafe void StartImpl()
+        {
+            m_pObserver = NativeModule.AddMessageObserver();
+        }
+
+        protected override unsafe void StopImpl()
+        {
+            if (m_pObserver != null)
+                NativeModule.RemoveMessageObserver(m_pObserver);
+            m_pObserver = null;
+        }
+    }
+}
