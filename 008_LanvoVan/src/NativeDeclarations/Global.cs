@@ -4,109 +4,44 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
-[NativeCppClass]
-internal unsafe partial struct AEnum_RFQStatusCodes
-{
-}
+[NativeCppClass] internal unsafe partial struct AEnum_RFQStatusCodes { }
 [NativeCppClass]
 internal unsafe partial struct ATL
 {
-	[NativeCppClass]
-	internal unsafe partial struct CAtlModule
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct CAtlReleaseManagedClassFactories
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct CComBSTR
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct CComCriticalSection
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct CAtlModule { }
+	[NativeCppClass] internal unsafe partial struct CAtlReleaseManagedClassFactories { }
+	[NativeCppClass] internal unsafe partial struct CComBSTR { }
+	[NativeCppClass] internal unsafe partial struct CComCriticalSection { }
 	[NativeCppClass]
 	internal unsafe partial struct CComTypeInfoHolder
 	{
-		[NativeCppClass]
-		internal unsafe partial struct stringdispid
-		{
-		}
+		[NativeCppClass] internal unsafe partial struct stringdispid { }
 	}
-	[NativeCppClass]
-	internal unsafe partial struct CComVariant
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct CHandle
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct CStringData
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct _ATL_MODULE70
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct abp
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct abq
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct CComVariant { }
+	[NativeCppClass] internal unsafe partial struct CHandle { }
+	[NativeCppClass] internal unsafe partial struct CStringData { }
+	[NativeCppClass] internal unsafe partial struct _ATL_MODULE70 { }
+	[NativeCppClass] internal unsafe partial struct abp { }
+	[NativeCppClass] internal unsafe partial struct abq { }
 }
 [NativeCppClass]
 internal unsafe partial struct Account
 {
-	internal enum AccountEnum
-	{
-	}
+	internal enum AccountEnum { }
 }
 [NativeCppClass]
 internal unsafe partial struct AgileNS
 {
-	[NativeCppClass]
-	internal unsafe partial struct FillTransCodeBuffer
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct OrderSourceCodeBuffer
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct OrderStatusCodeBuffer
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct OrderStatusModifierCodeBuffer
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct OrderTypeCodeBuffer
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct PartFillCodeBuffer
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct FillTransCodeBuffer { }
+	[NativeCppClass] internal unsafe partial struct OrderSourceCodeBuffer { }
+	[NativeCppClass] internal unsafe partial struct OrderStatusCodeBuffer { }
+	[NativeCppClass] internal unsafe partial struct OrderStatusModifierCodeBuffer { }
+	[NativeCppClass] internal unsafe partial struct OrderTypeCodeBuffer { }
+	[NativeCppClass] internal unsafe partial struct PartFillCodeBuffer { }
 }
-[NativeCppClass]
-internal unsafe partial struct AutospreaderCacheHandle
-{
-}
-[NativeCppClass]
-internal unsafe partial struct AutotoolsCommonCriteriaProxy
-{
-}
-[NativeCppClass]
-internal unsafe partial struct AutotoolsCriteriaProxy
-{
-}
+[NativeCppClass] internal unsafe partial struct AutospreaderCacheHandle { }
+[NativeCppClass] internal unsafe partial struct AutotoolsCommonCriteriaProxy { }
+[NativeCppClass] internal unsafe partial struct AutotoolsCriteriaProxy { }
 [NativeCppClass]
 internal unsafe partial struct CAutospreaderEngine
 {
@@ -115,22 +50,10 @@ internal unsafe partial struct CAutospreaderEngine
 		ASFeatureEnum_BrokerSnipe,
 	}
 }
-[NativeCppClass]
-internal unsafe partial struct CDefaultKey
-{
-}
-[NativeCppClass]
-internal unsafe partial struct CImpliedsParams
-{
-}
-[NativeCppClass]
-internal unsafe partial struct CSlopLevel
-{
-}
-[NativeCppClass]
-internal unsafe partial struct CSpreadLegParams
-{
-}
+[NativeCppClass] internal unsafe partial struct CDefaultKey { }
+[NativeCppClass] internal unsafe partial struct CImpliedsParams { }
+[NativeCppClass] internal unsafe partial struct CSlopLevel { }
+[NativeCppClass] internal unsafe partial struct CSpreadLegParams { }
 [NativeCppClass]
 internal unsafe partial struct CSpreadParams
 {
@@ -150,137 +73,46 @@ internal unsafe partial struct CSpreadParams
 	internal static unsafe bool IsYieldSpread(CSpreadParams* p0) { return default(bool); }
 	internal static unsafe void DetachRiskManager(CSpreadParams* p0) { }
 }
-[NativeCppClass]
-internal unsafe partial struct ConnectionNotTradableEventArgs
+[NativeCppClass] internal unsafe partial struct ConnectionNotTradableEventArgs { }
+[NativeCppClass] internal unsafe partial struct ConnectionTradableEventArgs { }
+[NativeCppClass] internal unsafe partial struct ContractFinder { }
+[NativeCppClass] internal unsafe partial struct ContractHandlerObserver { }
+[NativeCppClass] internal unsafe partial struct CoreClass { }
+[NativeCppClass] internal unsafe partial struct DispatcherHandle { }
+[NativeCppClass] internal unsafe partial struct EngineSlot { }
+[StructLayout(LayoutKind.Sequential, Size = 80)] [NativeCppClass] internal unsafe partial struct EnvironmentNativeObserver
 {
 }
-[NativeCppClass]
-internal unsafe partial struct ConnectionTradableEventArgs
-{
-}
-[NativeCppClass]
-internal unsafe partial struct ContractFinder
-{
-}
-[NativeCppClass]
-internal unsafe partial struct ContractHandlerObserver
-{
-}
-[NativeCppClass]
-internal unsafe partial struct CoreClass
-{
-}
-[NativeCppClass]
-internal unsafe partial struct DispatcherHandle
-{
-}
-[NativeCppClass]
-internal unsafe partial struct EngineSlot
-{
-}
-[NativeCppClass]
-internal unsafe partial struct EnvironmentNativeObserver
-{
-}
-[NativeCppClass]
-internal unsafe partial struct ExchangeListEventArgs
-{
-}
-[NativeCppClass]
-internal unsafe partial struct ExchangeRulesReadyEventArgs
-{
-}
-[NativeCppClass]
-internal unsafe partial struct FillObserverRoot
-{
-}
-[NativeCppClass]
-internal unsafe partial struct FindContractHandle
-{
-}
-[NativeCppClass]
-internal unsafe partial struct FindProductHandle
-{
-}
-[NativeCppClass]
-internal unsafe partial struct FirstLoginEventArgs
-{
-}
-[NativeCppClass]
-internal unsafe partial struct FixedStringBuffer
-{
-}
-[NativeCppClass]
-internal unsafe partial struct GatewayListHandle
-{
-}
-[NativeCppClass]
-internal unsafe partial struct GatewayStatusHandle
-{
-}
+[NativeCppClass] internal unsafe partial struct ExchangeListEventArgs { }
+[NativeCppClass] internal unsafe partial struct ExchangeRulesReadyEventArgs { }
+[NativeCppClass] internal unsafe partial struct FillObserverRoot { }
+[NativeCppClass] internal unsafe partial struct FindContractHandle { }
+[NativeCppClass] internal unsafe partial struct FindProductHandle { }
+[NativeCppClass] internal unsafe partial struct FirstLoginEventArgs { }
+[NativeCppClass] internal unsafe partial struct FixedStringBuffer { }
+[NativeCppClass] internal unsafe partial struct GatewayListHandle { }
+[NativeCppClass] internal unsafe partial struct GatewayStatusHandle { }
 internal static unsafe partial class GatewayUserConfig
 {
 	internal static unsafe bool getUintSetting(void* p0, int p1, CAutospreaderEngine.ASFeatureEnum p2) { return default(bool); }
 }
-[NativeCppClass]
-internal unsafe partial struct HINSTANCE__
-{
-}
-[NativeCppClass]
-internal unsafe partial struct IAutospreaderEngineContext
-{
-}
-[NativeCppClass]
-internal unsafe partial struct ICriteriaKey
-{
-}
-[NativeCppClass]
-internal unsafe partial struct IODCriteriaProxy
-{
-}
-[NativeCppClass]
-internal unsafe partial struct IPLObserver
-{
-}
-[NativeCppClass]
-internal unsafe partial struct InstrumentCatalogHandle
-{
-}
-[NativeCppClass]
-internal unsafe partial struct InternalFillsSubscriptionRoot
-{
-}
-[NativeCppClass]
-internal unsafe partial struct InternalSessionHandle
-{
-}
-[NativeCppClass]
-internal unsafe partial struct ManagedHandle
-{
-}
-[NativeCppClass]
-internal unsafe partial struct MassQuotePointer
-{
-}
-[NativeCppClass]
-internal unsafe partial struct MessageSubscriptionHandle
-{
-}
-[NativeCppClass]
-internal unsafe partial struct MessageTextEventArgs
-{
-}
-[NativeCppClass]
-internal unsafe partial struct MessageTextPointer
-{
-}
+[NativeCppClass] internal unsafe partial struct HINSTANCE__ { }
+[NativeCppClass] internal unsafe partial struct IAutospreaderEngineContext { }
+[NativeCppClass] internal unsafe partial struct ICriteriaKey { }
+[NativeCppClass] internal unsafe partial struct IODCriteriaProxy { }
+[NativeCppClass] internal unsafe partial struct IPLObserver { }
+[NativeCppClass] internal unsafe partial struct InstrumentCatalogHandle { }
+[NativeCppClass] internal unsafe partial struct InternalFillsSubscriptionRoot { }
+[NativeCppClass] internal unsafe partial struct InternalSessionHandle { }
+[NativeCppClass] internal unsafe partial struct ManagedHandle { }
+[NativeCppClass] internal unsafe partial struct MassQuotePointer { }
+[NativeCppClass] internal unsafe partial struct MessageSubscriptionHandle { }
+[NativeCppClass] internal unsafe partial struct MessageTextEventArgs { }
+[NativeCppClass] internal unsafe partial struct MessageTextPointer { }
 [NativeCppClass]
 internal unsafe partial struct NTLSStorage
 {
-	[NativeCppClass]
-	internal unsafe partial struct FastStreamBuffer
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct FastStreamBuffer { }
 }
 internal static unsafe partial class NativeMethods
 {
@@ -449,6 +281,8 @@ internal static unsafe partial class NativeModule
 	internal static unsafe NativeContracts.IConnectionInfo** GetLegGatewayId(CSpreadLegParams* p0) { return default(NativeContracts.IConnectionInfo**); }
 	internal static unsafe void SetLegUDP(CSpreadLegParams* p0, bool p1) { }
 	internal static unsafe void SetDeleteAllChildOrders(ofh_ns.BasicOrder* p0, bool p1) { }
+	internal static unsafe void CreateAutospreaderSpread(LanvoVan.JALVOZO.FindContract_NativeObserver* p0, CSpreadParams* p1) { }
+	internal static unsafe void StartXTMonitor() { }
 }
 internal static unsafe partial class NativePriceCalculator
 {
@@ -474,14 +308,8 @@ internal static unsafe partial class NativePriceCalculator
 	internal static unsafe int ConvertPriceStringToTicks(norreza.SeriesID* p0, string p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2, int p3, int p4) { return default(int); }
 	internal static unsafe double ConvertPriceStringToDouble(norreza.SeriesID* p0, string p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2) { return default(double); }
 }
-[NativeCppClass]
-internal unsafe partial struct NativeRecord8_21
-{
-}
-[NativeCppClass]
-internal unsafe partial struct NativeSmartPointer
-{
-}
+[NativeCppClass] internal unsafe partial struct NativeRecord8_21 { }
+[NativeCppClass] internal unsafe partial struct NativeSmartPointer { }
 internal static unsafe partial class NativeTimeFunctions
 {
 	internal static unsafe void Reset(NativeContracts.Time* p0) { }
@@ -490,35 +318,14 @@ internal static unsafe partial class NativeTimeFunctions
 [NativeCppClass]
 internal unsafe partial struct NodeListStorage
 {
-	[NativeCppClass]
-	internal unsafe partial struct _Node
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct _Node { }
 }
-[NativeCppClass]
-internal unsafe partial struct OpaqueHandleA
-{
-}
-[NativeCppClass]
-internal unsafe partial struct OpaqueHandleB
-{
-}
-[NativeCppClass]
-internal unsafe partial struct OpaqueHandleD
-{
-}
-[NativeCppClass]
-internal unsafe partial struct OpaqueHandleE
-{
-}
-[NativeCppClass]
-internal unsafe partial struct OpenExchangeRetryingEventArgs
-{
-}
-[NativeCppClass]
-internal unsafe partial struct OrderAcceptEventArgs
-{
-}
+[NativeCppClass] internal unsafe partial struct OpaqueHandleA { }
+[NativeCppClass] internal unsafe partial struct OpaqueHandleB { }
+[NativeCppClass] internal unsafe partial struct OpaqueHandleD { }
+[NativeCppClass] internal unsafe partial struct OpaqueHandleE { }
+[NativeCppClass] internal unsafe partial struct OpenExchangeRetryingEventArgs { }
+[NativeCppClass] internal unsafe partial struct OrderAcceptEventArgs { }
 internal static unsafe partial class OrderAgileHelper
 {
 	internal static unsafe void GetOTC_AgileIdList(norreza.Order* p0, System.Collections.Generic.List<int> p1) { }
@@ -529,34 +336,20 @@ internal static unsafe partial class OrderAgileHelper
 	internal static unsafe bool GetOTC_AgileDouble(norreza.Order* p0, short p1, out double p2) { p2 = default; return default(bool); }
 	internal static unsafe bool GetOTC_AgileString(norreza.Order* p0, short p1, out string p2) { p2 = default; return default(bool); }
 }
-[NativeCppClass]
-internal unsafe partial struct OrderDefaultEntriesRoot
-{
-}
-[NativeCppClass]
-internal unsafe partial struct OrderDefaultEntryRoot
-{
-}
+[NativeCppClass] internal unsafe partial struct OrderDefaultEntriesRoot { }
+[NativeCppClass] internal unsafe partial struct OrderDefaultEntryRoot { }
 [NativeCppClass]
 internal unsafe partial struct OrderFeedMode
 {
-	internal enum OrderFeedModeEnum
-	{
-	}
+	internal enum OrderFeedModeEnum { }
 }
 internal static unsafe partial class OrderPassingStateNative
 {
 	internal static unsafe void Copy(norreza.AEnum_OrderPassingState* p0, norreza.AEnum_OrderPassingState* p1) { }
 	internal static unsafe void Initialize(norreza.AEnum_OrderPassingState* p0) { }
 }
-[NativeCppClass]
-internal unsafe partial struct OrdersSubscriptionHandle
-{
-}
-[NativeCppClass]
-internal unsafe partial struct PriceFeedCacheHandle
-{
-}
+[NativeCppClass] internal unsafe partial struct OrdersSubscriptionHandle { }
+[NativeCppClass] internal unsafe partial struct PriceFeedCacheHandle { }
 [NativeCppClass]
 internal unsafe partial struct PriceSource
 {
@@ -567,156 +360,54 @@ internal unsafe partial struct PriceSource
 		DirectAndSwitchedLegs,
 	}
 }
-[NativeCppClass]
-internal unsafe partial struct ProductCatalogHandle
-{
-}
-[NativeCppClass]
-internal unsafe partial struct ProductListHandle
-{
-}
-[NativeCppClass]
-internal unsafe partial struct ProductPointer
-{
-}
-[NativeCppClass]
-internal unsafe partial struct ProfitLossCalculatorHandle
-{
-}
-[NativeCppClass]
-internal unsafe partial struct QuotePointer
-{
-}
-[NativeCppClass]
-internal unsafe partial struct RFQCReplyEventArgs
-{
-}
-[NativeCppClass]
-internal unsafe partial struct RegisterUserFailedEventArgs
-{
-}
-[NativeCppClass]
-internal unsafe partial struct RegisterUserOrdersEventArgs
-{
-}
-[NativeCppClass]
-internal unsafe partial struct RegisterUserTimeoutEventArgs
-{
-}
-[NativeCppClass]
-internal unsafe partial struct RequestFillsFailureEventArgs
-{
-}
-[NativeCppClass]
-internal unsafe partial struct RequestSODFailureEventArgs
-{
-}
-[NativeCppClass]
-internal unsafe partial struct RequestSeriesCreateMessageEventArgs
-{
-}
-[NativeCppClass]
-internal unsafe partial struct RequestSessionIdFailureEventArgs
-{
-}
-[NativeCppClass]
-internal unsafe partial struct RfqReplyPointer
-{
-}
-[NativeCppClass]
-internal unsafe partial struct RolloverCleanupEventArgs
-{
-}
-[NativeCppClass]
-internal unsafe partial struct SOLMEDEXUserLimitUpdateEventArgs
-{
-}
-[NativeCppClass]
-internal unsafe partial struct ServerKey
-{
-}
-[NativeCppClass]
-internal unsafe partial struct SpreadObserver
-{
-}
-[NativeCppClass]
-internal unsafe partial struct SupportedGWsDownloadedFromSSEEventArgs
-{
-}
+[NativeCppClass] internal unsafe partial struct ProductCatalogHandle { }
+[NativeCppClass] internal unsafe partial struct ProductListHandle { }
+[NativeCppClass] internal unsafe partial struct ProductPointer { }
+[NativeCppClass] internal unsafe partial struct ProfitLossCalculatorHandle { }
+[NativeCppClass] internal unsafe partial struct QuotePointer { }
+[NativeCppClass] internal unsafe partial struct RFQCReplyEventArgs { }
+[NativeCppClass] internal unsafe partial struct RegisterUserFailedEventArgs { }
+[NativeCppClass] internal unsafe partial struct RegisterUserOrdersEventArgs { }
+[NativeCppClass] internal unsafe partial struct RegisterUserTimeoutEventArgs { }
+[NativeCppClass] internal unsafe partial struct RequestFillsFailureEventArgs { }
+[NativeCppClass] internal unsafe partial struct RequestSODFailureEventArgs { }
+[NativeCppClass] internal unsafe partial struct RequestSeriesCreateMessageEventArgs { }
+[NativeCppClass] internal unsafe partial struct RequestSessionIdFailureEventArgs { }
+[NativeCppClass] internal unsafe partial struct RfqReplyPointer { }
+[NativeCppClass] internal unsafe partial struct RolloverCleanupEventArgs { }
+[NativeCppClass] internal unsafe partial struct SOLMEDEXUserLimitUpdateEventArgs { }
+[NativeCppClass] internal unsafe partial struct ServerKey { }
+[NativeCppClass] internal unsafe partial struct SpreadObserver { }
+[NativeCppClass] internal unsafe partial struct SupportedGWsDownloadedFromSSEEventArgs { }
 [NativeCppClass]
 internal unsafe partial struct TTI_CryptoDH
 {
-	[NativeCppClass]
-	internal unsafe partial struct CryptoDH
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct CryptoDH { }
 }
-[NativeCppClass]
-internal unsafe partial struct TT_UUID
-{
-}
+[NativeCppClass] internal unsafe partial struct TT_UUID { }
 internal static unsafe partial class TimerFacade
 {
 	internal static unsafe void shutdown() { }
 }
-[NativeCppClass]
-internal unsafe partial struct TmStruct
-{
-}
-[NativeCppClass]
-internal unsafe partial struct TraderLimitUpdateEventArgs
-{
-}
-[NativeCppClass]
-internal unsafe partial struct TraderPointer
-{
-}
+[NativeCppClass] internal unsafe partial struct TmStruct { }
+[NativeCppClass] internal unsafe partial struct TraderLimitUpdateEventArgs { }
+[NativeCppClass] internal unsafe partial struct TraderPointer { }
 internal static unsafe partial class UnsafeNativeMethods
 {
 	internal static unsafe NativeContracts.LegList* Contract_nativeLegList(NativeContracts.Contract* p0) { return default(NativeContracts.LegList*); }
 	internal static unsafe LanvoVan.JALVOZO.SharedInstrumentCatalogSubscription_NativeObserver* new_SharedInstrumentCatalogSubscription_NativeObserver(LanvoVan.JALVOZO.PriceFeedSharedInstrumentCatalogSubscription p0, LanvoVan.JALVOZO.Dispatcher p1) { return default(LanvoVan.JALVOZO.SharedInstrumentCatalogSubscription_NativeObserver*); }
 	internal static unsafe norreza.SeriesID* Contract_key(NativeContracts.Contract* p0) { return default(norreza.SeriesID*); }
 }
-[NativeCppClass]
-internal unsafe partial struct UserID
-{
-}
-[NativeCppClass]
-internal unsafe partial struct UserInfoPointer
-{
-}
-[NativeCppClass]
-internal unsafe partial struct UserMGTsDownloadedEventArgs
-{
-}
-[NativeCppClass]
-internal unsafe partial struct WordBits
-{
-}
-[NativeCppClass]
-internal unsafe partial struct XTraderHandle
-{
-}
-[NativeCppClass]
-internal unsafe partial struct _EXCEPTION_POINTERS
-{
-}
-[NativeCppClass]
-internal unsafe partial struct _RTL_CRITICAL_SECTION
-{
-}
-[NativeCppClass]
-internal unsafe partial struct _variant_t
-{
-}
-[NativeCppClass]
-internal unsafe partial struct abg
-{
-}
-[NativeCppClass]
-internal unsafe partial struct agz
-{
-}
+[NativeCppClass] internal unsafe partial struct UserID { }
+[NativeCppClass] internal unsafe partial struct UserInfoPointer { }
+[NativeCppClass] internal unsafe partial struct UserMGTsDownloadedEventArgs { }
+[NativeCppClass] internal unsafe partial struct WordBits { }
+[NativeCppClass] internal unsafe partial struct XTraderHandle { }
+[NativeCppClass] internal unsafe partial struct _EXCEPTION_POINTERS { }
+[NativeCppClass] internal unsafe partial struct _RTL_CRITICAL_SECTION { }
+[NativeCppClass] internal unsafe partial struct _variant_t { }
+[NativeCppClass] internal unsafe partial struct abg { }
+[NativeCppClass] internal unsafe partial struct agz { }
 internal static unsafe partial class boost_ns
 {
 	internal static unsafe void axjj(boost.FillRecord* p0) { }
@@ -728,56 +419,23 @@ internal static unsafe partial class boost_ns
 	internal static unsafe bool bgvf(OrderFeedHandling.BasicOrder* p0) { return default(bool); }
 	internal static unsafe bool bgvh(OrderFeedHandling.BasicOrder* p0) { return default(bool); }
 }
-[NativeCppClass]
-internal unsafe partial struct cna
-{
-}
-[NativeCppClass]
-internal unsafe partial struct cnb
-{
-}
-[NativeCppClass]
-internal unsafe partial struct dde
-{
-}
-[NativeCppClass]
-internal unsafe partial struct ddq
-{
-}
-[NativeCppClass]
-internal unsafe partial struct ecy
-{
-}
-[NativeCppClass]
-internal unsafe partial struct edx
-{
-}
-[NativeCppClass]
-internal unsafe partial struct hbk
-{
-}
-[NativeCppClass]
-internal unsafe partial struct in_addr
-{
-}
+[NativeCppClass] internal unsafe partial struct cna { }
+[NativeCppClass] internal unsafe partial struct cnb { }
+[NativeCppClass] internal unsafe partial struct dde { }
+[NativeCppClass] internal unsafe partial struct ddq { }
+[NativeCppClass] internal unsafe partial struct ecy { }
+[NativeCppClass] internal unsafe partial struct edx { }
+[NativeCppClass] internal unsafe partial struct hbk { }
+[NativeCppClass] internal unsafe partial struct in_addr { }
 internal static unsafe partial class module_globals
 {
 	internal static unsafe bool bhia(norreza.SeriesID* p0) { return default(bool); }
 	internal static unsafe bool bhpf(norreza.SeriesID* p0, int p1) { return default(bool); }
 }
-[NativeCppClass]
-internal unsafe partial struct tagVARIANT
-{
-}
+[NativeCppClass] internal unsafe partial struct tagVARIANT { }
 internal static unsafe partial class tt_cs_jalvozo
 {
 	internal static unsafe System.Collections.Generic.IList<LanvoVan.JALVOZO.Order> GetOrderListFromSnapshot(LanvoVan.JALVOZO.Session p0, boost.CunHandle* p1) { return new System.Collections.Generic.List<LanvoVan.JALVOZO.Order>(); }
 }
-[NativeCppClass]
-internal unsafe partial struct type_info
-{
-}
-[NativeCppClass]
-internal unsafe partial struct xt_exception
-{
-}
+[NativeCppClass] internal unsafe partial struct type_info { }
+[NativeCppClass] internal unsafe partial struct xt_exception { }

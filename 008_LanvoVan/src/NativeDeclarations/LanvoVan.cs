@@ -8,14 +8,10 @@ namespace LanvoVan
 {
 	namespace JALVOZO
 	{
-		[NativeCppClass]
-		internal unsafe partial struct AutospreaderInstrumentCache_NativeObserver
+		[StructLayout(LayoutKind.Sequential, Size = 64)] [NativeCppClass] internal unsafe partial struct AutospreaderInstrumentCache_NativeObserver
 		{
 		}
-		[NativeCppClass]
-		internal unsafe partial struct DispatcherBoundNativeObserver
-		{
-		}
+		[NativeCppClass] internal unsafe partial struct DispatcherBoundNativeObserver { }
 		namespace Interfaces
 		{
 			namespace Orders

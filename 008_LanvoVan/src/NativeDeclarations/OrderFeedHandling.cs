@@ -6,24 +6,15 @@ using System.Runtime.CompilerServices;
 
 namespace OrderFeedHandling
 {
-	[NativeCppClass]
-	internal unsafe partial struct AlgoExchangeChildOrder
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct AlgoExchangeChildOrder { }
 	[NativeCppClass]
 	internal unsafe partial struct AlgoSyntheticOrder
 	{
 		internal unsafe bool getIgnoreQuantities() { return default(bool); }
 		internal unsafe void setIgnoreQuantities(bool p0) { }
 	}
-	[NativeCppClass]
-	internal unsafe partial struct AutospreaderLegOrder
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct AutospreaderSyntheticOrder
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct AutospreaderLegOrder { }
+	[NativeCppClass] internal unsafe partial struct AutospreaderSyntheticOrder { }
 	[NativeCppClass]
 	internal unsafe partial struct BasicOrder
 	{
@@ -41,14 +32,8 @@ namespace OrderFeedHandling
 		internal int gateway_id;
 		internal norreza.SeriesID series_id;
 	}
-	[NativeCppClass]
-	internal unsafe partial struct IAuditTrail
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct IOrderFeed
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct IAuditTrail { }
+	[NativeCppClass] internal unsafe partial struct IOrderFeed { }
 	[NativeCppClass]
 	internal unsafe partial struct IOrderFillObserver
 	{
@@ -82,12 +67,6 @@ namespace OrderFeedHandling
 			OPEN_PROFIT_LOSS_INTERESTED_FIELDS,
 		}
 	}
-	[NativeCppClass]
-	internal unsafe partial struct SomSyntheticOrder
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct SyntheticOrder
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct SomSyntheticOrder { }
+	[NativeCppClass] internal unsafe partial struct SyntheticOrder { }
 }

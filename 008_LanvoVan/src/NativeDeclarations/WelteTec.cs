@@ -6,8 +6,5 @@ using System.Runtime.CompilerServices;
 
 namespace WelteTec
 {
-	[NativeCppClass]
-	internal unsafe partial struct CryptoDH
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct CryptoDH { }
 }

@@ -6,16 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace g
 {
-	[NativeCppClass]
-	internal unsafe partial struct CharBuffer26
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct CharBuffer64
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct StringBuffer
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct CharBuffer26 { }
+	[NativeCppClass] internal unsafe partial struct CharBuffer64 { }
+	[NativeCppClass] internal unsafe partial struct StringBuffer { }
 }

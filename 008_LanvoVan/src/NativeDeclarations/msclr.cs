@@ -6,22 +6,13 @@ using System.Runtime.CompilerServices;
 
 namespace msclr
 {
-	[NativeCppClass]
-	internal unsafe partial struct InteropHandle
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct InteropHandle { }
 	namespace interop
 	{
 		namespace details
 		{
-			[NativeCppClass]
-			internal unsafe partial struct InteropDetailsEntry
-			{
-			}
-			[NativeCppClass]
-			internal unsafe partial struct InteropDetailsSlot
-			{
-			}
+			[NativeCppClass] internal unsafe partial struct InteropDetailsEntry { }
+			[NativeCppClass] internal unsafe partial struct InteropDetailsSlot { }
 		}
 	}
 }

@@ -6,68 +6,22 @@ using System.Runtime.CompilerServices;
 
 namespace norreza
 {
-	[NativeCppClass]
-	internal unsafe partial struct AEnum_BuySellCodes_Wrapper
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct AEnum_CallPutCodes_Wrapper
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct AEnum_FillTransCodes
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct AEnum_LICENSE_TYPE
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct AEnum_OrderSourceCodes
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct AEnum_OrderStatusCodes
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct AEnum_OrderStatusModifiers
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct AEnum_OrderTypeCodes
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct AEnum_PartFillCodes
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct AEnum_PriceDisplayFormat_Wrapper
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct AEnum_PriceDisplayTypes_Wrapper
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct AEnum_ProdGroups
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct AEnum_SeriesCombCodes_Wrapper
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct BlindCarrier
-	{
-	}
-	internal enum BuySellCodesEnum
-	{
-	}
-	internal enum CallPutCodesEnum
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct AEnum_BuySellCodes_Wrapper { }
+	[NativeCppClass] internal unsafe partial struct AEnum_CallPutCodes_Wrapper { }
+	[NativeCppClass] internal unsafe partial struct AEnum_FillTransCodes { }
+	[NativeCppClass] internal unsafe partial struct AEnum_LICENSE_TYPE { }
+	[NativeCppClass] internal unsafe partial struct AEnum_OrderSourceCodes { }
+	[NativeCppClass] internal unsafe partial struct AEnum_OrderStatusCodes { }
+	[NativeCppClass] internal unsafe partial struct AEnum_OrderStatusModifiers { }
+	[NativeCppClass] internal unsafe partial struct AEnum_OrderTypeCodes { }
+	[NativeCppClass] internal unsafe partial struct AEnum_PartFillCodes { }
+	[NativeCppClass] internal unsafe partial struct AEnum_PriceDisplayFormat_Wrapper { }
+	[NativeCppClass] internal unsafe partial struct AEnum_PriceDisplayTypes_Wrapper { }
+	[NativeCppClass] internal unsafe partial struct AEnum_ProdGroups { }
+	[NativeCppClass] internal unsafe partial struct AEnum_SeriesCombCodes_Wrapper { }
+	[NativeCppClass] internal unsafe partial struct BlindCarrier { }
+	internal enum BuySellCodesEnum { }
+	internal enum CallPutCodesEnum { }
 	[NativeCppClass]
 	internal unsafe partial struct ConfirmationMessage
 	{
@@ -76,18 +30,9 @@ namespace norreza
 		internal sbyte* TraderID;
 		internal uint address;
 	}
-	[NativeCppClass]
-	internal unsafe partial struct Date
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct FullLeg
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct FullLegList
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct Date { }
+	[NativeCppClass] internal unsafe partial struct FullLeg { }
+	[NativeCppClass] internal unsafe partial struct FullLegList { }
 	[NativeCppClass]
 	internal unsafe partial struct InboundMessage
 	{
@@ -100,42 +45,24 @@ namespace norreza
 		internal sbyte* MemberID;
 		internal sbyte* TraderID;
 	}
-	[NativeCppClass]
-	internal unsafe partial struct LegList
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct LegList { }
 	[NativeCppClass]
 	internal unsafe partial struct NCallPutCodesData
 	{
-		[NativeCppClass]
-		internal unsafe partial struct CallPutCodesLocalDataAccessor
-		{
-		}
+		[NativeCppClass] internal unsafe partial struct CallPutCodesLocalDataAccessor { }
 	}
 	[NativeCppClass]
 	internal unsafe partial struct NPriceDisplayTypesData
 	{
-		[NativeCppClass]
-		internal unsafe partial struct PriceDisplayTypesLocalDataAccessor
-		{
-		}
+		[NativeCppClass] internal unsafe partial struct PriceDisplayTypesLocalDataAccessor { }
 	}
 	[NativeCppClass]
 	internal unsafe partial struct NSeriesCombCodesData
 	{
-		[NativeCppClass]
-		internal unsafe partial struct SeriesCombCodesLocalDataAccessor
-		{
-		}
+		[NativeCppClass] internal unsafe partial struct SeriesCombCodesLocalDataAccessor { }
 	}
-	[NativeCppClass]
-	internal unsafe partial struct NetPosition
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct NetPositionReply
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct NetPosition { }
+	[NativeCppClass] internal unsafe partial struct NetPositionReply { }
 	[NativeCppClass]
 	internal unsafe partial struct Order
 	{
@@ -158,21 +85,19 @@ namespace norreza
 		internal int limit_price;
 		internal int stop_price;
 		internal sbyte* monitoring_user_name;
+		internal int order_type;
+		internal int modifiers;
+		internal int fill_qty;
+		internal sbyte* user_tag;
+		internal sbyte* message;
+		internal int time_in_force;
+		internal long time_in_force_date;
+		internal int restriction;
 	}
-	internal enum PriceDisplayTypesEnum
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct ProdID
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct RfqContext
-	{
-	}
-	internal enum SeriesCombCodesEnum
-	{
-	}
+	internal enum PriceDisplayTypesEnum { }
+	[NativeCppClass] internal unsafe partial struct ProdID { }
+	[NativeCppClass] internal unsafe partial struct RfqContext { }
+	internal enum SeriesCombCodesEnum { }
 	[NativeCppClass]
 	internal unsafe partial struct SeriesDetails
 	{
@@ -193,6 +118,8 @@ namespace norreza
 		internal unsafe bool get_HasInvertedMarket() { return default(bool); }
 		internal unsafe int get_StrikePriceDecimals() { return default(int); }
 		internal unsafe int get_StrikePricePrecision() { return default(int); }
+		internal unsafe int get_TickNumerator() { return default(int); }
+		internal unsafe int get_TickDenominator() { return default(int); }
 	}
 	[NativeCppClass]
 	internal unsafe partial struct SeriesFill
@@ -215,25 +142,13 @@ namespace norreza
 	internal unsafe partial struct SeriesID
 	{
 		internal norreza.SeriesDetails get_Details() { return default(norreza.SeriesDetails); }
-		[NativeCppClass]
-		internal unsafe partial struct GwInternalData
-		{
-		}
+		[NativeCppClass] internal unsafe partial struct GwInternalData { }
 	}
-	[NativeCppClass]
-	internal unsafe partial struct SourceHistoryDetails
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct TTOverUpdate
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct SourceHistoryDetails { }
+	[NativeCppClass] internal unsafe partial struct TTOverUpdate { }
 	namespace detail
 	{
-		[NativeCppClass]
-		internal unsafe partial struct CProductLicenseTypeBlockCopyableBase
-		{
-		}
+		[NativeCppClass] internal unsafe partial struct CProductLicenseTypeBlockCopyableBase { }
 	}
 	[NativeCppClass]
 	internal unsafe partial struct tt_cs_jalvozo

@@ -6,19 +6,11 @@ using System.Runtime.CompilerServices;
 
 namespace se_ns
 {
-	[NativeCppClass]
-	internal unsafe partial struct IEngine
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct IEngine { }
 	[NativeCppClass]
 	internal unsafe partial struct IEnvironment
 	{
-		internal enum ConnectionMode
-		{
-		}
+		internal enum ConnectionMode { }
 	}
-	[NativeCppClass]
-	internal unsafe partial struct IImpersonationManager
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct IImpersonationManager { }
 }

@@ -6,12 +6,6 @@ using System.Runtime.CompilerServices;
 
 namespace strategyengine_ns
 {
-	[NativeCppClass]
-	internal unsafe partial struct StrategyEngineFacade
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct StrategyEngineFacadeInitInfo
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct StrategyEngineFacade { }
+	[NativeCppClass] internal unsafe partial struct StrategyEngineFacadeInitInfo { }
 }

@@ -6,36 +6,12 @@ using System.Runtime.CompilerServices;
 
 namespace tt_agileenum_ns
 {
-	[NativeCppClass]
-	internal unsafe partial struct BuySellCode
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct DebugValue
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct NativeValueBlob
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct PriceDisplayFormatHandle
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct PriceDisplayTypeHandle
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct dap
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct dbe
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct gcu
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct BuySellCode { }
+	[NativeCppClass] internal unsafe partial struct DebugValue { }
+	[NativeCppClass] internal unsafe partial struct NativeValueBlob { }
+	[NativeCppClass] internal unsafe partial struct PriceDisplayFormatHandle { }
+	[NativeCppClass] internal unsafe partial struct PriceDisplayTypeHandle { }
+	[NativeCppClass] internal unsafe partial struct dap { }
+	[NativeCppClass] internal unsafe partial struct dbe { }
+	[NativeCppClass] internal unsafe partial struct gcu { }
 }

@@ -6,16 +6,10 @@ using System.Runtime.CompilerServices;
 
 namespace tt_coreclass_ns
 {
-	[NativeCppClass]
-	internal unsafe partial struct AggregateAgileContainer
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct AggregateAgileContainer { }
 	[NativeCppClass]
 	internal unsafe partial struct AgileAttachmentContainer
 	{
-		[NativeCppClass]
-		internal unsafe partial struct AgileAttachment
-		{
-		}
+		[NativeCppClass] internal unsafe partial struct AgileAttachment { }
 	}
 }

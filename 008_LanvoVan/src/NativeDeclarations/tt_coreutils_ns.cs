@@ -6,31 +6,13 @@ using System.Runtime.CompilerServices;
 
 namespace tt_coreutils_ns
 {
-	[NativeCppClass]
-	internal unsafe partial struct CharPtrWrapper
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct TTDate
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct TTSemaphore
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct TTTime
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct CharPtrWrapper { }
+	[NativeCppClass] internal unsafe partial struct TTDate { }
+	[NativeCppClass] internal unsafe partial struct TTSemaphore { }
+	[NativeCppClass] internal unsafe partial struct TTTime { }
 	namespace detail
 	{
-		[NativeCppClass]
-		internal unsafe partial struct PoolPointerHolder
-		{
-		}
+		[NativeCppClass] internal unsafe partial struct PoolPointerHolder { }
 	}
-	[NativeCppClass]
-	internal unsafe partial struct ftq
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct ftq { }
 }

@@ -6,12 +6,6 @@ using System.Runtime.CompilerServices;
 
 namespace tt_datatable_ns
 {
-	[NativeCppClass]
-	internal unsafe partial struct DataTableMap
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct DataTableMsg
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct DataTableMap { }
+	[NativeCppClass] internal unsafe partial struct DataTableMsg { }
 }

@@ -6,20 +6,8 @@ using System.Runtime.CompilerServices;
 
 namespace tt_usermanager
 {
-	[NativeCppClass]
-	internal unsafe partial struct IUserManagerListener
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct MGTFields
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct OBOInfo
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct OBOUserMGTAndAccounts
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct IUserManagerListener { }
+	[NativeCppClass] internal unsafe partial struct MGTFields { }
+	[NativeCppClass] internal unsafe partial struct OBOInfo { }
+	[NativeCppClass] internal unsafe partial struct OBOUserMGTAndAccounts { }
 }

@@ -6,60 +6,18 @@ using System.Runtime.CompilerServices;
 
 namespace tt_usersetup
 {
-	[NativeCppClass]
-	internal unsafe partial struct CheckVersionInfoEntry
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct CustomerDefaultsCollection
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct CustomerDefaultsEntry
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct GatewayListCollection
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct GatewayListEntry
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct LoginInfo
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct RiskAccountEntry
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct RiskAccountList
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct ServerInfoData
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct UserCompanyList
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct UserCompanyListEntry
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct UserInfoCollection
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct UserInfoEntry
-	{
-	}
-	[NativeCppClass]
-	internal unsafe partial struct cwl
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct CheckVersionInfoEntry { }
+	[NativeCppClass] internal unsafe partial struct CustomerDefaultsCollection { }
+	[NativeCppClass] internal unsafe partial struct CustomerDefaultsEntry { }
+	[NativeCppClass] internal unsafe partial struct GatewayListCollection { }
+	[NativeCppClass] internal unsafe partial struct GatewayListEntry { }
+	[NativeCppClass] internal unsafe partial struct LoginInfo { }
+	[NativeCppClass] internal unsafe partial struct RiskAccountEntry { }
+	[NativeCppClass] internal unsafe partial struct RiskAccountList { }
+	[NativeCppClass] internal unsafe partial struct ServerInfoData { }
+	[NativeCppClass] internal unsafe partial struct UserCompanyList { }
+	[NativeCppClass] internal unsafe partial struct UserCompanyListEntry { }
+	[NativeCppClass] internal unsafe partial struct UserInfoCollection { }
+	[NativeCppClass] internal unsafe partial struct UserInfoEntry { }
+	[NativeCppClass] internal unsafe partial struct cwl { }
 }

@@ -6,8 +6,5 @@ using System.Runtime.CompilerServices;
 
 namespace xt_exception_ns
 {
-	[NativeCppClass]
-	internal unsafe partial struct xt_exception
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct xt_exception { }
 }

@@ -6,10 +6,7 @@ using System.Runtime.CompilerServices;
 
 namespace xt_monitor
 {
-	[NativeCppClass]
-	internal unsafe partial struct ATLBlankModule
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct ATLBlankModule { }
 	[NativeCppClass]
 	internal unsafe partial struct ITrace
 	{
@@ -22,8 +19,5 @@ namespace xt_monitor
 			TL_D,
 		}
 	}
-	[NativeCppClass]
-	internal unsafe partial struct IXTMonitorObserver
-	{
-	}
+	[NativeCppClass] internal unsafe partial struct IXTMonitorObserver { }
 }

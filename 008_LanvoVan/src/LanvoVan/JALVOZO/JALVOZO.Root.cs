@@ -47,7 +47,7 @@ namespace LanvoVan.JALVOZO
 
         internal abstract Session createSession(Dispatcher dispatcher);
 
-        internal virtual Session Session => null;
+        public virtual Session Session => null;
 
         internal virtual string UserName { get; set; }
 
@@ -98,6 +98,11 @@ namespace LanvoVan.JALVOZO
         /// </summary>
         internal virtual ApiCreationException initialize()
         {
+            if (m_commonInitializer == null)
+            {
+                m_commonInitializer = new CommonInitializer(m_options, LoginMode, ApplicationId, false, this, 0);
+                return m_commonInitializer.Initialize();
+            }
             return null;
         }
 

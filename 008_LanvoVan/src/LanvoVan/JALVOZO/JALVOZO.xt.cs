@@ -199,7 +199,7 @@ namespace LanvoVan.JALVOZO
         /// The session is created lazily on first access, and a write lock is taken even for reads
         /// so two threads cannot both create it.
         /// </summary>
-        internal override Session Session
+        public override Session Session
         {
             get
             {

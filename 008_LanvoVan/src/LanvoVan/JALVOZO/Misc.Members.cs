@@ -1,10 +1,21 @@
 using System;
 using System.Threading;
+using LanvoVan.Logging;
 
 namespace LanvoVan.JALVOZO
 {
     internal static partial class Log
     {
+        /// <summary>
+        /// The API writes to the process's standard log; Fine messages of every category pass
+        /// until the categories are narrowed.
+        /// </summary>
+        static Log()
+        {
+            s_ttLogger = TTLogger.StandardLog;
+            s_categories = LogCategory.All;
+        }
+
         internal static void LogErrorExceptionEventHandler(Exception exception)
         {
             _LogError_114096_exception_event_handler(exception);

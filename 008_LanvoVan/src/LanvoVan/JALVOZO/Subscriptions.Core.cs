@@ -90,9 +90,18 @@ namespace LanvoVan.JALVOZO
         /// Trades of the instrument; the subscription must be made on the dispatcher's thread.
         /// </summary>
         public TimeAndSalesSubscription(Instrument instrument, Dispatcher dispatcher)
+            : this(instrument, dispatcher, false)
+        {
+        }
+
+        /// <summary>
+        /// shouldSkipOTC leaves out the trades reported over the counter.
+        /// </summary>
+        public TimeAndSalesSubscription(Instrument instrument, Dispatcher dispatcher, bool shouldSkipOTC)
             : base(instrument.Session, dispatcher)
         {
             m_instrument = instrument;
+            m_shouldSkipOTC = shouldSkipOTC;
         }
 
         private unsafe void Start_Handler()
@@ -163,7 +172,7 @@ namespace LanvoVan.JALVOZO
             NativeModule.StartFillFeed(OrderFeed);
         }
 
-        internal unsafe void StartOrderFeed()
+        public unsafe void StartOrderFeed()
         {
             NativeModule.StartOrderFeed(OrderFeed);
         }

@@ -34,7 +34,7 @@ namespace LanvoVan.JALVOZO
 
         #region Internal Types & Members
 
-        internal override Session Session 
+        public override Session Session 
         {
             get 
             {
@@ -59,7 +59,7 @@ namespace LanvoVan.JALVOZO
 
         #region Internal Methods
 
-       	internal event EventHandler<AuthenticationStatusUpdateEventArgs> AuthenticationStatusUpdate;
+       	public event EventHandler<AuthenticationStatusUpdateEventArgs> AuthenticationStatusUpdate;
 
         internal void raise_AuthenticationStatusUpdate(object sender, AuthenticationStatusUpdateEventArgs args)
         {
