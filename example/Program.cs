@@ -8,6 +8,11 @@ using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using DallaNix.Adapter;
+using DallaNix.Adapter.Cqg;
+using DallaNix.Adapter.Nt;
+using DallaNix.Adapter.S5;
+using DallaNix.Adapter.Ta;
+using DallaNix.Adapter.Tt;
 
 namespace DallaNix.Example
 {

@@ -262,11 +262,11 @@ namespace DallaNix.Adapter.Tt
                     // otherwise Universal Login is used with the given credentials.
                     if (string.IsNullOrEmpty(userName))
                     {
-                        JALVOZO.CreateXTraderModeTTAPI(_dispatcher, processApiInitialize);
+                        JALVOZO.CreateXTraderModeJALVOZO(_dispatcher, processApiInitialize);
                     }
                     else
                     {
-                        JALVOZO.CreateUniversalLoginTTAPI(_dispatcher, userName, password, processApiInitialize);
+                        JALVOZO.CreateUniversalLoginJALVOZO(_dispatcher, userName, password, processApiInitialize);
                     }
                 }));
         }

@@ -1,0 +1,49 @@
+using System.Collections.Generic;
+using DallaNix.Adapter;
+using DallaNix.Adapter.Tt;
+using Xunit;
+
+namespace DallaNix.Tests.Tt
+{
+	/// <summary>The Tt jobs that need no native core of the platform API: the start, format_price and fini.</summary>
+	public class TtProviderTests
+	{
+		[Fact]
+		public void StartsThroughTheFactoryFormatsOnlyKnownAliasesAndFinis()
+		{
+			var listener = new Listener();
+			ITtProvider provider = ProvidersFactory.CreateTtProvider(listener);
+
+			// The pump thread attached the API's dispatcher without a warning, and calls reach it.
+			Assert.Same(provider, listener.Provider);
+			Assert.Empty(listener.Lines);
+			Assert.Equal(string.Empty, provider.format_price("CME ESZ6", 4500.25));
+
+			provider.fini();
+			Assert.Empty(listener.Lines);
+		}
+
+		private sealed class Listener : ITtListener
+		{
+			public readonly List<string> Lines = new List<string>();
+			public ITtProvider Provider;
+
+			public void add_listener(ITtProvider provider) { Provider = provider; }
+			public void add_listener(IProviderBase provider) { Lines.Add("add_listener"); }
+			public void add_instrument(string symbol, string exchange, string type, double pips, double multiplier) { Lines.Add("add_instrument " + symbol); }
+			public void instrument_not_found(string symbol, string exchange, string type, string msg) { Lines.Add("instrument_not_found " + msg); }
+			public void on_depth_incr(string alias, bool isBid, int[] prices, int[] sizes) { Lines.Add("on_depth_incr"); }
+			public void on_snapshot(string alias, double bid, int bidSize, double ask, int askSize) { Lines.Add("on_snapshot"); }
+			public void on_trade(string alias, double price, int size, int aggr, int volume) { Lines.Add("on_trade"); }
+			public void on_aux(string aux) { Lines.Add("on_aux " + aux); }
+			public void on_warn(string msg, bool showPopup) { Lines.Add("on_warn " + msg); }
+			public void on_status(string alias, double pnl, int position, string avgPrice, int workingLong, int workingShort, int volume) { Lines.Add("on_status"); }
+			public void on_order_rejected(string alias, string oid, bool isBuy, double price, int q) { Lines.Add("on_order_rejected"); }
+			public void on_order_submitted(string alias, string oid, bool isBuy, int action, int qty, double price, string type, string traits) { Lines.Add("on_order_submitted"); }
+			public void on_order_updated(string alias, string oid, int state, int action, int filled, int remaining, double price, string type, string traits) { Lines.Add("on_order_updated"); }
+			public void on_order_filled(string alias, string oid, int state, int fillQty, int remainedQty) { Lines.Add("on_order_filled"); }
+			public void on_execution(string alias, string oid, string fillTime, int fillQty, double fillPrice, bool isBuy) { Lines.Add("on_execution"); }
+			public void on_order_deleted(string alias, string oid, int state, int action, int qty) { Lines.Add("on_order_deleted"); }
+		}
+	}
+}
