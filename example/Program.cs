@@ -5,6 +5,7 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using DallaNix.Adapter;
@@ -35,7 +36,8 @@ namespace DallaNix.Example
 			string line;
 			while ((line = Console.ReadLine()) != null)
 			{
-				var words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+				// Words are split at spaces; a word in double quotes may hold spaces ("ESZ6 @ CME").
+				var words = Regex.Matches(line, "\"([^\"]*)\"|(\\S+)").Cast<Match>().Select(m => m.Groups[1].Success ? m.Groups[1].Value : m.Value).ToArray();
 				if (words.Length == 0 || words[0].StartsWith("#", StringComparison.Ordinal)) continue;
 				if (words[0] == "sleep") { System.Threading.Thread.Sleep(int.Parse(words[1], CultureInfo.InvariantCulture)); continue; }
 				try
@@ -50,13 +52,17 @@ namespace DallaNix.Example
 			return 0;
 		}
 
+		private static System.Threading.EventWaitHandle _ntReady;
+
 		private static object Create(string platform)
 		{
 			switch (platform)
 			{
 				case "cqg": return ProvidersFactory.CreateCqgProvider(Listener<ICqgListener>());
 				case "nt":
-					// The adapter holds the mutex first; then the NinjaTrader stand-in runs its chart in this process.
+					// The host's event that the provider sets once its service is up; the adapter holds the mutex
+					// first, then the NinjaTrader stand-in runs its chart in this process.
+					_ntReady = new System.Threading.EventWaitHandle(false, System.Threading.EventResetMode.ManualReset, "DallaNixExample");
 					var nt = ProvidersFactory.CreateNtProvider(Listener<INtListener>(), "DallaNixExample");
 					new NinjaTrader.Chart(SimMarket.Market.Open(), Environment.GetEnvironmentVariable("NT_SYMBOL") ?? "ESZ6", new NinjaTrader.Indicator.DallaNixIndicator()).Start(500);
 					return nt;
