@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using DallaNix.Adapter;
 using DallaNix.Adapter.Nt;
+using DallaNix.Tests.Support;
 using NinjaTrader;
 using NinjaTrader.Indicator;
 using SimMarket;
@@ -16,7 +15,7 @@ namespace DallaNix.Tests.Nt
 {
 	public class NtProviderTests
 	{
-		private const string Alias = "ESZ6 @ CME";
+		private const string Alias = "ESZ6 @ CME", NewOrder = "on_new_order " + Alias + @" (\S+) ";
 
 		private const string Feed = @"
 instrument ESZ6 CME FUT 0.25 50 USD E-mini
@@ -34,7 +33,7 @@ book ESZ6 4500.25x8 4500.00x18 | 4500.50x9 4500.75x20
 		[Fact]
 		public void NinjaTraderFeedsTheListener()
 		{
-			var listener = new Listener();
+			var listener = new Recorder();
 			Market market = Open();
 			INtProvider provider = Create(listener);
 			try
@@ -58,7 +57,7 @@ book ESZ6 4500.25x8 4500.00x18 | 4500.50x9 4500.75x20
 					// every quote or trade the indicator passes on is followed by one on_status: 6 up to here, 8 after the next book
 					provider.unsubscribe(Alias);
 					chart.Step();
-					listener.Wait("on_status " + Alias, "", 8);
+					listener.Wait("on_status " + Alias, 8);
 					provider.subscribe(Alias, "CME", "FUT");
 					chart.Step();
 					chart.Step();
@@ -78,7 +77,7 @@ book ESZ6 4500.25x8 4500.00x18 | 4500.50x9 4500.75x20
 		[Fact]
 		public void ProviderOrdersReachTheAccount()
 		{
-			var listener = new Listener();
+			var listener = new Recorder();
 			Market market = Open();
 			INtProvider provider = Create(listener);
 			try
@@ -89,12 +88,12 @@ book ESZ6 4500.25x8 4500.00x18 | 4500.50x9 4500.75x20
 						chart.Step();
 					provider.send_order("NQZ6 @ CME", true, double.NaN, double.NaN, 1, "DAY");
 					provider.send_order(Alias, true, double.NaN, double.NaN, 2, "DAY");
-					string market1 = Id(listener.Wait("on_new_order " + Alias));
+					string market1 = listener.Wait(NewOrder);
 					listener.Wait("on_execution " + Alias + " " + market1 + " 1 True 4500.5 2");
-					listener.Wait("on_status " + Alias + " ", " -2 4500.50 0 0 2");
+					listener.Wait("on_status " + Alias + " .* -2 4500.50 0 0 2$");
 
 					provider.send_order(Alias, true, 4499, double.NaN, 1, "GTC");
-					string limit = Id(listener.Wait("on_new_order " + Alias + " ", " True 4499 1"));
+					string limit = listener.Wait(NewOrder + "True 4499 1$");
 					provider.ModifyOrderPrice(Alias, limit, 4499.5);
 					listener.Wait("on_order_updated " + Alias + " " + limit + " 4499.5 1");
 					provider.ModifyOrderSize(Alias, limit, 3);
@@ -103,13 +102,13 @@ book ESZ6 4500.25x8 4500.00x18 | 4500.50x9 4500.75x20
 					listener.Wait("on_order_cancelled " + Alias + " " + limit);
 
 					provider.send_order(Alias, false, 4501, double.NaN, 1, "IOC");
-					string ioc = Id(listener.Wait("on_new_order " + Alias + " ", " False 4501 1"));
+					string ioc = listener.Wait(NewOrder + "False 4501 1$");
 					listener.Wait("on_order_cancelled " + Alias + " " + ioc);
 
 					provider.send_order(Alias, false, double.NaN, 4490, 1, "GTC");
 					provider.send_order(Alias, true, 4511, 4510, 1, "DAY");
-					string stop = Id(listener.Wait("on_new_order " + Alias + " ", " False 4490 1"));
-					string stopLimit = Id(listener.Wait("on_new_order " + Alias + " ", " True 4510 1"));
+					string stop = listener.Wait(NewOrder + "False 4490 1$");
+					string stopLimit = listener.Wait(NewOrder + "True 4510 1$");
 					provider.ModifyOrderPrice(Alias, stopLimit, 4512);
 					listener.Wait("on_order_updated " + Alias + " " + stopLimit + " 4512 1");
 					provider.cancel_all(Alias);
@@ -142,75 +141,13 @@ book ESZ6 4500.25x8 4500.00x18 | 4500.50x9 4500.75x20
 			return market;
 		}
 
-		private static INtProvider Create(Listener listener)
+		private static INtProvider Create(Recorder listener)
 		{
 			// The named mutex lives while any handle to it is open (the proxy leaves its handles to the
 			// collector); collected, the new provider holds it anew.
 			GC.Collect();
 			GC.WaitForPendingFinalizers();
-			return (INtProvider)Activator.CreateInstance(typeof(INtProvider).Assembly.GetType("DallaNix.Adapter.Nt.NtProvider"),
-				BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { listener, null }, null);
-		}
-
-		private static string Id(string line)
-		{
-			return line.Substring(("on_new_order " + Alias + " ").Length).Split(' ')[0];
-		}
-
-		private sealed class Listener : INtListener
-		{
-			public readonly List<string> Lines = new List<string>();
-
-			/// <summary>The count-th line that starts with the prefix and ends with the suffix, waited for up to 10 s.</summary>
-			public string Wait(string prefix, string suffix = "", int count = 1)
-			{
-				lock (Lines)
-				{
-					DateTime end = DateTime.UtcNow.AddSeconds(10);
-					string line;
-					while ((line = Lines.Where(l => l.StartsWith(prefix) && l.EndsWith(suffix)).Skip(count - 1).FirstOrDefault()) == null)
-					{
-						Assert.True(DateTime.UtcNow < end, "no " + prefix + ".." + suffix + " in:\n" + string.Join("\n", Lines));
-						Monitor.Wait(Lines, TimeSpan.FromMilliseconds(100));
-					}
-					return line;
-				}
-			}
-
-			private void Add(string name, params object[] args)
-			{
-				lock (Lines)
-				{
-					Lines.Add(name + " " + string.Join(" ", args.Select(a => Convert.ToString(a, CultureInfo.InvariantCulture))));
-					Monitor.PulseAll(Lines);
-				}
-			}
-
-			public int select_account(string[] accounts) { Add("select_account", string.Join(",", accounts)); return 1; }
-			public void add_listener(INtProvider provider) { }
-			public void add_listener(IProviderBase provider) { }
-			public void add_instrument(string symbol, string exchange, string type, double pips, double multiplier, string alias) { Add("add_instrument", symbol, exchange, type, pips, multiplier, alias); }
-			public void add_instrument(string symbol, string exchange, string type, double pips, double multiplier) { Add("add_instrument", symbol, exchange, type, pips, multiplier); }
-			public void remove_instrument(string alias, string message) { Add("remove_instrument", alias, message); }
-			public void instrument_not_found(string symbol, string exchange, string type, string msg) { Add("instrument_not_found", symbol, exchange, type, msg); }
-			public void on_depth_data(string alias, int type, string maker, int position, int operation, double price, long volume) { Add("on_depth_data", alias, type, maker, position, operation, price, volume); }
-			public void on_data(string alias, bool isBid, double price, long volume) { Add("on_data", alias, isBid, price, volume); }
-			public void on_new_order(string alias, string id, bool isBuy, double price, int size) { Add("on_new_order", alias, id, isBuy, price, size); }
-			public void on_order_updated(string alias, string id, double price, int size) { Add("on_order_updated", alias, id, price, size); }
-			public void on_order_cancelled(string alias, string id) { Add("on_order_cancelled", alias, id); }
-			public void on_execution(string alias, string id, string executionId, bool isOrderFilled, double price, int size) { Add("on_execution", alias, id, executionId, isOrderFilled, price, size); }
-			public void on_execution(string alias, string oid, string fillTime, int fillQty, double fillPrice, bool isBuy) { Add("on_execution", alias, oid, fillTime, fillQty, fillPrice, isBuy); }
-			public void on_depth_incr(string alias, bool isBid, int[] prices, int[] sizes) { Add("on_depth_incr", alias, isBid); }
-			public void on_snapshot(string alias, double bid, int bidSize, double ask, int askSize) { Add("on_snapshot", alias, bid, bidSize, ask, askSize); }
-			public void on_trade(string alias, double price, int size, int aggr, int volume) { Add("on_trade", alias, price, size, aggr, volume); }
-			public void on_aux(string aux) { Add("on_aux", aux); }
-			public void on_warn(string msg, bool showPopup) { Add("on_warn", msg, showPopup); }
-			public void on_status(string alias, double pnl, int position, string avgPrice, int workingLong, int workingShort, int volume) { Add("on_status", alias, pnl, position, avgPrice, workingLong, workingShort, volume); }
-			public void on_order_rejected(string alias, string oid, bool isBuy, double price, int q) { Add("on_order_rejected", alias, oid, isBuy, price, q); }
-			public void on_order_submitted(string alias, string oid, bool isBuy, int action, int qty, double price, string type, string traits) { Add("on_order_submitted", alias, oid); }
-			public void on_order_updated(string alias, string oid, int state, int action, int filled, int remaining, double price, string type, string traits) { Add("on_order_updated", alias, oid); }
-			public void on_order_filled(string alias, string oid, int state, int fillQty, int remainedQty) { Add("on_order_filled", alias, oid); }
-			public void on_order_deleted(string alias, string oid, int state, int action, int qty) { Add("on_order_deleted", alias, oid); }
+			return ProvidersFactory.CreateNtProvider(listener.As<INtListener>(), null);
 		}
 	}
 }

@@ -5,11 +5,11 @@ using Xunit;
 
 namespace DallaNix.Tests.Tt
 {
-	/// <summary>The Tt jobs that need no native core of the platform API: the start, format_price and fini.</summary>
+	/// <summary>The Tt jobs that need no native core of the platform API: the start, Connect in X_TRADER mode, format_price and fini.</summary>
 	public class TtProviderTests
 	{
 		[Fact]
-		public void StartsThroughTheFactoryFormatsOnlyKnownAliasesAndFinis()
+		public void StartsThroughTheFactoryConnectsFormatsOnlyKnownAliasesAndFinis()
 		{
 			var listener = new Listener();
 			ITtProvider provider = ProvidersFactory.CreateTtProvider(listener);
@@ -19,6 +19,8 @@ namespace DallaNix.Tests.Tt
 			Assert.Empty(listener.Lines);
 			Assert.Equal(string.Empty, provider.format_price("CME ESZ6", 4500.25));
 
+			// An empty user name creates the API that follows X_TRADER; its shutdown in fini frees native memory.
+			provider.Connect(string.Empty, string.Empty, false);
 			provider.fini();
 			Assert.Empty(listener.Lines);
 		}
