@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Threading;
 using DallaNix.Adapter;
 using DallaNix.Adapter.Cqg;
 using DallaNix.Tests.Support;
@@ -14,9 +13,6 @@ namespace DallaNix.Tests.Cqg
 
 		// The ask size alternates so every book line changes the snapshot and the depth.
 		private const string Feed = @"
-instrument ESZ6 CME FUT 0.25 50 USD E-mini
-account SIM1
-account SIM2
 book ESZ6 4500.00x10 4499.75x20 | 4500.25x12 4500.50x22
 trade ESZ6 4500.25 2
 book ESZ6 4500.00x10 4499.75x20 | 4500.25x10 4500.50x22
@@ -42,10 +38,7 @@ trade ESZ6 4500.00 1
 			Assert.Equal("4500.50", provider.format_price(Alias, 4500.5));
 
 			provider.unsubscribe(Alias);
-			Thread.Sleep(300);
-			listener.Clear();
-			Thread.Sleep(500);
-			Assert.Empty(listener.Lines);
+			Assert.Empty(listener.LinesIn(500));
 
 			provider.fini();
 			Assert.Equal("4500.5", provider.format_price(Alias, 4500.5));
@@ -71,12 +64,8 @@ trade ESZ6 4500.00 1
 			provider.send_order(Alias, true, 4499, double.NaN, 1, "GTC");
 			string limit = listener.Wait(Submitted + "True 4499 1$");
 			listener.Wait("on_status " + Alias + ".* 2 4500.25 1 0 2$");
-			provider.ModifyOrderPrice(Alias, limit, 4499.25);
-			listener.Wait("on_order_updated " + Alias + " " + limit + " 4499.25 0 1");
-			provider.ModifyOrderSize(Alias, limit, 3);
-			listener.Wait("on_order_updated " + Alias + " " + limit + " 4499.25 0 3");
-			provider.cancel_order(Alias, limit);
-			listener.Wait("on_order_canceled " + Alias + " " + limit);
+			string updated = "on_order_updated " + Alias + " " + limit + " 4499.25 0 ";
+			listener.ModifyAndCancel(provider, Alias, limit, 4499.25, updated + "1", updated + "3", "on_order_canceled " + Alias + " " + limit);
 
 			provider.send_order(Alias, false, double.NaN, 4499, 1, "DAY");
 			string stop = listener.Wait(Submitted + "False 4499 1$");
@@ -99,8 +88,7 @@ trade ESZ6 4500.00 1
 
 		private static ICqgProvider Create(Recorder listener)
 		{
-			string path = Path.GetTempFileName();
-			File.WriteAllText(path, Feed);
+			string path = SimFeed.Write(Feed);
 			string previous = Environment.GetEnvironmentVariable("SIMMARKET_FILE");
 			Environment.SetEnvironmentVariable("SIMMARKET_FILE", path);
 			try

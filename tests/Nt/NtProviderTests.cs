@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using DallaNix.Adapter;
 using DallaNix.Adapter.Nt;
 using DallaNix.Tests.Support;
@@ -18,9 +17,6 @@ namespace DallaNix.Tests.Nt
 		private const string Alias = "ESZ6 @ CME", NewOrder = "on_new_order " + Alias + @" (\S+) ";
 
 		private const string Feed = @"
-instrument ESZ6 CME FUT 0.25 50 USD E-mini
-account SIM1
-account SIM2
 book ESZ6 4500.00x10 4499.75x20 | 4500.25x12 4500.50x22
 trade ESZ6 4500.25 2
 book ESZ6 4500.25x8 4500.00x18 | 4500.50x10 4500.75x20
@@ -94,12 +90,8 @@ book ESZ6 4500.25x8 4500.00x18 | 4500.50x9 4500.75x20
 
 					provider.send_order(Alias, true, 4499, double.NaN, 1, "GTC");
 					string limit = listener.Wait(NewOrder + "True 4499 1$");
-					provider.ModifyOrderPrice(Alias, limit, 4499.5);
-					listener.Wait("on_order_updated " + Alias + " " + limit + " 4499.5 1");
-					provider.ModifyOrderSize(Alias, limit, 3);
-					listener.Wait("on_order_updated " + Alias + " " + limit + " 4499.5 3");
-					provider.cancel_order(Alias, limit);
-					listener.Wait("on_order_cancelled " + Alias + " " + limit);
+					string updated = "on_order_updated " + Alias + " " + limit + " 4499.5 ";
+					listener.ModifyAndCancel(provider, Alias, limit, 4499.5, updated + "1", updated + "3", "on_order_cancelled " + Alias + " " + limit);
 
 					provider.send_order(Alias, false, 4501, double.NaN, 1, "IOC");
 					string ioc = listener.Wait(NewOrder + "False 4501 1$");
@@ -134,8 +126,7 @@ book ESZ6 4500.25x8 4500.00x18 | 4500.50x9 4500.75x20
 
 		private static Market Open()
 		{
-			string path = Path.GetTempFileName();
-			File.WriteAllText(path, Feed);
+			string path = SimFeed.Write(Feed);
 			Market market = Market.Load(path);
 			File.Delete(path);
 			return market;

@@ -1,6 +1,5 @@
 using System.Configuration;
 using System.Globalization;
-using System.Threading;
 using DallaNix.Adapter;
 using DallaNix.Adapter.Common;
 using DallaNix.Adapter.S5;
@@ -50,10 +49,7 @@ namespace DallaNix.Tests.S5
 					listener.Wait("instrument_not_found NQZ6 ");
 
 					provider.unsubscribe(Alias);
-					Thread.Sleep(300);
-					listener.Clear();
-					Thread.Sleep(1500);
-					Assert.DoesNotContain(listener.Lines, l => l.StartsWith("on_depth_incr") || l.StartsWith("on_snapshot") || l.StartsWith("on_trade"));
+					Assert.DoesNotContain(listener.LinesIn(1500), l => l.StartsWith("on_depth_incr") || l.StartsWith("on_snapshot") || l.StartsWith("on_trade"));
 				}
 				finally
 				{
@@ -95,12 +91,8 @@ namespace DallaNix.Tests.S5
 					provider.send_order(Alias, true, 4400, double.NaN, 2, "GTC");
 					string limit = listener.Wait(Submitted + @"True \S* 2 4400 ");
 					listener.Wait(@"on_status ESZ6 \S* 1 \S* 2 0 1$");
-					provider.ModifyOrderPrice(Alias, limit, 4401);
-					listener.Wait(string.Format(Updated, limit) + "0 2 4401 ");
-					provider.ModifyOrderSize(Alias, limit, 3);
-					listener.Wait(string.Format(Updated, limit) + "0 3 4401 ");
-					provider.cancel_order(Alias, limit);
-					listener.Wait("on_order_deleted ESZ6 " + limit);
+					listener.ModifyAndCancel(provider, Alias, limit, 4401, string.Format(Updated, limit) + "0 2 4401 ",
+						string.Format(Updated, limit) + "0 3 4401 ", "on_order_deleted ESZ6 " + limit);
 
 					provider.send_order(Alias, false, 4600, double.NaN, 1, "IOC");
 					listener.Wait("on_order_deleted ESZ6 " + listener.Wait(Submitted + @"False \S* 1 4600 "));
@@ -144,29 +136,27 @@ namespace DallaNix.Tests.S5
 		public void ReconnectsAndLooksTheSymbolsUpAgainWhenTheServerComesBack()
 		{
 			var listener = new Recorder();
-			Server server = Start();
-			IS5Provider provider = ProvidersFactory.CreateS5Provider(listener.As<IS5Listener>());
-			try
+			using (Server server = Start())
 			{
-				provider.Connect("trader", "secret", true);
-				provider.subscribe(Alias, "CME", "FUT");
-				listener.Wait("on_snapshot ESZ6 ");
-				server.Stop();
-				listener.Wait("on_warn API disconnected");
-				listener.Clear();
-				server.Start(100);
-				listener.Wait("on_warn Logon/failover completed");
-				listener.Wait("on_snapshot ESZ6 ");
+				IS5Provider provider = ProvidersFactory.CreateS5Provider(listener.As<IS5Listener>());
+				try
+				{
+					provider.Connect("trader", "secret", true);
+					provider.subscribe(Alias, "CME", "FUT");
+					listener.Wait("on_snapshot ESZ6 ");
+					server.Stop();
+					listener.Wait("on_warn API disconnected");
+					listener.Clear();
+					server.Start(100);
+					listener.Wait("on_warn Logon/failover completed");
+					listener.Wait("on_snapshot ESZ6 ");
+				}
+				finally
+				{
+					provider.shut_down();
+				}
 			}
-			finally
-			{
-				provider.shut_down();
-				server.Stop();
-			}
-			Thread.Sleep(300);
-			listener.Clear();
-			Thread.Sleep(1000);
-			Assert.Empty(listener.Lines);
+			Assert.Empty(listener.LinesIn(1000));
 		}
 	}
 }

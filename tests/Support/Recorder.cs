@@ -7,6 +7,7 @@ using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Text.RegularExpressions;
 using System.Threading;
+using DallaNix.Adapter;
 using Xunit;
 
 namespace DallaNix.Tests.Support
@@ -47,6 +48,27 @@ namespace DallaNix.Tests.Support
 				}
 				return match.Groups[1].Value;
 			}
+		}
+
+		/// <summary>Job 5 on a working order: moves its price, sets its size to 3 and cancels it, each time waiting for the line that reports it.</summary>
+		public void ModifyAndCancel(IProviderBase provider, string alias, string id, double price, string moved, string resized, string cancelled)
+		{
+			provider.ModifyOrderPrice(alias, id, price);
+			Wait(moved);
+			provider.ModifyOrderSize(alias, id, 3);
+			Wait(resized);
+			provider.cancel_order(alias, id);
+			Wait(cancelled);
+		}
+
+		/// <summary>The lines that come in the given time, once 300 ms have let what was under way end.</summary>
+		public List<string> LinesIn(int milliseconds)
+		{
+			Thread.Sleep(300);
+			Clear();
+			Thread.Sleep(milliseconds);
+			lock (Lines)
+				return Lines.ToList();
 		}
 
 		private static string Format(object value, Type type)

@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using DallaNix.Adapter;
 using DallaNix.Adapter.Ta;
 using DallaNix.Tests.Support;
@@ -33,10 +32,7 @@ namespace DallaNix.Tests.Ta
 				Assert.Equal("4500.25", provider.format_price(Alias, 4500.3));
 
 				provider.unsubscribe(Alias);
-				Thread.Sleep(300);
-				listener.Clear();
-				Thread.Sleep(1500);
-				Assert.DoesNotContain(listener.Lines, l => l.StartsWith("on_depth_incr") || l.StartsWith("on_snapshot") || l.StartsWith("on_trade"));
+				Assert.DoesNotContain(listener.LinesIn(1500), l => l.StartsWith("on_depth_incr") || l.StartsWith("on_snapshot") || l.StartsWith("on_trade"));
 			}
 			finally
 			{
@@ -70,12 +66,8 @@ namespace DallaNix.Tests.Ta
 				string limit = listener.Wait(Submitted + @"True \S* 2 4400 ");
 				listener.Wait(string.Format(Updated, limit) + "0 2 4400 ");
 				listener.Wait(@"on_status ESZ6 \S* 1 \S* 2 0 1$");
-				provider.ModifyOrderPrice(Alias, limit, 4401);
-				listener.Wait(string.Format(Updated, limit) + "0 2 4401 ");
-				provider.ModifyOrderSize(Alias, limit, 3);
-				listener.Wait(string.Format(Updated, limit) + "0 3 4401 ");
-				provider.cancel_order(Alias, limit);
-				listener.Wait(string.Format(Deleted, limit) + "3");
+				listener.ModifyAndCancel(provider, Alias, limit, 4401, string.Format(Updated, limit) + "0 2 4401 ",
+					string.Format(Updated, limit) + "0 3 4401 ", string.Format(Deleted, limit) + "3");
 
 				provider.send_order(Alias, false, 4600, double.NaN, 1, "IOC");
 				listener.Wait(string.Format(Deleted, listener.Wait(Submitted + @"False \S* 1 4600 ")) + "1");
