@@ -118,12 +118,10 @@ internal partial class Module1
     internal static unsafe NativeLayouts.FillMapTree._Node* FindLowerBound(NativeLayouts.FillMap* p0, NativeLayouts.StdString* p1) { return default(NativeLayouts.FillMapTree._Node*); }
     internal static unsafe void* FindNodeByKey(NativeLayouts.DxzMap* p0, NativeLayouts.StdString* p1) { return default(void*); }
     internal static unsafe nint FindNodeByKey(NativeLayouts.KeyedValueTree* p0, NativeLayouts.StdString* p1) { return default(nint); }
-    internal static unsafe void FreeManagedRunnableHandle(msclr.InteropHandle* p0) { }
     internal static unsafe void FreeNodeRef(NativeLayouts.KeyedValueNodeRef* p0) { }
     internal static unsafe void FreePoolBuffer(tt_smq_ns.MMSharedPool.aqq* p0) { }
     internal static unsafe ContractFinder* GetContractFinderInstance() { return default(ContractFinder*); }
     internal static unsafe int GetDateTicks(NativeContracts.Date* p0) { return default(int); }
-    internal static unsafe LanvoVan.JALVOZO.ManagedRunnable GetGcRootTarget(agz* p0) { return default(LanvoVan.JALVOZO.ManagedRunnable); }
     internal static unsafe uint GetLastError() { return default(uint); }
     internal static unsafe boost.system.error_category* GetSystemCategoryInstance() { return default(boost.system.error_category*); }
     internal static unsafe void HandleFillAdded(LanvoVan.JALVOZO.FillsSubscriptionNativeObserver* p0, ofh_ns.Fill* p1) { }
@@ -244,7 +242,6 @@ internal partial class Module1
     internal static unsafe void bano(NativeLayouts.tr1.Tr1CzaPointer* p0, xt_monitor.ITrace* p1, NativeLayouts.tr1._Ref_count_base* p2) { }
     internal static unsafe void baol(NativeSmartPointer* p0) { }
     internal static unsafe void baoo(NativeLayouts.tr1.Tr1CyuPointer* p0) { }
-    internal static unsafe bool bapn(NativeContracts.Field* p0) { return default(bool); }
     internal static unsafe NativeContracts.Field* baqu(NativeContracts.MktData* p0, NativeContracts.FieldID.FieldIDEnum p1, int p2) { return default(NativeContracts.Field*); }
     internal static unsafe bool barl(CoreClass* p0, int p1, tt_agileenum_ns.PriceDisplayTypeHandle* p2, bool p3) { return default(bool); }
     internal static unsafe bool barl(CoreClass* p0, short p1, tt_agileenum_ns.PriceDisplayTypeHandle* p2, bool p3) { return default(bool); }

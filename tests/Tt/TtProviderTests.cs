@@ -1,11 +1,12 @@
 using System.Collections.Generic;
 using DallaNix.Adapter;
 using DallaNix.Adapter.Tt;
+using DallaNix.Tests.Support;
 using Xunit;
 
 namespace DallaNix.Tests.Tt
 {
-	/// <summary>The Tt jobs that need no native core of the platform API: the start, Connect in X_TRADER mode, format_price and fini.</summary>
+	/// <summary>The Tt jobs: the start, Connect in X_TRADER mode, format_price and fini; then, on the native core's stand-in, universal login and lookups.</summary>
 	public class TtProviderTests
 	{
 		[Fact]
@@ -23,6 +24,23 @@ namespace DallaNix.Tests.Tt
 			provider.Connect(string.Empty, string.Empty, false);
 			provider.fini();
 			Assert.Empty(listener.Lines);
+
+			// Universal login on the simulated market: the login warning, then lookups by the markets' names once their price feeds are up.
+			var recorder = new Recorder();
+			ITtProvider tt = ProvidersFactory.CreateTtProvider(recorder.As<ITtListener>());
+			tt.Connect("user", "pw", true);
+			recorder.Wait("on_warn TT API logged in");
+			tt.subscribe("ESZ6", "XYZ", "FUT");
+			recorder.Wait("instrument_not_found ESZ6 XYZ FUT Invalid exchange name");
+			tt.subscribe("NOPE", "CME", "FUT");
+			recorder.Wait("instrument_not_found NOPE CME FUT Instrument not found");
+			tt.subscribe("ESZ6", "CME", "FUT");
+			recorder.Wait("add_instrument ESZ6 CME FUT 0.25 50$");
+			// Quotes, depth in ticks and trades with their aggressor follow from the market's feed.
+			recorder.Wait(@"on_snapshot CME ESZ6 4\d{3}(\.\d+)? \d+ 4\d{3}");
+			recorder.Wait(@"on_depth_incr CME ESZ6 True 1\d{4}");
+			recorder.Wait(@"on_trade CME ESZ6 4\d{3}(\.\d+)? \d+ -?[01] ");
+			tt.fini();
 		}
 
 		private sealed class Listener : ITtListener

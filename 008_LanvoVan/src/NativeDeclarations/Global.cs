@@ -128,7 +128,6 @@ internal static unsafe partial class NativeMethods
 	internal static unsafe int GetSettlementPriceDecimals(NativeContracts.Contract* p0) { return default(int); }
 	internal static unsafe int GetClosePricePrecision(NativeContracts.Contract* p0) { return default(int); }
 	internal static unsafe int GetClosePriceDecimals(NativeContracts.Contract* p0) { return default(int); }
-	internal static unsafe sbyte* GetGatewayName(int p0) { return default(sbyte*); }
 	internal static unsafe bool IsEnvironmentObserverEnabled() { return default(bool); }
 	internal static unsafe EnvironmentNativeObserver* OperatorNew(ulong p0) { return default(EnvironmentNativeObserver*); }
 	internal static unsafe EnvironmentNativeObserver* ConstructEnvironmentObserver(EnvironmentNativeObserver* p0, LanvoVan.JALVOZO.Session p1, LanvoVan.JALVOZO.Dispatcher p2) { return p0; }
@@ -148,8 +147,6 @@ internal static unsafe partial class NativeModule
 	internal static unsafe void Delete(boost.CveNativeObject* p0) { }
 	internal static unsafe void DestroyCvc(boost.CvcNativeObject* p0) { }
 	internal static unsafe void Delete(boost.CvcNativeObject* p0) { }
-	internal static unsafe NativeContracts.EventQueue* CreateUIEventQueue() { return default(NativeContracts.EventQueue*); }
-	internal static unsafe void PostRunnable(NativeContracts.EventQueue* p0, LanvoVan.JALVOZO.RunnableWrapper* p1, int p2, bool p3) { }
 	internal static unsafe NativeContracts.StartableWorkerEventQueue* OperatorNew(int p0) { return default(NativeContracts.StartableWorkerEventQueue*); }
 	internal static unsafe void OperatorDelete(void* p0) { }
 	internal static unsafe void StopStartableWorkerEventQueue(NativeContracts.StartableWorkerEventQueue* p0) { }
@@ -157,8 +154,6 @@ internal static unsafe partial class NativeModule
 	internal static unsafe void RunStartableWorkerEventQueue(NativeContracts.StartableWorkerEventQueue* p0) { }
 	internal static unsafe LanvoVan.JALVOZO.GatewayStatusTracker_ChObserver* NewChObserver(LanvoVan.JALVOZO.GatewayStatusTracker p0, LanvoVan.JALVOZO.Dispatcher p1) { return default(LanvoVan.JALVOZO.GatewayStatusTracker_ChObserver*); }
 	internal static unsafe bool IsFeedRequestError(int p0) { return default(bool); }
-	internal static unsafe NativeContracts.Field* GetContractField(NativeContracts.Contract* p0, int p1, int p2, int p3) { return default(NativeContracts.Field*); }
-	internal static unsafe int GetFieldInt(NativeContracts.Field* p0) { return default(int); }
 	internal static unsafe double GetFieldDouble(NativeContracts.Field* p0) { return default(double); }
 	internal static unsafe NativeContracts.StartableWorkerEventQueue* ConstructStartableWorkerEventQueue(NativeContracts.StartableWorkerEventQueue* p0) { return p0; }
 	internal static unsafe bool IsAutospreaderLegFill(OrderFeedHandling.Fill* p0) { return default(bool); }
@@ -176,8 +171,6 @@ internal static unsafe partial class NativeModule
 	internal static unsafe byte* SerializeOrder(norreza.Order* p0, out int p1) { p1 = default; return default(byte*); }
 	internal static unsafe OrderFeedHandling.IOrderFeed* GetOrderFeed() { return default(OrderFeedHandling.IOrderFeed*); }
 	internal static unsafe string GetHostGatewayId() { return default(string); }
-	internal static unsafe NativeContracts.EventQueue* CreateEventQueue() { return default(NativeContracts.EventQueue*); }
-	internal static unsafe bool InitializeContractFinder() { return default(bool); }
 	internal static unsafe void FinalizeLoggers() { }
 	internal static unsafe void FinalizeCore() { }
 	internal static unsafe void FinalizeXTConfig() { }
@@ -187,18 +180,13 @@ internal static unsafe partial class NativeModule
 	internal static unsafe void UninitializeProcessEnvironment() { }
 	internal static unsafe void StartPoolThreads() { }
 	internal static unsafe void* GetApiThreadsManager() { return default(void*); }
-	internal static unsafe NativeContracts.EventQueue* GetContractFinderEventQueue(void* p0) { return default(NativeContracts.EventQueue*); }
 	internal static unsafe bool IsXTMonitorRunning() { return default(bool); }
 	internal static unsafe void StopXTMonitor() { }
 	internal static unsafe OrderFeedHandling.PLCalculator* CreatePLCalculator(norreza.SeriesID* p0) { return default(OrderFeedHandling.PLCalculator*); }
 	internal static unsafe void DeletePLCalculator(OrderFeedHandling.PLCalculator* p0) { }
-	internal static unsafe sbyte* GetEnumeratedName(int p0, int p1) { return default(sbyte*); }
-	internal static unsafe string GetGatewayId(string p0) { return default(string); }
-	internal static unsafe int GetGatewayMarketId(int p0) { return default(int); }
 	internal static unsafe sbyte* GetCompanyName(ushort p0) { return default(sbyte*); }
 	internal static unsafe sbyte* GetBrokerName(ushort p0) { return default(sbyte*); }
 	internal static unsafe void PopulateSeriesID(norreza.SeriesID* p0, int p1, int p2, int p3, string p4, string p5) { }
-	internal static unsafe sbyte* FormatSeriesName(norreza.SeriesID* p0, int p1) { return default(sbyte*); }
 	internal static unsafe void* CreateXTConnector() { return default(void*); }
 	internal static unsafe int WriteXTAuditTrail(void* p0, string p1, string p2) { return default(int); }
 	internal static unsafe int GetExceptionCode(_EXCEPTION_POINTERS* p0) { return default(int); }
@@ -206,12 +194,8 @@ internal static unsafe partial class NativeModule
 	internal static unsafe bool SendOrder(OrderFeedHandling.IOrderFeed* p0, ofh_ns.BasicOrder* p1, bool p2, bool p3, bool p4, bool p5, sbyte** p6) { return default(bool); }
 	internal static unsafe double GetConversionRate(string p0, string p1) { return default(double); }
 	internal static unsafe LanvoVan.JALVOZO.XTObserver* CreateContractObserver(NativeContracts.Contract* p0) { return default(LanvoVan.JALVOZO.XTObserver*); }
-	internal static unsafe NativeContracts.Contract* GetContract(norreza.SeriesID* p0) { return default(NativeContracts.Contract*); }
-	internal static unsafe void SubscribeContract(NativeContracts.Contract* p0, LanvoVan.JALVOZO.XTObserver* p1, int p2, bool p3) { }
-	internal static unsafe void UnsubscribeContract(NativeContracts.Contract* p0, LanvoVan.JALVOZO.XTObserver* p1) { }
 	internal static unsafe int GetMaxDepthLevel(NativeContracts.Contract* p0, int p1, int p2) { return default(int); }
 	internal static unsafe int GetMaxDepthLevelOfMerge(NativeContracts.Contract* p0, int p1, int p2) { return default(int); }
-	internal static unsafe int GetLargestCurrentDepthLevel(NativeContracts.Contract* p0, int p1, int p2) { return default(int); }
 	internal static unsafe int GetLargestCurrentDepthLevelOfMerge(NativeContracts.Contract* p0, int p1, int p2) { return default(int); }
 	internal static unsafe int GetFieldIdCount(NativeContracts.Contract* p0, int p1, int p2, int p3, bool p4) { return default(int); }
 	internal static unsafe LanvoVan.JALVOZO.FieldId GetFieldIdAt(NativeContracts.Contract* p0, int p1, int p2, int p3, bool p4, int p5) { return default(LanvoVan.JALVOZO.FieldId); }
@@ -220,26 +204,20 @@ internal static unsafe partial class NativeModule
 	internal static unsafe void RemoveMessageObserver(OrderFeedHandling.IOrderFillObserver* p0) { }
 	internal static unsafe void RequestProducts(LanvoVan.JALVOZO.SharedProductCatalogSubscription_NativeObserver* p0, int p1) { }
 	internal static unsafe void RequestContracts(LanvoVan.JALVOZO.SharedInstrumentCatalogSubscription_NativeObserver* p0, int p1, int p2, int p3, string p4) { }
-	internal static unsafe LanvoVan.JALVOZO.XTObserver* SubscribeTimeAndSales(NativeContracts.Contract* p0) { return default(LanvoVan.JALVOZO.XTObserver*); }
-	internal static unsafe void UnsubscribeTimeAndSales(NativeContracts.Contract* p0, LanvoVan.JALVOZO.XTObserver* p1) { }
 	internal static unsafe OrderFeedHandling.IOrderFillObserver* AddFillObserver(OrderFeedHandling.IOrderFeed* p0, bool p1) { return default(OrderFeedHandling.IOrderFillObserver*); }
 	internal static unsafe void RemoveFillObserver(OrderFeedHandling.IOrderFeed* p0, OrderFeedHandling.IOrderFillObserver* p1) { }
 	internal static unsafe OrderFeedHandling.IOrderFillObserver* AddOrderObserver(OrderFeedHandling.IOrderFeed* p0, bool p1, bool p2) { return default(OrderFeedHandling.IOrderFillObserver*); }
 	internal static unsafe void RemoveOrderObserver(OrderFeedHandling.IOrderFeed* p0, OrderFeedHandling.IOrderFillObserver* p1) { }
 	internal static unsafe void StartFillFeed(OrderFeedHandling.IOrderFeed* p0) { }
 	internal static unsafe void StartOrderFeed(OrderFeedHandling.IOrderFeed* p0) { }
-	internal static unsafe void LoginPriceAndOrderServers(string p0, string p1) { }
 	internal static unsafe void PopulateReadyConnections(string p0) { }
 	internal static unsafe void SetMarketOrderType(ofh_ns.BasicOrder* p0) { }
 	internal static unsafe ulong GetFieldUInt64(NativeContracts.Field* p0) { return default(ulong); }
 	internal static unsafe boost.BklHandle* CopyOrderHandle(void* p0, bool p1) { return default(boost.BklHandle*); }
-	internal static unsafe norreza.SeriesID* CopySeriesID(NativeContracts.Contract* p0) { return default(norreza.SeriesID*); }
 	internal static unsafe norreza.SeriesID* GetResponseSeriesID(boost.BklHandle* p0) { return default(norreza.SeriesID*); }
 	internal static unsafe NativeContracts.Contract* GetLegContract(NativeContracts.LegList* p0, int p1) { return default(NativeContracts.Contract*); }
-	internal static unsafe void DeleteSeriesID(norreza.SeriesID* p0) { }
 	internal static unsafe int GetLegCount(NativeContracts.LegList* p0) { return default(int); }
 	internal static unsafe int GetLegRatio(NativeContracts.LegList* p0, int p1) { return default(int); }
-	internal static unsafe sbyte* GetContractName(NativeContracts.Contract* p0) { return default(sbyte*); }
 	internal static unsafe bool IsContractFeatureSupported(NativeContracts.Contract* p0, int p1) { return default(bool); }
 	internal static unsafe boost.OrderRecord* CreateOrderRecordFromProfile(void* p0) { return default(boost.OrderRecord*); }
 	internal static unsafe norreza.SeriesID* CreateSeriesID() { return default(norreza.SeriesID*); }
@@ -248,14 +226,10 @@ internal static unsafe partial class NativeModule
 	internal static unsafe void UnregisterProductListObserver(LanvoVan.JALVOZO.Internal.ProductListListener_NativeObserver* p0) { }
 	internal static unsafe void WriteMiniDump(uint p0, string p1) { }
 	internal static unsafe void FindProduct(LanvoVan.JALVOZO.FindProduct_NativeObserver* p0, int p1, int p2, string p3) { }
-	internal static unsafe void FindContractByKey(LanvoVan.JALVOZO.FindContract_NativeObserver* p0, int p1, int p2, string p3, string p4) { }
-	internal static unsafe void FindContractByName(LanvoVan.JALVOZO.FindContract_NativeObserver* p0, int p1, int p2, string p3, string p4) { }
 	internal static unsafe LanvoVan.JALVOZO.GatewayStatusTracker_OfhObserver* NewOfhObserver(LanvoVan.JALVOZO.GatewayStatusTracker p0, LanvoVan.JALVOZO.Dispatcher p1) { return default(LanvoVan.JALVOZO.GatewayStatusTracker_OfhObserver*); }
 	internal static unsafe void TrackPriceServerStatus(LanvoVan.JALVOZO.GatewayStatusTracker_ChObserver* p0, int p1) { }
 	internal static unsafe void LoginAndTrackOrderFill(LanvoVan.JALVOZO.GatewayStatusTracker_OfhObserver* p0, int p1, string p2) { }
 	internal static unsafe void FillServerLoginInfo(NativeContracts.ServerLoginInfo* p0, int p1, ushort p2, string p3, string p4, string p5) { }
-	internal static unsafe int GetEnumeratedCount(int p0) { return default(int); }
-	internal static unsafe int GetEnumeratedId(int p0, int p1) { return default(int); }
 	internal static unsafe int GetGatewayListEntryGatewayId(tt_usersetup.GatewayListEntry* p0) { return default(int); }
 	internal static unsafe int GetConnectionGatewayId(NativeContracts.IConnectionInfo** p0) { return default(int); }
 	internal static unsafe uint GetLocalIP() { return default(uint); }
@@ -290,16 +264,11 @@ internal static unsafe partial class NativePriceCalculator
 	internal static unsafe bool IsTradablePrice(norreza.SeriesID* p0, int p1) { return default(bool); }
 	internal static unsafe int ConvertPriceIntToInt(norreza.SeriesID* p0, int p1, int p2, NativeContracts.PriceCalculator.RoundingTypeEnum p3) { return default(int); }
 	internal static unsafe int ConvertPriceIntToTicks(norreza.SeriesID* p0, int p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2, int p3, int p4) { return default(int); }
-	internal static unsafe double ConvertPriceIntToDouble(norreza.SeriesID* p0, int p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2, int p3, int p4) { return default(double); }
 	internal static unsafe int ConvertPriceTicksToInt(norreza.SeriesID* p0, int p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2, int p3, int p4) { return default(int); }
-	internal static unsafe int ConvertPriceDoubleToInt(norreza.SeriesID* p0, double p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2, int p3, int p4) { return default(int); }
 	internal static unsafe int ConvertPriceDoubleToTicks(norreza.SeriesID* p0, double p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2, int p3, int p4) { return default(int); }
 	internal static unsafe double ConvertPriceDoubleToDouble(norreza.SeriesID* p0, double p1, int p2, NativeContracts.PriceCalculator.RoundingTypeEnum p3) { return default(double); }
 	internal static unsafe double PriceDoubleToTickAsDouble(norreza.SeriesID* p0, double p1, int p2, int p3) { return default(double); }
-	internal static unsafe bool IsValidPrice(norreza.SeriesID* p0, double p1) { return default(bool); }
-	internal static unsafe bool IsValidPrice(norreza.SeriesID* p0, int p1) { return default(bool); }
 	internal static unsafe int ConvertQuantityIntToInt(norreza.SeriesID* p0, int p1, int p2, NativeContracts.PriceCalculator.RoundingTypeEnum p3) { return default(int); }
-	internal static unsafe string ConvertPriceIntToString(norreza.SeriesID* p0, int p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2, int p3, int p4) { return default(string); }
 	internal static unsafe int ConvertQuantityFlowToInt(norreza.SeriesID* p0, int p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2) { return default(int); }
 	internal static unsafe int ConvertQuantityIntToFlow(norreza.SeriesID* p0, int p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2) { return default(int); }
 	internal static unsafe string ConvertPriceDoubleToString(norreza.SeriesID* p0, double p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2) { return default(string); }

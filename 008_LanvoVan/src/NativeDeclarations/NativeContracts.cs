@@ -53,7 +53,6 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct Contract
 	{
-		internal norreza.SeriesID* getKey() { return default(norreza.SeriesID*); }
 	}
 	[NativeCppClass]
 	internal unsafe partial struct ContractDataType
@@ -94,10 +93,7 @@ namespace NativeContracts
 	[NativeCppClass]
 	internal unsafe partial struct EventQueue
 	{
-		internal static unsafe bool isCurrentThread(NativeContracts.EventQueue* p0) { return default(bool); }
-		internal static unsafe void addEvent(NativeContracts.EventQueue* p0, LanvoVan.JALVOZO.RunnableWrapper* p1, int p2, bool p3) { }
 		internal static unsafe void clearAndStop() { }
-		internal static unsafe void destroy(NativeContracts.EventQueue* p0) { }
 	}
 	[NativeCppClass] internal unsafe partial struct ExchangeContract { }
 	[NativeCppClass] internal unsafe partial struct ExchangeContractInfo { }

@@ -101,25 +101,6 @@ namespace norreza
 	[NativeCppClass]
 	internal unsafe partial struct SeriesDetails
 	{
-		internal unsafe bool get_IsTradedInFlow() { return default(bool); }
-		internal unsafe int get_DeliveryUnit() { return default(int); }
-		internal unsafe int get_LotSize() { return default(int); }
-		internal unsafe double get_TickValue() { return default(double); }
-		internal unsafe int get_SmallestTickIncrement() { return default(int); }
-		internal unsafe bool get_AllTicksTradable() { return default(bool); }
-		internal unsafe int get_ActualTickSize() { return default(int); }
-		internal unsafe int get_MarketId() { return default(int); }
-		internal unsafe int get_ProductTypeId() { return default(int); }
-		internal unsafe sbyte* get_ProductName() { return default(sbyte*); }
-		internal unsafe sbyte* get_SeriesKey() { return default(sbyte*); }
-		internal unsafe sbyte* get_Name() { return default(sbyte*); }
-		internal unsafe string get_GatewayId() { return default(string); }
-		internal unsafe sbyte* get_CurrencyCode() { return default(sbyte*); }
-		internal unsafe bool get_HasInvertedMarket() { return default(bool); }
-		internal unsafe int get_StrikePriceDecimals() { return default(int); }
-		internal unsafe int get_StrikePricePrecision() { return default(int); }
-		internal unsafe int get_TickNumerator() { return default(int); }
-		internal unsafe int get_TickDenominator() { return default(int); }
 	}
 	[NativeCppClass]
 	internal unsafe partial struct SeriesFill
@@ -141,7 +122,6 @@ namespace norreza
 	[NativeCppClass]
 	internal unsafe partial struct SeriesID
 	{
-		internal norreza.SeriesDetails get_Details() { return default(norreza.SeriesDetails); }
 		[NativeCppClass] internal unsafe partial struct GwInternalData { }
 	}
 	[NativeCppClass] internal unsafe partial struct SourceHistoryDetails { }

@@ -212,7 +212,7 @@ namespace LanvoVan.JALVOZO
 
         internal AutospreaderInstrumentCache AutospreaderInstrumentCache => m_autospreaderInstrumentCache;
 
-        internal PriceFeedInstrumentCache PriceFeedInstrumentCache => m_priceFeedInstrumentCache;
+        internal PriceFeedInstrumentCache PriceFeedInstrumentCache => m_priceFeedInstrumentCache ?? (m_priceFeedInstrumentCache = new PriceFeedInstrumentCache(this));
 
         /// <summary>
         /// The hub of the universal login; null when the API does not log in through it.

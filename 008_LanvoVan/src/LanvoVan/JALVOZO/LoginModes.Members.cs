@@ -50,7 +50,7 @@ namespace LanvoVan.JALVOZO
         /// </summary>
         private void TryPriceAndOrderLogin()
         {
-            NativeModule.LoginPriceAndOrderServers(m_UserName, m_Password);
+            NativeModule.LoginPriceAndOrderServers(this, m_UserName, m_Password);
         }
 
         private void GatewayListUpdatedHandler(object sender, GatewayListUpdatedEventArgs e)

@@ -57,7 +57,7 @@ namespace LanvoVan.JALVOZO
         /// <summary>
         /// The managed id of the thread the dispatcher is attached to; -1 until it is attached.
         /// </summary>
-        internal int ThreadId => m_threadId;
+        internal uint ThreadId => (uint)m_threadId;
 
         private void SetThread()
         {

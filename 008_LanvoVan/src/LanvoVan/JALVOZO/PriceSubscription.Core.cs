@@ -32,7 +32,7 @@ namespace LanvoVan.JALVOZO
         protected override unsafe void StartImpl()
         {
             throwWhenDisposed();
-            NativeModule.SubscribeContract(m_pContract, m_contractObserver.GetPointer(), (int)m_Settings.PriceData, m_Settings.DeliverTTCalculatedImpliedPrices);
+            NativeModule.SubscribeContract(this, m_pContract, m_contractObserver.GetPointer(), (int)m_Settings.PriceData, m_Settings.DeliverTTCalculatedImpliedPrices);
         }
 
         protected override void StopImpl()
@@ -43,7 +43,7 @@ namespace LanvoVan.JALVOZO
         private unsafe void stop()
         {
             if (m_pContract != null)
-                NativeModule.UnsubscribeContract(m_pContract, m_contractObserver.GetPointer());
+                NativeModule.UnsubscribeContract(this, m_pContract, m_contractObserver.GetPointer());
         }
 
         /// <summary>

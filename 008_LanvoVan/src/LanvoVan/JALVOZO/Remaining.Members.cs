@@ -129,12 +129,12 @@ namespace LanvoVan.JALVOZO
 
         private unsafe void findByKey_handler(InstrumentKey instrumentKey)
         {
-            NativeModule.FindContractByKey(m_pNativeObserver, (int)instrumentKey.ProductKey.MarketKey.Id, instrumentKey.ProductKey.Type.Id, instrumentKey.ProductKey.Name, instrumentKey.SeriesKey);
+            NativeModule.FindContractByKey(this, (int)instrumentKey.ProductKey.MarketKey.Id, instrumentKey.ProductKey.Type.Id, instrumentKey.ProductKey.Name, instrumentKey.SeriesKey);
         }
 
         private unsafe void findByName_handler(ProductKey productKey, string contractName)
         {
-            NativeModule.FindContractByName(m_pNativeObserver, (int)productKey.MarketKey.Id, productKey.Type.Id, productKey.Name, contractName);
+            NativeModule.FindContractByName(this, (int)productKey.MarketKey.Id, productKey.Type.Id, productKey.Name, contractName);
         }
     }
 

@@ -107,7 +107,7 @@ namespace LanvoVan.JALVOZO
         private unsafe void Start_Handler()
         {
             m_pContract = NativeModule.GetContract(m_instrument.InstrumentDetails.GetNativeSeriesID());
-            m_pObserver = NativeModule.SubscribeTimeAndSales(m_pContract);
+            m_pObserver = NativeModule.SubscribeTimeAndSales(this, m_pContract);
         }
 
         protected override unsafe void StopImpl()
