@@ -31,7 +31,6 @@ internal partial class Module1
     internal static unsafe void AttachStreamableCore(tt_stream_ns.Stream* p0, sbyte* p1, tt_stream_ns.Streamable* p2) { }
     internal static unsafe NativeLayouts.DxwNode* BuildDxwNode(NativeLayouts.NativeRecord32_34* p0, NativeLayouts.DxvPointer* p1) { return default(NativeLayouts.DxwNode*); }
     internal static unsafe void* BuyNode(NativeLayouts.NativeRecord32_25* p0, NativeLayouts.FillMapEntrySource* p1) { return default(void*); }
-    internal static unsafe void CancelScheduledTask(int p0) { }
     internal static unsafe void CleanupAtlModule(ATL.CAtlModule* p0) { }
     internal static unsafe void ClearDciEntries(NativeLayouts.dci* p0) { }
     internal static unsafe void ClearEwoEntries(NativeLayouts.ewo* p0) { }
@@ -163,7 +162,6 @@ internal partial class Module1
     internal static unsafe void ResetDydIterator(NativeLayouts.DydIterator* p0) { }
     internal static unsafe void ResetNodeHead(NativeLayouts.AttachmentNodeHead* p0) { }
     internal static unsafe void ResetReverseIterator(NativeLayouts.FillMapReverseIterator* p0) { }
-    internal static unsafe int ScheduleRecurringTask(NativeContracts.EventQueue* p0, NativeContracts.IRunnable* p1, uint p2, uint p3, uint p4, bool p5) { return default(int); }
     internal static unsafe bool SetCoreValue(CoreClass* p0, short p1, NativeLayouts.StdString* p2, bool p3) { return default(bool); }
     internal static unsafe void SysFreeString(char* p0) { }
     internal static unsafe boost.system.error_category* SystemCategory;

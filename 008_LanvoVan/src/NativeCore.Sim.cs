@@ -1,7 +1,7 @@
 // Stands in for the native core of LanvoVan.JALVOZO on the simulated market (stubs/SimMarket), written for this project; only what the
 // Tt provider's path calls: the names table (the markets are SimMarket's exchanges, ids from 1 in file order, one gateway each; the
 // product types), the universal login and its price servers' status, the core's event queues, contract lookup with series details,
-// prices in whole ticks, and the price server (inside market, depth, time and sales) fed by SimMarket. The order server is not here.
+// prices in whole ticks, the price server (inside market, depth, time and sales) fed by SimMarket, and the order server on SimMarket's orders.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -91,14 +91,18 @@ internal static unsafe partial class NativeModule
 			ok ? "Logged in to the simulated market" : "Invalid user name or password", ok);
 		if (!ok)
 			return;
+		api.Session.IsUserAllowedToTrade = true;
 		api.DefaultDispatcher.BeginInvoke(new Action(() =>
 		{
 			api.Session.MarketCatalog.Start();
 			GatewayStatusTracker tracker = api.GatewayStatusTracker;
 			for (int id = 1; id <= markets; id++)
 			{
-				var status = new GatewayStatusTracker.ServerStatus { ConnectionKey = new InternalFeedConnectionKey(id, 0, 0, string.Empty, "001", "AUTO", GatewayFeed.Undefined, 0, 0), IsUp = true };
-				tracker.raise_StatusChanged(tracker, new GatewayStatusTracker.StatusChangedEventArgs(status));
+				foreach (GatewayFeed feed in new[] { GatewayFeed.Undefined, GatewayFeed.Order })
+				{
+					var status = new GatewayStatusTracker.ServerStatus { ConnectionKey = new InternalFeedConnectionKey(id, 0, 0, string.Empty, "001", "AUTO", feed, 0, 0), IsUp = true };
+					tracker.raise_StatusChanged(tracker, new GatewayStatusTracker.StatusChangedEventArgs(status));
+				}
 			}
 		}));
 	}
@@ -248,6 +252,31 @@ namespace NativeContracts
 
 internal partial class Module1
 {
+	private static readonly Dictionary<int, System.Threading.Timer> s_tasks = new Dictionary<int, System.Threading.Timer>();
+
+	/// <summary>Runs the runnable on the queue after the delay, then at each interval until the task is cancelled.</summary>
+	internal static unsafe int ScheduleRecurringTask(NativeContracts.EventQueue* queue, NativeContracts.IRunnable* runnable, uint delay, uint count, uint interval, bool p5)
+	{
+		ManagedRunnable task = GetManagedRunnable((msclr.InteropHandle*)runnable);
+		FreeManagedRunnableHandle((msclr.InteropHandle*)runnable);
+		System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)runnable);
+		IntPtr q = (IntPtr)queue;
+		lock (s_tasks)
+		{
+			int id = s_tasks.Count == 0 ? 1 : s_tasks.Keys.Max() + 1;
+			s_tasks[id] = new System.Threading.Timer(_ => CoreQueue.Of((NativeContracts.EventQueue*)q).Post(task.CreateWrapper(), null), null, delay, interval);
+			return id;
+		}
+	}
+
+	internal static void CancelScheduledTask(int taskId)
+	{
+		System.Threading.Timer timer;
+		lock (s_tasks)
+			if (s_tasks.TryGetValue(taskId, out timer) && s_tasks.Remove(taskId))
+				timer.Dispose();
+	}
+
 	internal static unsafe ManagedRunnable GetGcRootTarget(agz* handle)
 	{
 		return (ManagedRunnable)GCHandle.FromIntPtr((IntPtr)(*(long*)handle)).Target;
@@ -606,6 +635,12 @@ internal static unsafe partial class NativePriceCalculator
 		return (int)((int)rounding == 1 ? Math.Ceiling(ticks) : (int)rounding == 2 ? Math.Floor(ticks) : Math.Round(ticks));
 	}
 
+	/// <summary>Quantities are whole lots of one.</summary>
+	internal static int ConvertQuantityIntToInt(norreza.SeriesID* seriesID, int quantity, int offset, NativeContracts.PriceCalculator.RoundingTypeEnum rounding)
+	{
+		return quantity + offset;
+	}
+
 	internal static string ConvertPriceIntToString(norreza.SeriesID* seriesID, int price, NativeContracts.PriceCalculator.RoundingTypeEnum rounding, int precision, int decimals)
 	{
 		double tick = TickSize(seriesID);
@@ -637,5 +672,334 @@ namespace LanvoVan.JALVOZO
 			var data = new TimeAndSalesData(m_instrument, false, new Price(m_instrument.InstrumentDetails, price), new Quantity(m_instrument.InstrumentDetails, quantity), direction, time);
 			OnUpdate(new TimeAndSalesEventArgs(m_instrument, null, new List<TimeAndSalesData> { data }));
 		}
+	}
+}
+
+// The order server: a core order is a norreza.Order block (the basic order points at it), a handle or record is a block holding the
+// pointer to its order. Orders go to SimMarket under the order's account, else the market's first account (the user's account);
+// SimMarket's order events and fills come back to the order subscriptions on their dispatchers.
+internal static unsafe partial class NativeModule
+{
+	private static readonly List<OrdersSubscription> s_orderObservers = new List<OrdersSubscription>();
+	private static readonly Dictionary<long, IntPtr> s_lastOrders = new Dictionary<long, IntPtr>();
+	private static bool s_orderServerStarted;
+
+	private static norreza.Order* NewOrder(norreza.Order* from)
+	{
+		var order = (norreza.Order*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(norreza.Order));
+		*order = from != null ? *from : default(norreza.Order);
+		return order;
+	}
+
+	private static void** NewHandle(void* target)
+	{
+		var handle = (void**)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(void*));
+		*handle = target;
+		return handle;
+	}
+
+	/// <summary>A new order is good for the day.</summary>
+	internal static boost.BklHandle* CreateOrderHandle()
+	{
+		norreza.Order* order = NewOrder(null);
+		order->time_in_force = (int)TimeInForceCode.GoodTillDay;
+		return (boost.BklHandle*)NewHandle(order);
+	}
+
+	/// <summary>A copy of the order; a new identity clears its site order key.</summary>
+	internal static boost.BklHandle* CopyOrderHandle(void* order, bool startNewOrderIdentity)
+	{
+		norreza.Order* copy = NewOrder((norreza.Order*)order);
+		if (startNewOrderIdentity)
+			copy->site_order_key = null;
+		return (boost.BklHandle*)NewHandle(copy);
+	}
+
+	internal static boost.OrderRecord* CreateOrderRecord(norreza.Order* order)
+	{
+		return (boost.OrderRecord*)NewHandle(NewOrder(order));
+	}
+
+	internal static void SetOrderSeries(ofh_ns.BasicOrder* order, norreza.SeriesID* seriesID, int gatewayId)
+	{
+		norreza.Order* o = (norreza.Order*)order;
+		o->series_id.m_instrument = seriesID->m_instrument;
+		o->gateway_id = gatewayId;
+		o->order_action = (int)OrderAction.Add;
+	}
+
+	/// <summary>The order feed of the user: its instrument's market, an auto connection.</summary>
+	internal static FeedConnectionKey OrderConnectionKey(NativeContracts.Contract* contract)
+	{
+		return new InternalFeedConnectionKey(MarketId(Market.Instruments[contract->m_instrument].Exchange), 0, 0, string.Empty, "001", "AUTO", GatewayFeed.Order, 0, 0).FeedConnectionKey;
+	}
+
+	/// <summary>Adds, changes or deletes the order on SimMarket; its outcome comes back as order events.</summary>
+	internal static bool SendOrder(OrderFeedHandling.IOrderFeed* feed, ofh_ns.BasicOrder* order, bool skipRiskManager, bool checkTradability, bool priceCheck, bool checkPriceTradable, sbyte** error)
+	{
+		StartOrderServer();
+		norreza.Order* o = (norreza.Order*)order;
+		SimMarket.Instrument instrument = Market.Instruments[o->series_id.m_instrument];
+		Func<int, double> price = ticks => ticks == 0 ? double.NaN : Math.Round(ticks * instrument.TickSize, 10);
+		long id;
+		if ((OrderAction)o->order_action == OrderAction.Add)
+		{
+			bool stop = ((OrderModifiers)o->modifiers & OrderModifiers.Stop) != 0, limit = (OrderType)o->order_type == OrderType.Limit;
+			var kind = stop ? (limit ? SimMarket.OrderKind.StopLimit : SimMarket.OrderKind.Stop) : (limit ? SimMarket.OrderKind.Limit : SimMarket.OrderKind.Market);
+			string duration = o->time_in_force == (int)TimeInForceCode.GoodTillCancel ? "GTC" : "DAY";
+			string account = o->account != null && Market.Accounts.Contains(new string(o->account)) ? new string(o->account) : Market.Accounts.FirstOrDefault();
+			Market.Submit(account, instrument, (BuySell)o->buy_sell == BuySell.Buy, kind, o->order_qty, price(o->limit_price), price(o->stop_price), duration, (IntPtr)NewOrder(o));
+			return true;
+		}
+		if (o->site_order_key == null || !long.TryParse(new string(o->site_order_key), out id))
+		{
+			*error = Native("Unknown order");
+			return false;
+		}
+		bool done = (OrderAction)o->order_action == OrderAction.Delete ? Market.Cancel(id) : Market.Modify(id, o->order_qty, price(o->limit_price), price(o->stop_price));
+		if (!done)
+			*error = Native("The order is not working");
+		return done;
+	}
+
+	private static void StartOrderServer()
+	{
+		lock (s_lock)
+		{
+			if (s_orderServerStarted)
+				return;
+			s_orderServerStarted = true;
+			Market.OrderChanged += OnOrderChanged;
+			Market.Filled += OnFilled;
+		}
+		StartPriceFeed();
+	}
+
+	/// <summary>The core order of SimMarket's order: the sent order with SimMarket's state.</summary>
+	private static norreza.Order* CoreOrder(SimMarket.Order order, int fillQuantity)
+	{
+		norreza.Order* o = NewOrder((norreza.Order*)(IntPtr)order.Tag);
+		o->site_order_key = Native(order.Id.ToString(System.Globalization.CultureInfo.InvariantCulture));
+		o->account = Native(order.Account);
+		o->order_qty = order.Quantity;
+		o->fill_qty = fillQuantity;
+		o->working_qty = order.IsWorking ? order.Quantity - fillQuantity : 0;
+		o->limit_price = double.IsNaN(order.LimitPrice) ? 0 : Ticks(order.Instrument, order.LimitPrice);
+		o->stop_price = double.IsNaN(order.StopPrice) ? 0 : Ticks(order.Instrument, order.StopPrice);
+		o->message = Native(order.RejectReason);
+		return o;
+	}
+
+	private static TradeState State(SimMarket.Order order, int fillQuantity)
+	{
+		return order.Status == SimMarket.OrderStatus.Cancelled ? TradeState.Deleted : order.Status == SimMarket.OrderStatus.Rejected ? TradeState.Dead
+			: fillQuantity >= order.Quantity ? TradeState.FullyFilled : fillQuantity > 0 ? TradeState.PartiallyFilled : TradeState.Working;
+	}
+
+	private static void ToOrderObservers(Action<OrdersSubscription> report)
+	{
+		OrdersSubscription[] observers;
+		lock (s_orderObservers)
+			observers = s_orderObservers.ToArray();
+		foreach (OrdersSubscription observer in observers)
+			observer.Dispatcher.BeginInvoke(new Action(() => report(observer)));
+	}
+
+	/// <summary>A new order is added (or rejected); a change of quantity or price, a cancel, a reject are reported; fills come with OnFilled.</summary>
+	private static void OnOrderChanged(SimMarket.Order order)
+	{
+		IntPtr last;
+		lock (s_lastOrders)
+			s_lastOrders.TryGetValue(order.Id, out last);
+		norreza.Order* old = (norreza.Order*)last;
+		int filled = old != null ? old->fill_qty : order.FilledQuantity;
+		norreza.Order* now = CoreOrder(order, filled);
+		if (old != null && (order.IsWorking || order.Status == SimMarket.OrderStatus.Filled) && now->order_qty == old->order_qty && now->limit_price == old->limit_price && now->stop_price == old->stop_price)
+			return;
+		lock (s_lastOrders)
+			s_lastOrders[order.Id] = (IntPtr)now;
+		TradeState state = State(order, filled);
+		string message = order.RejectReason ?? string.Empty;
+		ToOrderObservers(s =>
+		{
+			Session session = s.Session;
+			Order newOrder = OrderFactory.CreateOrder(session, now, state);
+			if (order.Status == SimMarket.OrderStatus.Rejected)
+				s.Observer.OrderRejected(newOrder, message, false);
+			else if (old == null)
+				s.Observer.OrderAdded(newOrder, message, false);
+			else if (order.Status == SimMarket.OrderStatus.Cancelled)
+				s.Observer.OrderDeleted(newOrder, OrderFactory.CreateOrder(session, old, State(order, old->fill_qty)), message, false);
+			else
+				s.Observer.OrderUpdated(newOrder, OrderFactory.CreateOrder(session, old, TradeState.Working), message);
+		});
+	}
+
+	/// <summary>A fill of an order comes with the order; the fill subscriptions hear only of fills without an order, none here.</summary>
+	private static void OnFilled(SimMarket.Fill fill)
+	{
+		IntPtr last;
+		lock (s_lastOrders)
+			s_lastOrders.TryGetValue(fill.Order.Id, out last);
+		norreza.Order* old = (norreza.Order*)last;
+		norreza.Order* now = CoreOrder(fill.Order, fill.Order.FilledQuantity);
+		lock (s_lastOrders)
+			s_lastOrders[fill.Order.Id] = (IntPtr)now;
+		var f = (OrderFeedHandling.Fill*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(OrderFeedHandling.Fill));
+		*f = default(OrderFeedHandling.Fill);
+		f->gateway_id = now->gateway_id;
+		f->series_id = now->series_id;
+		f->confirmed = true;
+		f->series_fill.site_order_key = now->site_order_key;
+		f->series_fill.fill_key = Native("F" + fill.Id.ToString(System.Globalization.CultureInfo.InvariantCulture));
+		f->series_fill.buy_sell = fill.Order.Buy ? BuySell.Buy : BuySell.Sell;
+		f->series_fill.account = now->account;
+		f->series_fill.transaction_time = fill.Time.Ticks;
+		f->series_fill.fill_qty = fill.Quantity;
+		f->series_fill.match_price = Ticks(fill.Order.Instrument, fill.Price);
+		TradeState state = State(fill.Order, fill.Order.FilledQuantity);
+		FillType type = state == TradeState.FullyFilled ? FillType.Full : FillType.Partial;
+		ToOrderObservers(s => s.Observer.OrderFilled(OrderFactory.CreateOrder(s.Session, now, state),
+			OrderFactory.CreateOrder(s.Session, old, TradeState.Working), new Fill(s.Session, (boost.FillRecord*)NewHandle(f)), type, string.Empty));
+	}
+
+	internal static OrderFeedHandling.IOrderFillObserver* AddOrderObserver(OrdersSubscription subscription, OrderFeedHandling.IOrderFeed* feed, bool realFills, bool prioritizeOptimizedEvents)
+	{
+		StartOrderServer();
+		lock (s_orderObservers)
+			s_orderObservers.Add(subscription);
+		return (OrderFeedHandling.IOrderFillObserver*)GCHandle.ToIntPtr(GCHandle.Alloc(subscription));
+	}
+
+	internal static void RemoveOrderObserver(OrderFeedHandling.IOrderFeed* feed, OrderFeedHandling.IOrderFillObserver* observer)
+	{
+		GCHandle handle = GCHandle.FromIntPtr((IntPtr)observer);
+		lock (s_orderObservers)
+			s_orderObservers.Remove((OrdersSubscription)handle.Target);
+		handle.Free();
+	}
+}
+
+internal static unsafe partial class boost_ns
+{
+	internal static norreza.Order* brbv(OrderFeedHandling.BasicOrder* order, bool p1)
+	{
+		return (norreza.Order*)order;
+	}
+}
+
+namespace ofh_ns
+{
+	internal unsafe partial struct BasicOrder
+	{
+		internal norreza.Order* Native(bool pushAgile)
+		{
+			fixed (BasicOrder* self = &this)
+				return (norreza.Order*)self;
+		}
+	}
+}
+
+namespace OrderFeedHandling
+{
+	internal unsafe partial struct BasicOrder
+	{
+		internal norreza.Order* Native(bool pushAgile)
+		{
+			fixed (BasicOrder* self = &this)
+				return (norreza.Order*)self;
+		}
+	}
+}
+
+namespace LanvoVan.JALVOZO
+{
+	internal partial class OrdersSubscription
+	{
+		internal IOrderSubscriptionObserver Observer => m_ManagedObserver;
+	}
+}
+
+// The P&L calculator of an instrument: bought and sold lots and their value; open P&L is valued at the direct bid (long) or ask (short),
+// else at the last trade. Kinds: 0 total, 1 realized, 2 open; units: 0 quantity times price, 1 and 2 currency, 3 ticks.
+namespace OrderFeedHandling
+{
+	internal unsafe partial struct PLCalculator
+	{
+		private int m_instrument, m_buy, m_sell, m_fills, m_openMode, m_calculationType;
+		private double m_buyValue, m_sellValue;
+
+		internal static PLCalculator* Create(int instrument)
+		{
+			var calculator = (PLCalculator*)System.Runtime.InteropServices.Marshal.AllocHGlobal(sizeof(PLCalculator));
+			*calculator = default(PLCalculator);
+			calculator->m_instrument = instrument;
+			return calculator;
+		}
+
+		private SimMarket.Instrument Instrument => NativeModule.Market.Instruments[m_instrument];
+
+		internal void clear() { m_buy = m_sell = m_fills = 0; m_buyValue = m_sellValue = 0; }
+		internal int getLots() { return m_buy + m_sell; }
+		internal int getOpenProfitLossMode() { return m_openMode; }
+		internal int getCalculationType() { return m_calculationType; }
+		internal void setOpenProfitLossMode(int mode) { m_openMode = mode; }
+		internal void setCalculationType(int type) { m_calculationType = type; }
+		internal int getBuyPosition() { return m_buy; }
+		internal int getSellPosition() { return m_sell; }
+		internal double getTotalBuyPrice() { return m_buyValue; }
+		internal double getTotalSellPrice() { return m_sellValue; }
+		internal int getFillCount() { return m_fills; }
+		internal bool isRecalculationNeeded(InterestedFields fields) { return true; }
+		internal void addFill(Fill* fill) { Add(fill, 1); }
+		internal void removeFill(Fill* fill) { Add(fill, -1); }
+
+		private void Add(Fill* fill, int sign)
+		{
+			int quantity = fill->series_fill.fill_qty * sign;
+			double value = quantity * fill->series_fill.match_price * Instrument.TickSize;
+			if (fill->series_fill.buy_sell == LanvoVan.JALVOZO.BuySell.Buy)
+			{
+				m_buy += quantity;
+				m_buyValue += value;
+			}
+			else
+			{
+				m_sell += quantity;
+				m_sellValue += value;
+			}
+			m_fills += sign;
+		}
+
+		internal double getProfitLoss(int kind, int unit)
+		{
+			int net = m_buy - m_sell, matched = Math.Min(m_buy, m_sell);
+			double buyAverage = m_buy == 0 ? 0 : m_buyValue / m_buy, sellAverage = m_sell == 0 ? 0 : m_sellValue / m_sell;
+			double realized = matched * (sellAverage - buyAverage), open = 0;
+			if (net != 0)
+			{
+				SimMarket.Book book = NativeModule.Market.GetBook(Instrument);
+				SimMarket.Tick last = NativeModule.Market.LastTrade(Instrument);
+				double mark = m_calculationType == (int)LanvoVan.JALVOZO.ProfitLossCalculationType.DirectBidOrAskPrice ? (net > 0 ? book.BestBid : book.BestAsk) : double.NaN;
+				if (double.IsNaN(mark))
+					mark = last != null ? last.Price : net > 0 ? buyAverage : sellAverage;
+				open = net * (mark - (net > 0 ? buyAverage : sellAverage));
+			}
+			double points = kind == 1 ? realized : kind == 2 ? open : realized + open;
+			return unit == 0 ? points : unit == 3 ? points / Instrument.TickSize : points * Instrument.PointValue;
+		}
+	}
+}
+
+internal static unsafe partial class NativeModule
+{
+	internal static OrderFeedHandling.PLCalculator* CreatePLCalculator(norreza.SeriesID* seriesID)
+	{
+		return OrderFeedHandling.PLCalculator.Create(seriesID->m_instrument);
+	}
+
+	internal static void DeletePLCalculator(OrderFeedHandling.PLCalculator* calculator)
+	{
+		System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)calculator);
 	}
 }

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace DallaNix.Tests.Tt
 {
-	/// <summary>The Tt jobs: the start, Connect in X_TRADER mode, format_price and fini; then, on the native core's stand-in, universal login and lookups.</summary>
+	/// <summary>The Tt jobs: the start, Connect in X_TRADER mode, format_price and fini; then, on the native core's stand-in, universal login, lookups and orders.</summary>
 	public class TtProviderTests
 	{
 		[Fact]
@@ -40,6 +40,40 @@ namespace DallaNix.Tests.Tt
 			recorder.Wait(@"on_snapshot CME ESZ6 4\d{3}(\.\d+)? \d+ 4\d{3}");
 			recorder.Wait(@"on_depth_incr CME ESZ6 True 1\d{4}");
 			recorder.Wait(@"on_trade CME ESZ6 4\d{3}(\.\d+)? \d+ -?[01] ");
+			tt.fini();
+		}
+
+		[Fact]
+		public void OrdersFillWorkChangeAndCancelOnTheSimulatedMarket()
+		{
+			const string Alias = "CME ESZ6", Submitted = @"on_order_submitted CME ESZ6 (\S+) ", Updated = "on_order_updated CME ESZ6 {0} 1 65 ", Deleted = "on_order_deleted CME ESZ6 {0} 1 65 ";
+			var recorder = new Recorder();
+			ITtProvider tt = ProvidersFactory.CreateTtProvider(recorder.As<ITtListener>());
+			tt.Connect("user", "pw", true);
+			recorder.Wait("on_warn TT API logged in");
+			tt.subscribe("ESZ6", "CME", "FUT");
+			recorder.Wait("on_snapshot CME ESZ6 ");
+			// A market order fills at once; the status shows the position and the volume.
+			tt.send_order(Alias, true, double.NaN, double.NaN, 2, "DAY");
+			string market = recorder.Wait(Submitted + "True 65 2 0 Market");
+			recorder.Wait("on_execution CME ESZ6 " + market + @" CME ESZ6 2 4\d{3}(\.\d+)? True$");
+			recorder.Wait("on_order_filled CME ESZ6 " + market + " 3 2 2$");
+			recorder.Wait(@"on_status CME ESZ6 \S+ 2 \S+ 0 0 2$");
+			// A limit order works until its price and size change and it is cancelled; a stop-limit keeps its gap when its stop moves.
+			tt.send_order(Alias, false, 4510, double.NaN, 1, "GTC");
+			string limit = recorder.Wait(Submitted + "False 65 1 4510 Limit");
+			recorder.ModifyAndCancel(tt, Alias, limit, 4511, string.Format(Updated, limit) + "0 1 4511 ",
+				string.Format(Updated, limit) + "0 3 4511 ", string.Format(Deleted, limit) + "3");
+			tt.send_order(Alias, true, 4519, 4520, 1, "DAY");
+			string stopLimit = recorder.Wait(Submitted + "True 65 1 4520 Limit");
+			tt.ModifyOrderPrice(Alias, stopLimit, 4521);
+			recorder.Wait(string.Format(Updated, stopLimit) + "0 1 4521 ");
+			tt.cancel_all(Alias);
+			recorder.Wait(string.Format(Deleted, stopLimit) + "1");
+			tt.send_order(Alias, true, 4400, double.NaN, 0, "DAY");
+			recorder.Wait("on_order_rejected CME ESZ6 .* True 4400 0$");
+			tt.close_positions(Alias);
+			recorder.Wait(@"on_status CME ESZ6 \S+ 0 -- 0 0 4$");
 			tt.fini();
 		}
 

@@ -163,11 +163,8 @@ internal static unsafe partial class NativeModule
 	internal static unsafe bool IsHedgeFill(OrderFeedHandling.Fill* p0) { return default(bool); }
 	internal static unsafe bool IsQuotingFill(OrderFeedHandling.Fill* p0) { return default(bool); }
 	internal static unsafe bool IsExchangeSpreadLegFill(OrderFeedHandling.Fill* p0) { return default(bool); }
-	internal static unsafe boost.OrderRecord* CreateOrderRecord(norreza.Order* p0) { return default(boost.OrderRecord*); }
 	internal static unsafe boost.OrderRecord* CreateOrderRecord(norreza.Order* p0, NativeContracts.IConnectionInfo* p1) { return default(boost.OrderRecord*); }
-	internal static unsafe void SetOrderSeries(ofh_ns.BasicOrder* p0, norreza.SeriesID* p1, int p2) { }
 	internal static unsafe void SetOrderMonitoringUserName(ofh_ns.BasicOrder* p0, string p1) { }
-	internal static unsafe boost.BklHandle* CreateOrderHandle() { return default(boost.BklHandle*); }
 	internal static unsafe byte* SerializeOrder(norreza.Order* p0, out int p1) { p1 = default; return default(byte*); }
 	internal static unsafe OrderFeedHandling.IOrderFeed* GetOrderFeed() { return default(OrderFeedHandling.IOrderFeed*); }
 	internal static unsafe string GetHostGatewayId() { return default(string); }
@@ -182,8 +179,6 @@ internal static unsafe partial class NativeModule
 	internal static unsafe void* GetApiThreadsManager() { return default(void*); }
 	internal static unsafe bool IsXTMonitorRunning() { return default(bool); }
 	internal static unsafe void StopXTMonitor() { }
-	internal static unsafe OrderFeedHandling.PLCalculator* CreatePLCalculator(norreza.SeriesID* p0) { return default(OrderFeedHandling.PLCalculator*); }
-	internal static unsafe void DeletePLCalculator(OrderFeedHandling.PLCalculator* p0) { }
 	internal static unsafe sbyte* GetCompanyName(ushort p0) { return default(sbyte*); }
 	internal static unsafe sbyte* GetBrokerName(ushort p0) { return default(sbyte*); }
 	internal static unsafe void PopulateSeriesID(norreza.SeriesID* p0, int p1, int p2, int p3, string p4, string p5) { }
@@ -191,7 +186,6 @@ internal static unsafe partial class NativeModule
 	internal static unsafe int WriteXTAuditTrail(void* p0, string p1, string p2) { return default(int); }
 	internal static unsafe int GetExceptionCode(_EXCEPTION_POINTERS* p0) { return default(int); }
 	internal static unsafe void InitializeOrderFields(ofh_ns.BasicOrder* p0, sbyte* p1, sbyte* p2, sbyte* p3) { }
-	internal static unsafe bool SendOrder(OrderFeedHandling.IOrderFeed* p0, ofh_ns.BasicOrder* p1, bool p2, bool p3, bool p4, bool p5, sbyte** p6) { return default(bool); }
 	internal static unsafe double GetConversionRate(string p0, string p1) { return default(double); }
 	internal static unsafe LanvoVan.JALVOZO.XTObserver* CreateContractObserver(NativeContracts.Contract* p0) { return default(LanvoVan.JALVOZO.XTObserver*); }
 	internal static unsafe int GetMaxDepthLevel(NativeContracts.Contract* p0, int p1, int p2) { return default(int); }
@@ -206,14 +200,11 @@ internal static unsafe partial class NativeModule
 	internal static unsafe void RequestContracts(LanvoVan.JALVOZO.SharedInstrumentCatalogSubscription_NativeObserver* p0, int p1, int p2, int p3, string p4) { }
 	internal static unsafe OrderFeedHandling.IOrderFillObserver* AddFillObserver(OrderFeedHandling.IOrderFeed* p0, bool p1) { return default(OrderFeedHandling.IOrderFillObserver*); }
 	internal static unsafe void RemoveFillObserver(OrderFeedHandling.IOrderFeed* p0, OrderFeedHandling.IOrderFillObserver* p1) { }
-	internal static unsafe OrderFeedHandling.IOrderFillObserver* AddOrderObserver(OrderFeedHandling.IOrderFeed* p0, bool p1, bool p2) { return default(OrderFeedHandling.IOrderFillObserver*); }
-	internal static unsafe void RemoveOrderObserver(OrderFeedHandling.IOrderFeed* p0, OrderFeedHandling.IOrderFillObserver* p1) { }
 	internal static unsafe void StartFillFeed(OrderFeedHandling.IOrderFeed* p0) { }
 	internal static unsafe void StartOrderFeed(OrderFeedHandling.IOrderFeed* p0) { }
 	internal static unsafe void PopulateReadyConnections(string p0) { }
 	internal static unsafe void SetMarketOrderType(ofh_ns.BasicOrder* p0) { }
 	internal static unsafe ulong GetFieldUInt64(NativeContracts.Field* p0) { return default(ulong); }
-	internal static unsafe boost.BklHandle* CopyOrderHandle(void* p0, bool p1) { return default(boost.BklHandle*); }
 	internal static unsafe norreza.SeriesID* GetResponseSeriesID(boost.BklHandle* p0) { return default(norreza.SeriesID*); }
 	internal static unsafe NativeContracts.Contract* GetLegContract(NativeContracts.LegList* p0, int p1) { return default(NativeContracts.Contract*); }
 	internal static unsafe int GetLegCount(NativeContracts.LegList* p0) { return default(int); }
@@ -268,7 +259,6 @@ internal static unsafe partial class NativePriceCalculator
 	internal static unsafe int ConvertPriceDoubleToTicks(norreza.SeriesID* p0, double p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2, int p3, int p4) { return default(int); }
 	internal static unsafe double ConvertPriceDoubleToDouble(norreza.SeriesID* p0, double p1, int p2, NativeContracts.PriceCalculator.RoundingTypeEnum p3) { return default(double); }
 	internal static unsafe double PriceDoubleToTickAsDouble(norreza.SeriesID* p0, double p1, int p2, int p3) { return default(double); }
-	internal static unsafe int ConvertQuantityIntToInt(norreza.SeriesID* p0, int p1, int p2, NativeContracts.PriceCalculator.RoundingTypeEnum p3) { return default(int); }
 	internal static unsafe int ConvertQuantityFlowToInt(norreza.SeriesID* p0, int p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2) { return default(int); }
 	internal static unsafe int ConvertQuantityIntToFlow(norreza.SeriesID* p0, int p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2) { return default(int); }
 	internal static unsafe string ConvertPriceDoubleToString(norreza.SeriesID* p0, double p1, NativeContracts.PriceCalculator.RoundingTypeEnum p2) { return default(string); }
@@ -382,7 +372,6 @@ internal static unsafe partial class boost_ns
 	internal static unsafe void axjj(boost.FillRecord* p0) { }
 	internal static unsafe void delete(void* p0) { }
 	internal static unsafe void axhm(boost.OrderRecord* p0) { }
-	internal static unsafe norreza.Order* brbv(OrderFeedHandling.BasicOrder* p0, bool p1) { return default(norreza.Order*); }
 	internal static unsafe bool axmi(OrderFeedHandling.BasicOrder* p0) { return default(bool); }
 	internal static unsafe bool bgve(OrderFeedHandling.BasicOrder* p0) { return default(bool); }
 	internal static unsafe bool bgvf(OrderFeedHandling.BasicOrder* p0) { return default(bool); }

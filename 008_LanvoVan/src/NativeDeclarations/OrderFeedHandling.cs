@@ -18,7 +18,6 @@ namespace OrderFeedHandling
 	[NativeCppClass]
 	internal unsafe partial struct BasicOrder
 	{
-		internal unsafe norreza.Order* Native(bool p0) { return default(norreza.Order*); }
 	}
 	[NativeCppClass]
 	internal unsafe partial struct Fill
@@ -46,21 +45,6 @@ namespace OrderFeedHandling
 	[NativeCppClass]
 	internal unsafe partial struct PLCalculator
 	{
-		internal unsafe void clear() { }
-		internal unsafe int getLots() { return default(int); }
-		internal double getProfitLoss(int p0, int p1) { return default(double); }
-		internal int getOpenProfitLossMode() { return default(int); }
-		internal int getCalculationType() { return default(int); }
-		internal unsafe void addFill(OrderFeedHandling.Fill* p0) { }
-		internal unsafe void removeFill(OrderFeedHandling.Fill* p0) { }
-		internal unsafe void setOpenProfitLossMode(int p0) { }
-		internal unsafe void setCalculationType(int p0) { }
-		internal unsafe int getBuyPosition() { return default(int); }
-		internal unsafe int getSellPosition() { return default(int); }
-		internal unsafe double getTotalBuyPrice() { return default(double); }
-		internal unsafe double getTotalSellPrice() { return default(double); }
-		internal unsafe int getFillCount() { return default(int); }
-		internal bool isRecalculationNeeded(OrderFeedHandling.PLCalculator.InterestedFields p0) { return default(bool); }
 		internal enum InterestedFields
 		{
 			PROFIT_LOSS_INTERESTED_FIELDS,

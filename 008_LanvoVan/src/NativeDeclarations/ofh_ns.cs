@@ -14,7 +14,6 @@ namespace ofh_ns
 	[NativeCppClass]
 	internal unsafe partial struct BasicOrder
 	{
-		internal unsafe norreza.Order* Native(bool p0) { return default(norreza.Order*); }
 	}
 	[NativeCppClass] internal unsafe partial struct ChildOrderInfo { }
 	[NativeCppClass] internal unsafe partial struct ChildOrderRoutingInfo { }

@@ -14,6 +14,7 @@ namespace LanvoVan.JALVOZO
         internal OrderProfileBase(OrderFeed orderFeed, Instrument instrument, string customerName)
         {
             m_order = new NativeOrderHandle(NativeModule.CreateOrderHandle());
+            m_RoutingStatus = new OrderRoutingStatus();
             setParameters(orderFeed, instrument, customerName);
         }
 
@@ -28,6 +29,7 @@ namespace LanvoVan.JALVOZO
             m_orderDefaultsEntry = order.m_orderDefaultsEntry;
             m_ExistingOrder = order.m_ExistingOrder && !startNewOrderIdentity;
             m_order = new NativeOrderHandle(NativeModule.CopyOrderHandle((void*)order.getNativeOrderRef(), startNewOrderIdentity));
+            m_RoutingStatus = new OrderRoutingStatus();
             m_instrumentDetails = new OrderProfileInstrumentDetails(this);
         }
 
@@ -40,6 +42,7 @@ namespace LanvoVan.JALVOZO
             m_FeedConnectionKey = order.FeedConnectionKey;
             m_ExistingOrder = !startNewOrderIdentity;
             m_order = new NativeOrderHandle(NativeModule.CopyOrderHandle((void*)order.getNativeOrderRef(), startNewOrderIdentity));
+            m_RoutingStatus = new OrderRoutingStatus();
             m_instrumentDetails = new OrderProfileInstrumentDetails(this);
         }
 

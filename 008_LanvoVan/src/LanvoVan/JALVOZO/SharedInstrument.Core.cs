@@ -14,6 +14,7 @@ namespace LanvoVan.JALVOZO
             m_feedConnectionKeyList = new List<FeedConnectionKey>();
             m_features = new System.Collections.BitArray(s_MaxInstrumentFeatureValue + 1);
             m_InstrumentDetails = new PriceFeedInstrumentDetails(contract);
+            m_feedConnectionKeyList.Add(NativeModule.OrderConnectionKey(contract));
         }
 
         /// <summary>

@@ -52,7 +52,7 @@ namespace LanvoVan.JALVOZO
         protected override unsafe void StartImpl()
         {
             lock (m_observerLock)
-                m_pObserver = NativeModule.AddOrderObserver(Session.OrderFeed, m_realFills, m_prioritizeOptimizedEvents);
+                m_pObserver = NativeModule.AddOrderObserver(this, Session.OrderFeed, m_realFills, m_prioritizeOptimizedEvents);
         }
 
         protected override unsafe void StopImpl()
