@@ -420,12 +420,8 @@ internal static unsafe partial class NativeModule
 	/// <summary>The contract of the market's instrument with this name, or not found.</summary>
 	internal static void FindContractByName(FindContract finder, int marketId, int productTypeId, string productName, string contractName)
 	{
-		IList<SimMarket.Instrument> instruments = Market.Instruments;
-		int index = -1;
-		for (int i = 0; i < instruments.Count && index < 0; i++)
-			if (string.Equals(instruments[i].Symbol, contractName, StringComparison.OrdinalIgnoreCase)
-				&& MarketId(instruments[i].Exchange) == marketId && ProductTypeId(instruments[i].Type) == productTypeId)
-				index = i;
+		SimMarket.Instrument instrument = Market.Find(contractName);
+		int index = instrument != null && MarketId(instrument.Exchange) == marketId && ProductTypeId(instrument.Type) == productTypeId ? Index(instrument) : -1;
 		if (index < 0)
 		{
 			finder.OnContractNotFound();
@@ -643,11 +639,8 @@ internal static unsafe partial class NativePriceCalculator
 
 	internal static string ConvertPriceIntToString(norreza.SeriesID* seriesID, int price, NativeContracts.PriceCalculator.RoundingTypeEnum rounding, int precision, int decimals)
 	{
-		double tick = TickSize(seriesID);
-		int places = 0;
-		while (places < 8 && Math.Abs(tick * Math.Pow(10, places) - Math.Round(tick * Math.Pow(10, places))) > 1e-9)
-			places++;
-		return (price * tick).ToString("F" + places, System.Globalization.CultureInfo.InvariantCulture);
+		SimMarket.Instrument instrument = NativeModule.Market.Instruments[seriesID->m_instrument];
+		return (price * instrument.TickSize).ToString("F" + instrument.Decimals, System.Globalization.CultureInfo.InvariantCulture);
 	}
 }
 

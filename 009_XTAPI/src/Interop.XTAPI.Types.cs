@@ -4,8 +4,6 @@ namespace XTAPI
     using System.Collections;
     using System.Runtime.InteropServices;
 
-#pragma warning disable 108
-
     // The rest of the interop: the interfaces, coclass interfaces and enums that the classes in
     // Interop.XTAPI.cs name, with the members those classes implement.
 
@@ -176,6 +174,4 @@ namespace XTAPI
     public interface TTDropHandler : ITTDropHandler, _ITTDropHandlerEvents_Event
     {
     }
-
-#pragma warning restore 108
 }

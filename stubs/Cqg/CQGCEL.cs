@@ -152,8 +152,7 @@ namespace CQG
 
         public void CancelAllOrders(CQGAccount account, CQGInstrument instrument, bool exchangeOnly, bool activeOnly, eOrderSide side)
         {
-            foreach (var o in Market.Orders(account.GWAccountName).Where(o => o.Instrument == instrument.Source && o.IsWorking))
-                Market.Cancel(o.Id);
+            Market.CancelAll(account.GWAccountName, instrument.Source);
         }
 
         /// <summary>Reports the account's orders on the instrument, in one chunk.</summary>

@@ -227,9 +227,7 @@ namespace CQG
 
         public string ToDisplayPrice(double price)
         {
-            string tick = Source.TickSize.ToString("R", CultureInfo.InvariantCulture);
-            int decimals = tick.Contains(".") ? tick.Length - tick.IndexOf('.') - 1 : 0;
-            return price.ToString("F" + decimals, CultureInfo.InvariantCulture);
+            return price.ToString("F" + Source.Decimals, CultureInfo.InvariantCulture);
         }
 
         /// <summary>Takes a new book; returns the quotes whose best level changed (empty when none did).</summary>

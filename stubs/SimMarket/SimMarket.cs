@@ -14,6 +14,16 @@ namespace SimMarket
     {
         public string Symbol, Exchange, Type, Currency, Description;
         public double TickSize, PointValue;
+
+        /// <summary>As many decimals as the tick size has.</summary>
+        public int Decimals
+        {
+            get
+            {
+                string tick = TickSize.ToString("0.##########", CultureInfo.InvariantCulture);
+                return tick.Contains(".") ? tick.Length - tick.IndexOf('.') - 1 : 0;
+            }
+        }
     }
 
     public struct Level
@@ -116,11 +126,12 @@ namespace SimMarket
         public event Action<Fill> Filled;
         public event Action<Position> PositionChanged;
 
+        /// <summary>SIMMARKET_FILE, else simmarket.txt beside this assembly's original location (a test runner may load a shadow copy).</summary>
         public static Market Open()
         {
             string path = Environment.GetEnvironmentVariable("SIMMARKET_FILE");
             if (string.IsNullOrEmpty(path))
-                path = Path.Combine(Path.GetDirectoryName(typeof(Market).Assembly.Location), "simmarket.txt");
+                path = Path.Combine(Path.GetDirectoryName(new Uri(typeof(Market).Assembly.CodeBase).LocalPath), "simmarket.txt");
             return Load(path);
         }
 
@@ -337,21 +348,18 @@ namespace SimMarket
             return true;
         }
 
-        /// <summary>Cancels the working orders of the account (of every account when null).</summary>
-        public int CancelAll(string account)
+        /// <summary>Cancels the account's working orders in the instrument.</summary>
+        public void CancelAll(string account, Instrument i)
         {
-            int n = 0;
             lock (_lock)
             {
-                foreach (Order o in _orders.Where(x => x.IsWorking && (account == null || x.Account == account)))
+                foreach (Order o in _orders.Where(x => x.IsWorking && x.Account == account && x.Instrument == i))
                 {
                     o.Status = OrderStatus.Cancelled;
                     Changed(o);
-                    n++;
                 }
             }
             Flush();
-            return n;
         }
 
         public Order GetOrder(long id)

@@ -97,10 +97,8 @@ namespace TorlafenServer
 		{
 			var m = Regex.Match(i.Symbol, "^(.+)([FGHJKMNQUVXZ])([0-9])$");
 			bool future = i.Type == "FUT" && m.Success;
-			int decimals = 0;
-			while (decimals < 8 && Math.Abs(Math.Round(i.TickSize * Math.Pow(10, decimals)) - i.TickSize * Math.Pow(10, decimals)) > 1e-9) decimals++;
 			var b = new D.BaseContract {ID = id, Name = i.Description, Symbol = future ? m.Groups[1].Value : i.Symbol, ProviderName = i.Symbol, Description = i.Description,
-				PriceFormat = decimals, PriceMultiplier = 0, GroupID = 1, Active = true, Type = D.ContractType.Electronic, TickSize = i.TickSize,
+				PriceFormat = i.Decimals, PriceMultiplier = 0, GroupID = 1, Active = true, Type = D.ContractType.Electronic, TickSize = i.TickSize,
 				ExchangeID = exchangeId, ExchangeName = i.Exchange, CurrencyID = currencyId, CurrencyName = i.Currency, ContractSize = i.PointValue};
 			b.ContractKind = future ? D.ContractKind.Future : D.ContractKind.Equity;
 			var c = new D.Contract {ID = id, Symbol = i.Symbol, BaseSymbol = b.Symbol, BaseContractID = id, CurrencyID = currencyId, CurrencyName = i.Currency,

@@ -3,7 +3,6 @@
 // logged-on order APIs as order events, with the account contract's position.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using SimMarket;
 using TAWireTypesCPPWrapper;
@@ -19,12 +18,12 @@ namespace Transact
             public string Account;
             public WireContractWrapper Contract;
             public WireOrderWrapper Wire;
-            public int Fills, Filled;
+            public int Fills;
             public bool Reported, Triggered, Done;
         }
 
         internal static readonly object Sync = new object();
-        internal static readonly Market Market = Open();
+        internal static readonly Market Market = Market.Open();
         private static readonly List<WireContractWrapper> Contracts = Market.Instruments.Select((i, n) => new WireContractWrapper(n + 1, i)).ToList();
         private static readonly List<WireAccountWrapper> Accounts = Market.Accounts.Select((a, n) => new WireAccountWrapper { accountID = n + 1, Name = a }).ToList();
         private static readonly string[] Durations = { "DAY", "GTC", "IOC" };
@@ -40,17 +39,6 @@ namespace Transact
             // Fills and stop triggers from the feed; changes made by a call here are reported when the call ends.
             Market.OrderChanged += _ => { lock (Sync) if (!_inCall) Report(); };
             Market.Filled += _ => { lock (Sync) if (!_inCall) Report(); };
-        }
-
-        /// <summary>
-        /// SIMMARKET_FILE or the default feed file; that file is looked for beside SimMarket's original location,
-        /// as a test runner may load a shadow copy (Market.Open looks beside the copy).
-        /// </summary>
-        private static Market Open()
-        {
-            string path = Environment.GetEnvironmentVariable("SIMMARKET_FILE");
-            return Market.Load(string.IsNullOrEmpty(path)
-                ? Path.Combine(Path.GetDirectoryName(new Uri(typeof(Market).Assembly.CodeBase).LocalPath), "simmarket.txt") : path);
         }
 
         internal static List<WireAccountWrapper> GetAccountList(string userName, out enumErrors error)
@@ -106,6 +94,7 @@ namespace Transact
                 wire.accountID = account.accountID;
                 wire.orderID = wire.originalOrderID = ++_lastOrderId;
                 wire.originalQuantity = wire.remainingQuantity = order.quantity;
+                wire.filledQuantity = 0;
                 Call(() => Orders.Add(new Entry
                 {
                     SimId = Market.Submit(account.Name, contract.Instrument, order.isBuy, (OrderKind)order.orderType, order.quantity,
@@ -136,7 +125,7 @@ namespace Transact
                     w.price = price;
                     w.stopPrice = stopPrice;
                     w.quantity = quantity;
-                    w.remainingQuantity = quantity - e.Filled;
+                    w.remainingQuantity = quantity - w.filledQuantity;
                     Notify(e, enumsOrderEvent.oeOrderWorking, null);
                 });
                 return done ? enumErrors.okay : enumErrors.errOrderNotWorking;
@@ -159,20 +148,20 @@ namespace Transact
             if (contract == null)
                 return enumErrors.errUnknownContract;
             lock (Sync)
-                Call(() => Orders.Where(e => !e.Done && e.Wire.accountID == accountId && e.Contract == contract).ToList().ForEach(e => Market.Cancel(e.SimId)));
+                Call(() => Market.CancelAll(Account(accountId).Name, contract.Instrument));
             return enumErrors.okay;
         }
 
         internal static WireOrderWrapper GetWorkingOrder(int accountId, int orderId)
         {
             lock (Sync)
-                return Snapshot(Find(accountId, orderId));
+                return Find(accountId, orderId)?.Wire.Copy();
         }
 
         internal static List<WireOrderWrapper> GetWorkingOrders(int accountId)
         {
             lock (Sync)
-                return Orders.Where(e => !e.Done && e.Reported && e.Wire.accountID == accountId).Select(Snapshot).ToList();
+                return Orders.Where(e => !e.Done && e.Reported && e.Wire.accountID == accountId).Select(e => e.Wire.Copy()).ToList();
         }
 
         internal static List<WireOrderWrapper> GetFills(int accountId)
@@ -256,8 +245,8 @@ namespace Transact
                 List<Fill> fills = Market.Fills(e.Account).Where(f => f.Order.Id == e.SimId).ToList();
                 for (; e.Fills < fills.Count; e.Fills++)
                 {
-                    e.Filled += fills[e.Fills].Quantity;
-                    e.Wire.remainingQuantity = e.Wire.quantity - e.Filled;
+                    e.Wire.filledQuantity += fills[e.Fills].Quantity;
+                    e.Wire.remainingQuantity = e.Wire.quantity - e.Wire.filledQuantity;
                     e.Wire.orderStatus = e.Wire.remainingQuantity == 0 ? enumOrderStatus.osFilled : enumOrderStatus.osPartFilled;
                     e.Done = e.Wire.remainingQuantity == 0;
                     Notify(e, enumsOrderEvent.oeFilled, fills[e.Fills]);
@@ -273,19 +262,10 @@ namespace Transact
 
         private static void Notify(Entry e, enumsOrderEvent orderEvent, Fill fill, enumErrors error = enumErrors.okay)
         {
-            WireOrderWrapper order = fill == null ? Snapshot(e) : FillRecord(e, fill);
+            WireOrderWrapper order = fill == null ? e.Wire.Copy() : FillRecord(e, fill);
             e.Wire.originalOrderID = 0;
             Notification?.Invoke(e.Wire.accountID, order, error, orderEvent,
                 AccountContract(Accounts.First(a => a.accountID == e.Wire.accountID), e.Contract));
-        }
-
-        private static WireOrderWrapper Snapshot(Entry e)
-        {
-            if (e == null)
-                return null;
-            WireOrderWrapper w = e.Wire.Copy();
-            w.filledQuantity = e.Filled;
-            return w;
         }
 
         private static WireOrderWrapper FillRecord(Entry e, Fill f)

@@ -16,14 +16,11 @@ namespace TAWireTypesCPPWrapper
     public sealed class WireContractWrapper
     {
         internal readonly Instrument Instrument;
-        private readonly int _decimals;
 
         internal WireContractWrapper(int id, Instrument instrument)
         {
             contractID = id;
             Instrument = instrument;
-            string tick = instrument.TickSize.ToString("0.##########", CultureInfo.InvariantCulture);
-            _decimals = tick.Contains(".") ? tick.Length - tick.IndexOf('.') - 1 : 0;
         }
 
         public int contractID { get; }
@@ -31,12 +28,12 @@ namespace TAWireTypesCPPWrapper
 
         public double TicksToDecimal(int ticks)
         {
-            return Math.Round(ticks * Instrument.TickSize, _decimals);
+            return Math.Round(ticks * Instrument.TickSize, Instrument.Decimals);
         }
 
         public string TicksToDisplay(int ticks)
         {
-            return TicksToDecimal(ticks).ToString("F" + _decimals, CultureInfo.InvariantCulture);
+            return TicksToDecimal(ticks).ToString("F" + Instrument.Decimals, CultureInfo.InvariantCulture);
         }
 
         internal int ToTicks(double price)

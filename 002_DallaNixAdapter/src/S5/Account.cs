@@ -7,7 +7,6 @@ using TORLAFEN.API;
 using TORLAFEN.Data;
 using Currency = TORLAFEN.API.Currency;
 using Balance = TORLAFEN.API.Balance;
-using Price = TORLAFEN.API.Price;
 using CurrencyRate = DallaNix.Adapter.Common.CurrencyRate;
 
 namespace DallaNix.Adapter.S5

@@ -270,7 +270,7 @@ namespace TORLAFEN
 		/// items share a key, the last one wins. Keys must be comparable for SortedList.
 		/// </summary>
 		public static IEnumerable<ResultT> Join<LeftT, RightT, KeyT, ResultT>(
-			this IEnumerable<LeftT> left,
+			IEnumerable<LeftT> left,
 			MyFunc<LeftT, KeyT> leftKey,
 			IEnumerable<RightT> right,
 			MyFunc<RightT, KeyT> rightKey,
@@ -510,7 +510,7 @@ namespace TORLAFEN
 		/// Walking backwards keeps the indices still to visit valid after RemoveAt; the Reverse
 		/// then restores the forward order.
 		/// </summary>
-		public static List<T> Extract<T>(this List<T> source, Predicate<T> predicate)
+		public static List<T> Extract<T>(List<T> source, Predicate<T> predicate)
 		{
 			if(source != null)
 			{
@@ -816,7 +816,7 @@ namespace TORLAFEN
 			return item;
 		}
 
-		public static bool IsNullOrEmpty<T>(this IEnumerable<T> src)
+		public static bool IsNullOrEmpty<T>(IEnumerable<T> src)
 		{
 			// Also true when the first element is null or default, not only when the sequence is
 			// empty.
@@ -990,7 +990,7 @@ namespace TORLAFEN
 		/// initialMin also serves as an "unset" marker. While min still compares equal to it, the
 		/// next item replaces it unconditionally. An empty source returns initialMin.
 		/// </summary>
-		public static ItemT Min<ItemT>(this IEnumerable<ItemT> items, ItemT initialMin) where ItemT : IComparable
+		public static ItemT Min<ItemT>(IEnumerable<ItemT> items, ItemT initialMin) where ItemT : IComparable
 		{
 			ItemT min = initialMin;
 			foreach (ItemT item in items)
@@ -1003,7 +1003,7 @@ namespace TORLAFEN
 			return min;
 		}
 
-		public static ItemT Max<ItemT>(this IEnumerable<ItemT> items, ItemT initialMax) where ItemT : IComparable
+		public static ItemT Max<ItemT>(IEnumerable<ItemT> items, ItemT initialMax) where ItemT : IComparable
 		{
 			ItemT max = initialMax;
 			foreach (ItemT item in items)
@@ -1197,7 +1197,7 @@ namespace TORLAFEN
 		/// <summary>
 		/// end is exclusive, so the window holds end-begin items.
 		/// </summary>
-		public static IList<T> GetRange<T>(this List<T> list, int begin, int end)
+		public static IList<T> GetRange<T>(List<T> list, int begin, int end)
 		{
 			return new ListSegment<T>(list, begin, end - begin);
 		}
@@ -1293,7 +1293,7 @@ namespace TORLAFEN
 		[ThreadStatic]
 		private static int StackDeep = 0;
 
-		public static IEnumerable<T> Reverse<T>(this IEnumerable<T> source)
+		public static IEnumerable<T> Reverse<T>(IEnumerable<T> source)
 		{
 			IList<T> list = source as IList<T>;
 			if (list != null)

@@ -25,13 +25,8 @@ namespace net.sf.jni4net.attributes
 	[AttributeUsage(AttributeTargets.Class)]
 	public class ClrWrapperAttribute : Attribute
 	{
-		public readonly Type ClrInterface;
-		public readonly Type JavaClassHolder;
-
 		public ClrWrapperAttribute(Type clrInterface, Type javaClassHolder)
 		{
-			ClrInterface = clrInterface;
-			JavaClassHolder = javaClassHolder;
 		}
 	}
 
@@ -41,11 +36,8 @@ namespace net.sf.jni4net.attributes
 	[AttributeUsage(AttributeTargets.Method)]
 	public class JavaMethodAttribute : Attribute
 	{
-		public readonly string Signature;
-
 		public JavaMethodAttribute(string signature)
 		{
-			Signature = signature;
 		}
 	}
 }

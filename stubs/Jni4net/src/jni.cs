@@ -19,12 +19,6 @@ namespace net.sf.jni4net.jni
 	/// </summary>
 	public sealed class MethodId
 	{
-		public readonly IntPtr Native;
-
-		internal MethodId(IntPtr native)
-		{
-			Native = native;
-		}
 	}
 
 	/// <summary>
@@ -37,7 +31,6 @@ namespace net.sf.jni4net.jni
 		[FieldOffset(0)] public int _i;
 		[FieldOffset(0)] public long _j;
 		[FieldOffset(0)] public double _d;
-		[FieldOffset(0)] public IntPtr _object;
 	}
 
 	/// <summary>
@@ -45,16 +38,13 @@ namespace net.sf.jni4net.jni
 	/// </summary>
 	public class JNIEnv
 	{
-		readonly IntPtr native;
-
-		JNIEnv(IntPtr native)
+		JNIEnv()
 		{
-			this.native = native;
 		}
 
 		public static JNIEnv Wrap(IntPtr envp)
 		{
-			return new JNIEnv(envp);
+			return new JNIEnv();
 		}
 
 		internal static Exception NoJvm(string call)
@@ -122,23 +112,16 @@ namespace net.sf.jni4net.jni
 	}
 
 	/// <summary>
-	/// One entry of the table RegisterNatives takes: the Java native method (name and descriptor)
-	/// and the static CLR method Java calls for it, bound as a delegate whose parameters are read
-	/// from the descriptor.
+	/// One entry of the table RegisterNatives takes: the static CLR method Java calls for a Java
+	/// native method, bound as a delegate whose parameters are read from the descriptor.
 	/// </summary>
 	public sealed class JNINativeMethod
 	{
-		public readonly string Name;
-		public readonly string Signature;
 		public readonly MethodInfo Method;
-		public readonly Delegate Callback;
 
-		JNINativeMethod(string name, string signature, MethodInfo method, Delegate callback)
+		JNINativeMethod(MethodInfo method)
 		{
-			Name = name;
-			Signature = signature;
 			Method = method;
-			Callback = callback;
 		}
 
 		/// <summary>
@@ -161,10 +144,9 @@ namespace net.sf.jni4net.jni
 			types.Add(ClrType(signature, ref i, typeof(JniHandle)));
 			if (i != signature.Length)
 				throw new ArgumentException("not a JNI method descriptor: " + signature);
-			Delegate callback = Delegate.CreateDelegate(Expression.GetDelegateType(types.ToArray()), method, false);
-			if (callback == null)
+			if (Delegate.CreateDelegate(Expression.GetDelegateType(types.ToArray()), method, false) == null)
 				throw new ArgumentException(type.FullName + "." + callbackName + " does not match " + methodName + signature);
-			return new JNINativeMethod(methodName, signature, method, callback);
+			return new JNINativeMethod(method);
 		}
 
 		static Type ClrType(string signature, ref int i, Type reference)

@@ -1,7 +1,6 @@
 // Stand-in for the jni4net bridge (net.sf.jni4net.utils), written for this project.
 // Primitive arguments are packed for real; whatever reads or makes a Java object needs a JVM,
 // which is not loaded here, so those members fail with an InvalidOperationException.
-using System;
 using net.sf.jni4net.jni;
 
 namespace net.sf.jni4net.utils
@@ -11,7 +10,6 @@ namespace net.sf.jni4net.utils
 	/// </summary>
 	public struct JniHandle
 	{
-		public IntPtr handle;
 	}
 
 	/// <summary>
@@ -19,7 +17,6 @@ namespace net.sf.jni4net.utils
 	/// </summary>
 	public struct JniLocalHandle
 	{
-		public IntPtr handle;
 	}
 
 	/// <summary>

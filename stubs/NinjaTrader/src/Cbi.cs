@@ -35,9 +35,7 @@ namespace NinjaTrader.Cbi
 		/// <summary>The price rounded to the tick, with as many decimals as the tick size has.</summary>
 		public string FormatPrice(double price)
 		{
-			string tick = TickSize.ToString(CultureInfo.InvariantCulture);
-			int decimals = tick.Contains(".") ? tick.Length - tick.IndexOf('.') - 1 : 0;
-			return (Math.Round(price / TickSize) * TickSize).ToString("F" + decimals, CultureInfo.InvariantCulture);
+			return (Math.Round(price / TickSize) * TickSize).ToString("F" + _sim.Decimals, CultureInfo.InvariantCulture);
 		}
 	}
 
@@ -116,21 +114,22 @@ namespace NinjaTrader.Cbi
 	public sealed class Position
 	{
 		private readonly Account _account;
+		internal SimMarket.Position Sim;
 
-		internal Position(Account account, Instrument instrument)
+		internal Position(Account account, SimMarket.Position sim)
 		{
 			_account = account;
-			Instrument = instrument;
+			Sim = sim;
 		}
 
-		public Instrument Instrument { get; private set; }
-		public MarketPosition MarketPosition { get; internal set; }
-		public int Quantity { get; internal set; }
-		public double AvgPrice { get; internal set; }
+		public Instrument Instrument { get { return Instrument.Of(Sim.Instrument); } }
+		public MarketPosition MarketPosition { get { return Sim.Net > 0 ? MarketPosition.Long : Sim.Net < 0 ? MarketPosition.Short : MarketPosition.Flat; } }
+		public int Quantity { get { return Math.Abs(Sim.Net); } }
+		public double AvgPrice { get { return Sim.AvgPrice; } }
 
 		public double GetProfitLoss(double price, PerformanceUnit unit)
 		{
-			return (price - AvgPrice) * (MarketPosition == MarketPosition.Short ? -Quantity : Quantity) * Instrument.MasterInstrument.PointValue;
+			return Sim.OpenPnL(price);
 		}
 
 		/// <summary>Closes the position with a market order.</summary>
@@ -201,7 +200,7 @@ namespace NinjaTrader.Cbi
 	{
 		private readonly Market _market;
 		private readonly Dictionary<long, Order> _bySimId = new Dictionary<long, Order>();
-		private readonly Dictionary<Instrument, Position> _positions = new Dictionary<Instrument, Position>();
+		private readonly Dictionary<SimMarket.Instrument, Position> _positions = new Dictionary<SimMarket.Instrument, Position>();
 		private Order _submitting;
 
 		internal Account(Market market, string name)
@@ -349,13 +348,11 @@ namespace NinjaTrader.Cbi
 				return;
 			lock (Globals.Sync)
 			{
-				Instrument instrument = Instrument.Of(sim.Instrument);
 				Position position;
-				if (!_positions.TryGetValue(instrument, out position))
-					_positions[instrument] = position = new Position(this, instrument);
-				position.MarketPosition = sim.Net > 0 ? MarketPosition.Long : sim.Net < 0 ? MarketPosition.Short : MarketPosition.Flat;
-				position.Quantity = Math.Abs(sim.Net);
-				position.AvgPrice = sim.AvgPrice;
+				if (_positions.TryGetValue(sim.Instrument, out position))
+					position.Sim = sim;
+				else
+					_positions[sim.Instrument] = position = new Position(this, sim);
 				PositionUpdate?.Invoke(this, new PositionUpdateEventArgs(position));
 			}
 		}

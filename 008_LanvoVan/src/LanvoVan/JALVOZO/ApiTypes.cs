@@ -115,11 +115,6 @@ namespace LanvoVan.JALVOZO
             return m_forceLogOff;
         }
 
-        internal void SetUserForceLogOff(bool forceLogOff)
-        {
-            m_forceLogOff = forceLogOff;
-        }
-
         internal bool IsUserAllowedToUseTTAPI()
         {
             return !m_forceLogOff;

@@ -8,18 +8,13 @@ namespace LanvoVan.JALVOZO
     /// </summary>
     public partial class CommonInitializer
     {
-        private readonly JALVOZO.LoginModeType m_loginMode;
-        private readonly int m_loginTimeout;
-
         internal unsafe CommonInitializer(JALVOZOOptions options, JALVOZO.LoginModeType loginMode, Guid applicationId,
                                           bool supportStrategyEngine, JALVOZO jalvoZo, int loginTimeout)
         {
             m_options = options;
-            m_loginMode = loginMode;
             m_applicationId = applicationId;
             m_supportStrategyEngine = supportStrategyEngine;
             m_jalvoZo = jalvoZo;
-            m_loginTimeout = loginTimeout;
             m_pContractHandlerMonitoringEventQueue = NativeModule.CreateEventQueue();
             m_ContractHandlerMonitoringDispatcher = Dispatcher.AttachInternalDispatcher(m_pContractHandlerMonitoringEventQueue);
         }

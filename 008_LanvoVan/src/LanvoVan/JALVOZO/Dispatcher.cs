@@ -57,16 +57,6 @@ namespace LanvoVan.JALVOZO
         }
 
         /// <summary>
-        /// Attaches a worker dispatcher to the calling thread; WorkerDispatcher.Run then processes its events.
-        /// </summary>
-        public static WorkerDispatcher AttachWorkerDispatcher()
-        {
-            WorkerDispatcher dispatcher = new WorkerDispatcher();
-            Attach(dispatcher);
-            return dispatcher;
-        }
-
-        /// <summary>
         /// Wraps a queue that an internal thread of the API runs.
         /// </summary>
         internal static Dispatcher AttachInternalDispatcher(NativeContracts.EventQueue* pEventQueue)
@@ -246,12 +236,6 @@ namespace LanvoVan.JALVOZO
         public bool CheckAccess()
         {
             return m_dispatcher.CheckAccess();
-        }
-
-        public void VerifyAccess()
-        {
-            if (!CheckAccess())
-                throw new InvalidOperationException("The calling thread cannot access this object because a different thread owns it.");
         }
     }
 

@@ -258,19 +258,11 @@ namespace LanvoVan.JALVOZO
 
         private readonly object m_avoidCrossingLock = new object();
         private AvoidCrossing m_avoidCrossing;
-        private readonly System.Collections.Generic.Dictionary<BrokerKey, AvoidCrossing> m_avoidCrossingByBroker = new System.Collections.Generic.Dictionary<BrokerKey, AvoidCrossing>();
 
         /// <summary>
-        /// True when the user trades through several brokers; avoid crossing is then kept per broker.
+        /// The core here keeps no per-broker avoid crossing: the user is never multi-broker.
         /// </summary>
-        internal bool IsMultiBroker
-        {
-            get
-            {
-                lock (m_avoidCrossingLock)
-                    return m_avoidCrossingByBroker.Count > 1;
-            }
-        }
+        internal bool IsMultiBroker => false;
 
         internal AvoidCrossing AvoidCrossing
         {
@@ -280,23 +272,11 @@ namespace LanvoVan.JALVOZO
 
         internal System.Collections.Generic.Dictionary<BrokerKey, AvoidCrossing> GetAvoidCrossing()
         {
-            lock (m_avoidCrossingLock)
-                return new System.Collections.Generic.Dictionary<BrokerKey, AvoidCrossing>(m_avoidCrossingByBroker);
+            return new System.Collections.Generic.Dictionary<BrokerKey, AvoidCrossing>();
         }
 
         internal bool GetAvoidCrossingByBroker(int brokerId, ref AvoidCrossing avoidCrossing)
         {
-            lock (m_avoidCrossingLock)
-            {
-                foreach (System.Collections.Generic.KeyValuePair<BrokerKey, AvoidCrossing> entry in m_avoidCrossingByBroker)
-                {
-                    if (entry.Key.m_id == brokerId)
-                    {
-                        avoidCrossing = entry.Value;
-                        return true;
-                    }
-                }
-            }
             return false;
         }
 

@@ -72,13 +72,7 @@ namespace LanvoVan.JALVOZO
 			GC.KeepAlive(instrumentDetails);
 			return result;
 		}
-	}
-}
 
-namespace LanvoVan.JALVOZO
-{
-	public partial struct Quantity
-	{
 		internal static int convertQuantityIntToFlow(InstrumentDetails instrumentDetails, int quantity)
 		{
 			return convertQuantityIntToFlow(instrumentDetails, quantity, Rounding.None);

@@ -141,13 +141,8 @@ namespace LanvoVan.JALVOZO
     /// </summary>
     internal class ProfitLossChangedEventArgs : EventArgs
     {
-        private readonly ProfitLossCalculator m_calculator;
-
         internal ProfitLossChangedEventArgs(ProfitLossCalculator calculator)
         {
-            m_calculator = calculator;
         }
-
-        internal ProfitLossCalculator Calculator => m_calculator;
     }
 }

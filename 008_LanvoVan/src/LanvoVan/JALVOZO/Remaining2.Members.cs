@@ -100,15 +100,10 @@ namespace LanvoVan.JALVOZO.Autospreader
     /// </summary>
     public class SpreadException : Exception
     {
-        private readonly ASReturnCodes m_returnCode;
-
         internal SpreadException(ASReturnCodes returnCode, string message)
             : base(message)
         {
-            m_returnCode = returnCode;
         }
-
-        public ASReturnCodes ReturnCode => m_returnCode;
     }
 }
 

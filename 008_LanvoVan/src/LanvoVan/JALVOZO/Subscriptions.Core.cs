@@ -1,15 +1,13 @@
 using System;
-using System.Collections.Generic;
 
 namespace LanvoVan.JALVOZO
 {
     // Starting a subscription registers its native observer with the core's feed; stopping it
-    // removes the observer again. Site order key filters decide which orders and fills are kept.
+    // removes the observer again. The core's observers take no site order key filter, so the
+    // filter calls have nothing to pass on.
 
     internal sealed partial class InternalFillsSubscription
     {
-        private readonly HashSet<string> m_sokFilter = new HashSet<string>();
-
         protected override unsafe void StartImpl()
         {
             lock (m_observerLock)
@@ -26,29 +24,15 @@ namespace LanvoVan.JALVOZO
             }
         }
 
-        internal void AddSOKFilter(string siteOrderKey)
-        {
-            lock (m_observerLock)
-                m_sokFilter.Add(siteOrderKey);
-        }
+        internal void AddSOKFilter(string siteOrderKey) { }
 
-        internal void RemoveSOKFilter(string siteOrderKey)
-        {
-            lock (m_observerLock)
-                m_sokFilter.Remove(siteOrderKey);
-        }
+        internal void RemoveSOKFilter(string siteOrderKey) { }
 
-        internal void Reset()
-        {
-            lock (m_observerLock)
-                m_sokFilter.Clear();
-        }
+        internal void Reset() { }
     }
 
     internal partial class OrdersSubscription
     {
-        private readonly HashSet<string> m_sokFilter = new HashSet<string>();
-
         protected override unsafe void StartImpl()
         {
             lock (m_observerLock)
@@ -65,23 +49,11 @@ namespace LanvoVan.JALVOZO
             }
         }
 
-        internal void AddSOKFilter(string siteOrderKey)
-        {
-            lock (m_observerLock)
-                m_sokFilter.Add(siteOrderKey);
-        }
+        internal void AddSOKFilter(string siteOrderKey) { }
 
-        internal void RemoveSOKFilter(string siteOrderKey)
-        {
-            lock (m_observerLock)
-                m_sokFilter.Remove(siteOrderKey);
-        }
+        internal void RemoveSOKFilter(string siteOrderKey) { }
 
-        internal void Reset()
-        {
-            lock (m_observerLock)
-                m_sokFilter.Clear();
-        }
+        internal void Reset() { }
     }
 
     public sealed partial class TimeAndSalesSubscription

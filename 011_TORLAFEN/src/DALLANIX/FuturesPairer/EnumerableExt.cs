@@ -11,7 +11,7 @@ namespace DALLANIX.FuturesPairer
 		/// advances. Stops once either list is exhausted, so leftovers on the other side are never
 		/// visited. If zipFunc advances neither side the loop never ends.
 		/// </summary>
-		public static IEnumerable<ResultT> Zip<T, ResultT>(this IList<T> left, IList<T> right, TORLAFEN.Func<T, T, ZipResult<ResultT>> zipFunc)
+		public static IEnumerable<ResultT> Zip<T, ResultT>(IList<T> left, IList<T> right, TORLAFEN.Func<T, T, ZipResult<ResultT>> zipFunc)
         {
             int i = 0, j = 0;
             while (i < left.Count && j < right.Count)

@@ -13,15 +13,8 @@ namespace ProtoSharp.Core
 	{
 		public readonly FieldInfo Field;
 		public readonly int Number;
-		public readonly bool Mandatory;
 		public readonly bool IsList;
-		/// <summary>
-		/// The type of one value: the item type of a list, the underlying type of a nullable.
-		/// </summary>
-		public readonly Type ValueType;
 		public readonly WireType WireType;
-		public readonly FieldWriter<object> Writer;
-		public readonly FieldReader<object> Reader;
 
 		readonly bool skipDefault;
 		readonly object defaultValue;
@@ -32,7 +25,6 @@ namespace ProtoSharp.Core
 		{
 			Field = field;
 			Number = tag.Number;
-			Mandatory = tag is MandatoryTagAttribute;
 			Type type = field.FieldType;
 			if( type.IsGenericType && type.GetGenericTypeDefinition() == typeof( List<> ) )
 			{
@@ -40,16 +32,13 @@ namespace ProtoSharp.Core
 				type = type.GetGenericArguments()[0];
 			}
 			Type underlying = Nullable.GetUnderlyingType( type );
-			skipDefault = !Mandatory && !IsList && underlying == null && type.IsValueType;
+			skipDefault = !( tag is MandatoryTagAttribute ) && !IsList && underlying == null && type.IsValueType;
 			if( skipDefault )
 				defaultValue = Activator.CreateInstance( type );
-			ValueType = underlying ?? type;
-			WireType = Bind( ValueType, out writeValue, out readValue );
-			Writer = Write;
-			Reader = Read;
+			WireType = Bind( underlying ?? type, out writeValue, out readValue );
 		}
 
-		void Write( object source, MessageWriter writer )
+		public void Write( object source, MessageWriter writer )
 		{
 			object value = Field.GetValue( source );
 			if( value == null )
@@ -70,7 +59,7 @@ namespace ProtoSharp.Core
 			writeValue( writer, value );
 		}
 
-		void Read( object target, MessageReader reader )
+		public void Read( object target, MessageReader reader )
 		{
 			object value = readValue( reader );
 			if( !IsList )
@@ -110,7 +99,7 @@ namespace ProtoSharp.Core
 			case TypeCode.UInt32:
 			case TypeCode.Int64:
 				write = ( w, v ) => w.WriteVarint( (ulong)Convert.ToInt64( v ) );
-				read = r => Convert.ChangeType( unchecked( Narrow( type, (long)r.ReadVarint() ) ), type );
+				read = r => Narrow( type, (long)r.ReadVarint() );
 				return WireType.Varint;
 			case TypeCode.UInt64:
 				write = ( w, v ) => w.WriteVarint( (ulong)v );

@@ -29,10 +29,5 @@ namespace ProtoSharp.Core
 		{
 			get { return ( (uint)Number << 3 ) | (uint)WireType; }
 		}
-
-		public override string ToString()
-		{
-			return Number + ":" + WireType;
-		}
 	}
 }

@@ -18,11 +18,6 @@ namespace ProtoSharp.Core
 			this.stream = stream;
 		}
 
-		public Stream Stream
-		{
-			get { return stream; }
-		}
-
 		public static byte[] Write<T>( T item )
 		{
 			MemoryStream ms = new MemoryStream();
@@ -93,7 +88,7 @@ namespace ProtoSharp.Core
 		public void WriteMessage( object value )
 		{
 			MemoryStream ms = new MemoryStream();
-			Serializer.Serialize( new MessageWriter( ms ), value );
+			Write( value, ms );
 			WriteVarint( (ulong)ms.Length );
 			ms.WriteTo( stream );
 		}

@@ -89,12 +89,7 @@ namespace ProtoSharp.Core
 				writer.WriteVarint( (ulong)info.SubtypeTag.Value );
 			}
 			foreach( MessageField field in info.Fields )
-				field.Writer( item, writer );
-		}
-
-		public static T Deserialize<T>( MessageReader reader )
-		{
-			return (T)Deserialize( typeof( T ), reader, null );
+				field.Write( item, writer );
 		}
 
 		/// <summary>
@@ -105,10 +100,9 @@ namespace ProtoSharp.Core
 			MessageInfo info = null;
 			while( !reader.EndOfStream )
 			{
-				uint key = (uint)reader.ReadVarint();
-				if( key == 0 )
+				MessageTag tag = reader.ReadTag();
+				if( tag.Value == 0 )
 					break;
-				MessageTag tag = new MessageTag( key );
 				if( tag.Number == MessageTag.SubtypeNumber && tag.WireType == WireType.Varint )
 				{
 					int number = (int)reader.ReadVarint();
@@ -122,7 +116,7 @@ namespace ProtoSharp.Core
 					info = GetInfo( target.GetType() );
 				MessageField field;
 				if( info.ByNumber.TryGetValue( tag.Number, out field ) && field.WireType == tag.WireType )
-					field.Reader( target, reader );
+					field.Read( target, reader );
 				else if( target is IUnknownFieldCollection )
 					( (IUnknownFieldCollection)target ).Add( tag, reader );
 				else

@@ -1,17 +1,9 @@
 namespace ProtoSharp.Core
 {
 	/// <summary>
-	/// A field the target type has no tag for: its key and its raw value bytes.
+	/// A field the target type has no tag for.
 	/// </summary>
 	public class UnknownField
 	{
-		public UnknownField( MessageTag tag, byte[] value )
-		{
-			Tag = tag;
-			Value = value;
-		}
-
-		public MessageTag Tag;
-		public byte[] Value;
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using ProtoSharp.Core;
 
@@ -11,24 +10,11 @@ namespace TORLAFEN.Data
 	[EditorBrowsable(EditorBrowsableState.Never)]
 	public class Session : IDEntity
 	{
-		[Tag(2)]
-		public int UserID;
-
-		[Tag(3)]
-		public string UUID;
-
-		[Tag(4)]
-		public DateTime StartTime;
 	}
 
 	[EditorBrowsable(EditorBrowsableState.Never)]
 	public class SessionEnd
 	{
-		[Tag(1)]
-		public int SessionID;
-
-		[Tag(2)]
-		public DateTime EndTime;
 	}
 
 	/// <summary>
@@ -37,11 +23,6 @@ namespace TORLAFEN.Data
 	[EditorBrowsable(EditorBrowsableState.Never)]
 	public class CommandSessionRec
 	{
-		[Tag(1)]
-		public int CommandID;
-
-		[Tag(2)]
-		public int SessionID;
 	}
 
 	/// <summary>
@@ -50,11 +31,6 @@ namespace TORLAFEN.Data
 	[EditorBrowsable(EditorBrowsableState.Never)]
 	public class ClientKey
 	{
-		[Tag(1)]
-		public string UUID;
-
-		[Tag(2)]
-		public int LocalID;
 	}
 
 	/// <summary>

@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using ProtoSharp.Core;
 
@@ -8,17 +6,6 @@ namespace TORLAFEN.Data
 	[EditorBrowsable(EditorBrowsableState.Never)]
 	public class User : IDEntity
 	{
-		[Tag(2)]
-		public string Name;
-
-		[Tag(3)]
-		public string Description;
-
-		[Tag(4)]
-		public UserType Type;
-
-		[Tag(5)]
-		public bool Active;
 	}
 
 	/// <summary>
@@ -27,9 +14,6 @@ namespace TORLAFEN.Data
 	[EditorBrowsable(EditorBrowsableState.Never)]
 	public class UserProperty
 	{
-		[Tag(1)]
-		public int UserID;
-
 		[Tag(2)]
 		public string Name;
 
@@ -43,54 +27,26 @@ namespace TORLAFEN.Data
 	[EditorBrowsable(EditorBrowsableState.Never)]
 	public class UserRelation
 	{
-		[Tag(1)]
-		public int UserID;
-
-		[Tag(2)]
-		public int RelatedUserID;
 	}
 
 	[EditorBrowsable(EditorBrowsableState.Never)]
 	public class UserChannel
 	{
-		[Tag(1)]
-		public int UserID;
-
-		[Tag(2)]
-		public int ChannelID;
-
-		[Tag(3)]
-		public ChannelAccess Access;
 	}
 
 	[EditorBrowsable(EditorBrowsableState.Never)]
 	public class UserContractGroup
 	{
-		[Tag(1)]
-		public int UserID;
-
-		[Tag(2)]
-		public int ContractGroupID;
 	}
 
 	[EditorBrowsable(EditorBrowsableState.Never)]
 	public class UserPitGroup
 	{
-		[Tag(1)]
-		public int UserID;
-
-		[Tag(2)]
-		public int PitGroupID;
 	}
 
 	[EditorBrowsable(EditorBrowsableState.Never)]
 	public class UserExchange
 	{
-		[Tag(1)]
-		public int UserID;
-
-		[Tag(2)]
-		public int ExchangeID;
 	}
 
 	/// <summary>
@@ -99,14 +55,6 @@ namespace TORLAFEN.Data
 	[EditorBrowsable(EditorBrowsableState.Never)]
 	public class UserSoftware : IDEntity
 	{
-		[Tag(2)]
-		public int UserID;
-
-		[Tag(3)]
-		public string Name;
-
-		[Tag(4)]
-		public bool Enabled;
 	}
 
 	/// <summary>
@@ -131,13 +79,5 @@ namespace TORLAFEN.Data
 	[EditorBrowsable(EditorBrowsableState.Never)]
 	public class SubscriptionRec : IDEntity
 	{
-		[Tag(2)]
-		public int UserID;
-
-		[Tag(3)]
-		public int ContractID;
-
-		[Tag(4)]
-		public SubscriptionType Type;
 	}
 }
