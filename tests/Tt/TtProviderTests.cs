@@ -6,7 +6,7 @@ using Xunit;
 
 namespace DallaNix.Tests.Tt
 {
-	/// <summary>The Tt jobs: the start, Connect in X_TRADER mode, format_price and fini; then, on the native core's stand-in, universal login, lookups and orders.</summary>
+	/// <summary>The Tt jobs: the start, format_price and fini; then, on the native core's stand-in, universal login, lookups, X_TRADER mode and orders.</summary>
 	public class TtProviderTests
 	{
 		[Fact]
@@ -19,11 +19,7 @@ namespace DallaNix.Tests.Tt
 			Assert.Same(provider, listener.Provider);
 			Assert.Empty(listener.Lines);
 			Assert.Equal(string.Empty, provider.format_price("CME ESZ6", 4500.25));
-
-			// An empty user name creates the API that follows X_TRADER; its shutdown in fini frees native memory.
-			provider.Connect(string.Empty, string.Empty, false);
 			provider.fini();
-			Assert.Empty(listener.Lines);
 
 			// Universal login on the simulated market: the login warning, then lookups by the markets' names once their price feeds are up.
 			var recorder = new Recorder();
@@ -40,6 +36,20 @@ namespace DallaNix.Tests.Tt
 			recorder.Wait(@"on_snapshot CME ESZ6 4\d{3}(\.\d+)? \d+ 4\d{3}");
 			recorder.Wait(@"on_depth_incr CME ESZ6 True 1\d{4}");
 			recorder.Wait(@"on_trade CME ESZ6 4\d{3}(\.\d+)? \d+ -?[01] ");
+			tt.fini();
+		}
+
+		[Fact]
+		public void ConnectsInXTraderModeAndSubscribes()
+		{
+			// An empty user name creates the API that follows a running X_TRADER; the subscription waits for its price feeds.
+			var recorder = new Recorder();
+			ITtProvider tt = ProvidersFactory.CreateTtProvider(recorder.As<ITtListener>());
+			tt.Connect(string.Empty, string.Empty, false);
+			tt.subscribe("ESZ6", "CME", "FUT");
+			recorder.Wait("add_instrument ESZ6 CME FUT 0.25 50$");
+			recorder.Wait(@"on_snapshot CME ESZ6 4\d{3}");
+			// Its shutdown in fini frees native memory.
 			tt.fini();
 		}
 

@@ -177,8 +177,6 @@ internal static unsafe partial class NativeModule
 	internal static unsafe void UninitializeProcessEnvironment() { }
 	internal static unsafe void StartPoolThreads() { }
 	internal static unsafe void* GetApiThreadsManager() { return default(void*); }
-	internal static unsafe bool IsXTMonitorRunning() { return default(bool); }
-	internal static unsafe void StopXTMonitor() { }
 	internal static unsafe sbyte* GetCompanyName(ushort p0) { return default(sbyte*); }
 	internal static unsafe sbyte* GetBrokerName(ushort p0) { return default(sbyte*); }
 	internal static unsafe void PopulateSeriesID(norreza.SeriesID* p0, int p1, int p2, int p3, string p4, string p5) { }
@@ -247,7 +245,6 @@ internal static unsafe partial class NativeModule
 	internal static unsafe void SetLegUDP(CSpreadLegParams* p0, bool p1) { }
 	internal static unsafe void SetDeleteAllChildOrders(ofh_ns.BasicOrder* p0, bool p1) { }
 	internal static unsafe void CreateAutospreaderSpread(LanvoVan.JALVOZO.FindContract_NativeObserver* p0, CSpreadParams* p1) { }
-	internal static unsafe void StartXTMonitor() { }
 }
 internal static unsafe partial class NativePriceCalculator
 {

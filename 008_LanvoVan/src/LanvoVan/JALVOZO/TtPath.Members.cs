@@ -57,7 +57,7 @@ namespace LanvoVan.JALVOZO
     {
         internal override void StartApi()
         {
-            NativeModule.StartXTMonitor();
+            NativeModule.StartXTMonitor(this);
         }
     }
 

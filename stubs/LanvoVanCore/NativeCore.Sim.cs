@@ -1,7 +1,8 @@
 // Stands in for the native core of LanvoVan.JALVOZO on the simulated market (stubs/SimMarket), written for this project; only what the
 // Tt provider's path calls: the names table (the markets are SimMarket's exchanges, ids from 1 in file order, one gateway each; the
-// product types), the universal login and its price servers' status, the core's event queues, contract lookup with series details,
-// prices in whole ticks, the price server (inside market, depth, time and sales) fed by SimMarket, and the order server on SimMarket's orders.
+// product types), the universal login or, in X_TRADER mode, a running X_TRADER, then the status of the price and order servers, the
+// core's event queues, contract lookup with series details, prices in whole ticks, the price server (inside market, depth, time and
+// sales) fed by SimMarket, and the order server on SimMarket's orders.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -80,18 +81,49 @@ internal static unsafe partial class NativeModule
 	}
 
 	/// <summary>
-	/// Logs the user in and connects the price server of every market: the login status comes
-	/// first, then each price server reports itself up on a connection the core made for the user.
+	/// Logs the user in, then brings up the price and order servers: the login status comes first.
 	/// </summary>
 	internal static void LoginPriceAndOrderServers(UniversalLoginJALVOZO api, string userName, string password)
 	{
 		bool ok = !string.IsNullOrEmpty(userName) && !string.IsNullOrEmpty(password);
-		int markets = MarketNames.Count;
 		api.OnCoreLoginStatus(ok ? AuthenticationResultCode.Success : AuthenticationResultCode.InvalidUsernameOrPassword,
 			ok ? "Logged in to the simulated market" : "Invalid user name or password", ok);
 		if (!ok)
 			return;
 		api.Session.IsUserAllowedToTrade = true;
+		StartPriceAndOrderServers(api);
+	}
+
+	private static XTraderModeJALVOZO s_xtMonitored;
+
+	/// <summary>
+	/// X_TRADER mode follows a running X_TRADER, which here is always up on the simulated market: the
+	/// monitor reports the connection, then the price and order servers come up as after a login.
+	/// </summary>
+	internal static void StartXTMonitor(XTraderModeJALVOZO api)
+	{
+		lock (s_lock)
+			s_xtMonitored = api;
+		api.OnXTMonitorConnected("X_TRADER is running on the simulated market");
+		StartPriceAndOrderServers(api);
+	}
+
+	internal static bool IsXTMonitorRunning()
+	{
+		lock (s_lock)
+			return s_xtMonitored != null;
+	}
+
+	internal static void StopXTMonitor()
+	{
+		lock (s_lock)
+			s_xtMonitored = null;
+	}
+
+	/// <summary>Each market's price server, then its order server, reports itself up on a connection the core made for the user.</summary>
+	private static void StartPriceAndOrderServers(JALVOZO api)
+	{
+		int markets = MarketNames.Count;
 		api.DefaultDispatcher.BeginInvoke(new Action(() =>
 		{
 			api.Session.MarketCatalog.Start();
@@ -304,6 +336,15 @@ namespace LanvoVan.JALVOZO
 		internal void OnCoreLoginStatus(AuthenticationResultCode code, string message, bool isSuccess)
 		{
 			CheckLoginStatus(code, message, isSuccess);
+		}
+	}
+
+	public sealed partial class XTraderModeJALVOZO
+	{
+		/// <summary>The monitor's answer: X_TRADER is up and the API is connected to it.</summary>
+		internal void OnXTMonitorConnected(string message)
+		{
+			CheckLoginStatus(ConnectionResultCode.Success, message, true);
 		}
 	}
 }
