@@ -94,7 +94,7 @@ internal static unsafe partial class NativeModule
 		StartPriceAndOrderServers(api);
 	}
 
-	private static XTraderModeJALVOZO s_xtMonitored;
+	private static bool s_xtMonitorRunning;
 
 	/// <summary>
 	/// X_TRADER mode follows a running X_TRADER, which here is always up on the simulated market: the
@@ -103,21 +103,21 @@ internal static unsafe partial class NativeModule
 	internal static void StartXTMonitor(XTraderModeJALVOZO api)
 	{
 		lock (s_lock)
-			s_xtMonitored = api;
-		api.OnXTMonitorConnected("X_TRADER is running on the simulated market");
+			s_xtMonitorRunning = true;
+		api.OnXTMonitorConnected();
 		StartPriceAndOrderServers(api);
 	}
 
 	internal static bool IsXTMonitorRunning()
 	{
 		lock (s_lock)
-			return s_xtMonitored != null;
+			return s_xtMonitorRunning;
 	}
 
 	internal static void StopXTMonitor()
 	{
 		lock (s_lock)
-			s_xtMonitored = null;
+			s_xtMonitorRunning = false;
 	}
 
 	/// <summary>Each market's price server, then its order server, reports itself up on a connection the core made for the user.</summary>
@@ -342,9 +342,9 @@ namespace LanvoVan.JALVOZO
 	public sealed partial class XTraderModeJALVOZO
 	{
 		/// <summary>The monitor's answer: X_TRADER is up and the API is connected to it.</summary>
-		internal void OnXTMonitorConnected(string message)
+		internal void OnXTMonitorConnected()
 		{
-			CheckLoginStatus(ConnectionResultCode.Success, message, true);
+			CheckLoginStatus(ConnectionResultCode.Success, "X_TRADER is running on the simulated market", true);
 		}
 	}
 }
