@@ -92,7 +92,8 @@ namespace DallaNix.WcfProxy
                     _isDallaNixProcessStartPending = false;
                     _isDallaNixProcessWorking = true;
 
-                    foreach (var list in _proxies.Values)
+                    // A replayed call that fails clears _proxies, so a copy is walked.
+                    foreach (var list in new List<List<DallaNixProxy>>(_proxies.Values))
                     {
                         if (list != null && list.Count > 0)
                         {
@@ -100,7 +101,13 @@ namespace DallaNix.WcfProxy
                             if (events != null)
                             {
                                 list[0]._pendingEvents = null;
-                                events();
+                                try
+                                {
+                                    events();
+                                }
+                                catch (Exception)
+                                {
+                                }
                             }
                         }
                     }
