@@ -309,12 +309,13 @@ namespace DallaNix.Adapter.Cqg
             {
                 case CQG.eConnectionStatus.csConnectionUp:
                     _isApiConnected = true;
-                    // The queue is not cleared after replay, so every later reconnect runs the
+                    // The queue is cleared after replay, so a later reconnect does not run the
                     // same calls again; a subscribe already in the active map returns early.
                     foreach (var buffered in _buffered)
                     {
                         buffered();
                     }
+                    _buffered.Clear();
                     break;
                 case CQG.eConnectionStatus.csConnectionDown:
                     _isApiConnected = false;
@@ -791,10 +792,9 @@ namespace DallaNix.Adapter.Cqg
             switch (order.GWStatus)
             {
                 case CQG.eOrderStatus.osRejected:
-                // Reads the error description, so a rejected status is expected to come with an
-                // error object.
+                // Reads the error description when an error object comes with the rejected status.
                 case CQG.eOrderStatus.osUnknownRejected:
-                    _listener.on_order_rejected(alias, id, order.Quantity > 0, orderPrice, Math.Abs(order.Quantity), error.Description);
+                    _listener.on_order_rejected(alias, id, order.Quantity > 0, orderPrice, Math.Abs(order.Quantity), error != null ? error.Description : string.Empty);
                     break;
                 case CQG.eOrderStatus.osCancelled:
                 // A replaced order is reported as cancelled.
