@@ -283,7 +283,7 @@ namespace DallaNix.Adapter.S5
 		            order.Side = position.Net.Volume < 0 ? OrderSide.Buy : OrderSide.Sell;
 		            var currentPrice = subscribtion.Contract.CurrentPrice;
 		            // The price is taken from the side of the book matching the closing direction.
-		            order.Price = position.Net.Volume < 0 ? currentPrice.BidPrice : currentPrice.AskPrice;
+		            order.Price = position.Net.Volume < 0 ? currentPrice.AskPrice : currentPrice.BidPrice;
 		            _api.SendOrder(order);
 		        }
 		        catch (Exception e)
