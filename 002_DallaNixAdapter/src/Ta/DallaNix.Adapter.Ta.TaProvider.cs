@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -34,7 +35,7 @@ namespace DallaNix.Adapter.Ta
         private readonly Queue<string> _pendingSubscriptions = new Queue<string>();
 
         private readonly IDictionary<string, InstrumentData> _subscriptions =
-            new Dictionary<string, InstrumentData>(StringComparer.Ordinal);
+            new ConcurrentDictionary<string, InstrumentData>(StringComparer.Ordinal);
 
         #endregion
 
@@ -360,9 +361,9 @@ namespace DallaNix.Adapter.Ta
 
                     case enumOrderTypes.otStopLimit:
                         // For a stop-limit order, the gap between stop and limit in ticks is kept.
-                        // Only the limit moves to the new price, and the stop shifts by the same
-                        // amount. Example: stop 105, limit 100, new price 110 gives a stop of 115
-                        // and a limit of 110.
+                        // The stop, the price the order is shown at, moves to the new price, and the
+                        // limit shifts by the same amount. Example: stop 105, limit 100, new price 110
+                        // gives a stop of 110 and a limit of 105.
                         var stopPriceOffset = order.stopPrice - order.price;
                         errorCode = _orderApi.ModifyOrder(localOrderId, newTickPrice - stopPriceOffset, newTickPrice, order.quantity);
                         break;
