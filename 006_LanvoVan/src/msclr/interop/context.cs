@@ -40,6 +40,7 @@ namespace msclr.interop
                 if (obj != null)
                     obj.Dispose();
             }
+            _clean_up_list.Clear();
         }
 
         /// <summary>
@@ -129,7 +130,10 @@ namespace msclr.interop
             if (isDisposing)
             {
                 if (_ip != IntPtr.Zero)
+                {
                     Marshal.FreeHGlobal(_ip);
+                    _ip = IntPtr.Zero;
+                }
             }
             else
             {
