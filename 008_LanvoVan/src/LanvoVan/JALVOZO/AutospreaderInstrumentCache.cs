@@ -79,9 +79,20 @@ namespace LanvoVan.JALVOZO
 
         internal void UnSubscribeInstrumentUpdates(IAutospreaderInstrumentCacheObserver observer)
         {
-            // TryTake removes some item from the bag, and it need not be the observer that was
-            // passed in.
-            m_cacheObservers.TryTake(out observer);
+            // The bag is drained and every observer except one occurrence of the one passed in
+            // is put back.
+            lock (m_cacheObservers)
+            {
+                var kept = new List<IAutospreaderInstrumentCacheObserver>();
+                bool removed = false;
+                IAutospreaderInstrumentCacheObserver item;
+                while (m_cacheObservers.TryTake(out item))
+                {
+                    if (!removed && ReferenceEquals(item, observer)) { removed = true; continue; }
+                    kept.Add(item);
+                }
+                foreach (var o in kept) m_cacheObservers.Add(o);
+            }
         }
 
         //called from nativeObserver
