@@ -203,7 +203,11 @@ namespace LanvoVan.JALVOZO
         {
             // A timeout completes the request as not-found, with a message distinct from the
             // default.
-            FireOnCompleted(new InstrumentNotFoundException("Request Timedout"));
+            if (!this.m_onSpreadReadyCalledOnce)
+            {
+                this.m_onSpreadReadyCalledOnce = true;
+                FireOnCompleted(new InstrumentNotFoundException("Request Timedout"));
+            }
         }
 
         internal void FireOnCompleted(Exception exception)
