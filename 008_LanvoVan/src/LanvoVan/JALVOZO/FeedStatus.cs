@@ -95,7 +95,7 @@ namespace LanvoVan.JALVOZO
 			// All three fields must match for two statuses to be equal. Version uses string value
 			// equality.
 			return this.m_Availability == rhs.m_Availability &&
-				this.m_IPAddress == rhs.m_IPAddress &&
+				object.Equals(this.m_IPAddress, rhs.m_IPAddress) &&
 				this.m_Version == rhs.m_Version;
 		}
 
