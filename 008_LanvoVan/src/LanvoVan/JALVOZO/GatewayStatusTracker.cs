@@ -174,8 +174,8 @@ namespace LanvoVan.JALVOZO
       // The lock is always created so Start methods can take it even when nothing is delayed.
       m_delayedConnectionListLock = new ReaderWriterLockSlim();
 
-      // When the order/fill feed is not started up front, both order and fill logins are parked in
-      // m_delayedConnectionList until StartOrderFeed or StartFillFeed runs. Otherwise the list
+      // When the order/fill feed is not started up front, order and fill logins are parked in
+      // m_delayedConnectionList until StartOrderFeed or StartFillFeed, respectively, runs. Otherwise the list
       // stays null and the delay flags stay false, so no login is ever parked.
       if (m_ttapi.Options.StartOrderFillFeed == false)
       {
@@ -398,14 +398,15 @@ namespace LanvoVan.JALVOZO
           m_isDelayedOrderConnect = false;
           Log._LogInfo_114134_GatewayStatusTracker_StartOrderFeed();
 
-          // The parked list is not cleared afterwards. It holds both order and fill keys, so every
-          // parked key is logged in here, whatever its feed.
+          // The parked list is not cleared afterwards. It holds both order and fill keys; only the
+          // order keys are logged in here.
           var credDict = this.m_delayedConnectionList;
           foreach (var p in credDict)
           {
             var credentials = p.Value;
             var connectionKey = p.Key;
-            LoginAndTrackOrderFill(connectionKey, credentials);
+            if (connectionKey.GatewayFeed == GatewayFeed.Order)
+              LoginAndTrackOrderFill(connectionKey, credentials);
           }
         }
       }
@@ -428,13 +429,14 @@ namespace LanvoVan.JALVOZO
           m_isDelayedFillConnect = false;
           Log._LogInfo_114135_GatewayStatusTracker_StartFillFeed();
 
-          // Same as StartOrderFeed: every parked key is logged in, order and fill alike, and the
+          // Same as StartOrderFeed, but only the parked fill keys are logged in, and the
           // list is kept.
           foreach (var credDity in m_delayedConnectionList)
           {
             var credentials = credDity.Value;
             var connectionKey = credDity.Key;
-            LoginAndTrackOrderFill(connectionKey, credentials);
+            if (connectionKey.GatewayFeed == GatewayFeed.Fill)
+              LoginAndTrackOrderFill(connectionKey, credentials);
           }
         }
       }
