@@ -35,8 +35,8 @@ namespace LanvoVan.JALVOZO
       private InstrumentDetails m_InstrumentDetails;
 
       /// <summary>
-      /// Details are cached from the shared instrument here. The cache is refreshed only in
-      /// forwardInstrumentDetailsChanged.
+      /// Details are cached from the shared instrument here. The cache is refreshed in
+      /// forwardInstrumentDetailsChanged and, with no handler subscribed, when it is read.
       /// </summary>
       internal Instrument(Product product,  SharedInstrument sharedInstrument)
       {
@@ -61,7 +61,15 @@ namespace LanvoVan.JALVOZO
       /// ///
       public InstrumentDetails InstrumentDetails
       {
-         get { return m_InstrumentDetails;}
+         get
+         {
+            if (!ReferenceEquals(m_InstrumentDetails, m_SharedInstrument.InstrumentDetails))
+            {
+               m_InstrumentDetails = m_SharedInstrument.InstrumentDetails;
+               ResetForOtcUse();
+            }
+            return m_InstrumentDetails;
+         }
       }
 
       /// ///
