@@ -220,11 +220,11 @@ namespace LanvoVan.JALVOZO.Internal
 		[return: MarshalAs(UnmanagedType.U1)]
 		internal override bool SendOrder(IEnumerable<OrderProfileBase> orderProfiles, ISendOrderBeforeAfterNotify owner, [MarshalAs(UnmanagedType.U1)] bool skipRiskManager, [MarshalAs(UnmanagedType.U1)] bool checkTradability, [MarshalAs(UnmanagedType.U1)] bool priceCheck, [MarshalAs(UnmanagedType.U1)] bool checkPriceTradable)
 		{
-			// While the strategy is paused, a batch is refused only when its first profile is not
+			// While the strategy is paused, a batch is refused when any of its profiles is not
 			// a management order; an empty batch goes on to the base send unchecked.
 			if (m_NewOrdersProhibited)
 			{
-				var orderProfile = orderProfiles.FirstOrDefault();
+				var orderProfile = orderProfiles.FirstOrDefault(p => p != null && !p.IsManagement);
 				if (orderProfile != null && !orderProfile.IsManagement)
 				{
 					var synSOK = this.SyntheticSiteOrderKey;
