@@ -46,6 +46,8 @@ namespace LanvoVan.JALVOZO.Internal
       ApiCreationException apiCreationException = m_commonInitializer.Initialize();
       if (apiCreationException != null)
       {
+        m_commonInitializer.Shutdown();
+        m_commonInitializer = null;
         return apiCreationException;
       }
 
