@@ -45,6 +45,7 @@ namespace LanvoVan.JALVOZO
             SupportDetailedPosition = options.SupportDetailedPosition;
             SupportPublishSOD = options.SupportPublishSOD;
             EnablePriceSubscriptionConsolidation = options.EnablePriceSubscriptionConsolidation;
+            SupportAlgo = options.SupportAlgo;
             // The rules dictionary is copied so the clone and the source can add or remove keys
             // independently. The List values are still shared between them.
             Dictionary<string, List<string>> pgw = options.PreferredGatewayRules;
@@ -148,7 +149,7 @@ namespace LanvoVan.JALVOZO
         }
 
         /// <summary>
-        /// SupportAlgo is not copied by the copy constructor, so a clone always has it false.
+        /// SupportAlgo is copied by the copy constructor, so a clone keeps its value.
         /// </summary>
         private bool m_SupportAlgo = false;
         /// <summary>
