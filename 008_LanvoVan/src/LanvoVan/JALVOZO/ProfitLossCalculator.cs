@@ -276,6 +276,8 @@ namespace LanvoVan.JALVOZO
                     // Otherwise, we need to create a new one and attach the fills in as a whole
                     InstrumentDetails def = first.InstrumentDetails;
                     pCalc = new ProfitLossCalculator(def);
+                    pCalc.OpenProfitLossMode = m_openProfitLossMode;
+                    pCalc.CalculationType = m_calculationType;
                     
                     InstrumentKey instrumentKey = def.Key;                  
                     m_plCalculators.Add(instrumentKey, pCalc);
@@ -298,6 +300,8 @@ namespace LanvoVan.JALVOZO
                     // Otherwise, we need to create a new one and attach the fills in as a whole
                     InstrumentDetails def = fill.InstrumentDetails;
                     pCalc = new ProfitLossCalculator(def);
+                    pCalc.OpenProfitLossMode = m_openProfitLossMode;
+                    pCalc.CalculationType = m_calculationType;
                     
                     InstrumentKey instrumentKey = def.Key;
                     m_plCalculators.Add(instrumentKey, pCalc);
