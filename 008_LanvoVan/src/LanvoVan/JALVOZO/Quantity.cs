@@ -1639,7 +1639,8 @@ namespace LanvoVan.JALVOZO
 				throw new ArgumentException("Quantity cannot be null or empty", "quantity");
 
 			int stringQuantity = eInvalidValue;
-			int.TryParse(quantity, out stringQuantity);
+			if (!int.TryParse(quantity, out stringQuantity))
+				return eInvalidValue;
 
 			// The display format decides how the parsed number is read: as a flow amount or as a
 			// contracts count.
@@ -1654,7 +1655,8 @@ namespace LanvoVan.JALVOZO
 		internal static int convertQuantityStringToFlow(InstrumentDetails instrumentDetails, QuantityDisplayFormat displayFormat, string quantity, Rounding rounding)
 		{
 			int stringQuantity = eInvalidValue;
-			int.TryParse(quantity, out stringQuantity);
+			if (!int.TryParse(quantity, out stringQuantity))
+				return eInvalidValue;
 
 			if (displayFormat == QuantityDisplayFormat.Flow)
 			{
