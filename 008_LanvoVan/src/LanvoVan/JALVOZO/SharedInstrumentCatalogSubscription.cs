@@ -79,11 +79,14 @@ namespace LanvoVan.JALVOZO
 		/// <param name="observer"> A reference to a user InstrumentCatalogSubscription object. </param>
 		public void AddObserver(InstrumentCatalogSubscription observer)
 		{
-			// Emptiness is read before adding, so two callers adding at once can both see empty
-			// and both start, or neither.
-			bool start = m_ManagedObservers.IsEmpty;
-
-			m_ManagedObservers.Add(observer);
+			// Emptiness is read and the observer added under the lock that RemoveObserver holds
+			// while it looks for its observer.
+			bool start;
+			lock(m_ManagedObservers)
+			{
+				start = m_ManagedObservers.IsEmpty;
+				m_ManagedObservers.Add(observer);
+			}
 
 			if(start)
 			{
@@ -108,9 +111,23 @@ namespace LanvoVan.JALVOZO
 		/// <param name="observer"> A reference to a user InstrumentCatalogSubscription object. </param>
 		public void RemoveObserver(InstrumentCatalogSubscription observer)
 		{
-			// ConcurrentBag.TryTake removes any item, not a chosen one, and overwrites the
-			// parameter with the taken item.
-			m_ManagedObservers.TryTake(out observer);
+			// ConcurrentBag.TryTake removes any item, not a chosen one, so items are taken until
+			// the given observer is found and the others are put back.
+			lock(m_ManagedObservers)
+			{
+				var kept = new List<InstrumentCatalogSubscription>();
+				InstrumentCatalogSubscription taken;
+				bool removed = false;
+				while(!removed && m_ManagedObservers.TryTake(out taken))
+				{
+					if(ReferenceEquals(taken, observer))
+						removed = true;
+					else
+						kept.Add(taken);
+				}
+				foreach(var other in kept)
+					m_ManagedObservers.Add(other);
+			}
 
 			if(m_ManagedObservers.IsEmpty)
 			{
