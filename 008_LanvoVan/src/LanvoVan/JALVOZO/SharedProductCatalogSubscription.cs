@@ -80,8 +80,12 @@ namespace LanvoVan.JALVOZO
 
         public void AddObserver(ProductCatalogSubscription observer)
         {
-            bool wasEmpty = m_ManagedObservers.IsEmpty;
-            m_ManagedObservers.Add(observer);
+            bool wasEmpty;
+            lock (m_ManagedObservers)
+            {
+                wasEmpty = m_ManagedObservers.IsEmpty;
+                m_ManagedObservers.Add(observer);
+            }
 
             // The first observer starts the subscription. Later observers get the current products
             // replayed through their own dispatcher.
@@ -98,7 +102,23 @@ namespace LanvoVan.JALVOZO
 
         public void RemoveObserver(ProductCatalogSubscription observer)
         {
-            m_ManagedObservers.TryTake(out observer);
+            // ConcurrentBag.TryTake removes any item, not a chosen one, so items are taken until
+            // the given observer is found and the others are put back.
+            lock (m_ManagedObservers)
+            {
+                var kept = new List<ProductCatalogSubscription>();
+                ProductCatalogSubscription taken;
+                bool removed = false;
+                while (!removed && m_ManagedObservers.TryTake(out taken))
+                {
+                    if (ReferenceEquals(taken, observer))
+                        removed = true;
+                    else
+                        kept.Add(taken);
+                }
+                foreach (var other in kept)
+                    m_ManagedObservers.Add(other);
+            }
 
             // When the last observer leaves, the subscription stops and the catalog becomes empty,
             // so the next first observer starts from scratch.
