@@ -972,11 +972,20 @@ internal static unsafe void ReallocateAttachments(tt_coreclass_ns.AgileAttachmen
 [System.Runtime.CompilerServices.SpecialName]
 internal static unsafe tt_coreclass_ns.AgileAttachmentContainer* AssignAttachmentContainer(tt_coreclass_ns.AgileAttachmentContainer* self, tt_coreclass_ns.AgileAttachmentContainer* other)
 {
-    *(long*)self = 0L;
+    if (self == other)
+    {
+        return self;
+    }
     ulong num = (ulong)(*(long*)other);
     if (num != 0UL)
     {
         ReallocateAttachments(self, (NativeLayouts.bfi*)num);
+    }
+    else if (*(long*)self != 0L)
+    {
+        beow((NativeLayouts.bfi*)(*(long*)self));
+        delete((void*)(*(long*)self));
+        *(long*)self = 0L;
     }
     return self;
 }
