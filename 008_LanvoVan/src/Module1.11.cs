@@ -1335,7 +1335,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static ushort* GetLargerUshortPointer(ushort* _Left, ushort* _Right)
     {
-        return (((uint)(*_Right) >= (uint)(*_Left))? _Left : _Right);
+        return (((uint)(*_Right) > (uint)(*_Left))? _Right : _Left);
     }
     
     internal unsafe static NativeLayouts.erb* ForwardErb(NativeLayouts.erb* _Arg)
