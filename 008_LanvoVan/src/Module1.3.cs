@@ -190,7 +190,7 @@ internal partial class Module1
         uint* v1;
         // The comparison is unsigned, so a stored -1 counts as the largest value. When the two
         // values are equal, the left pointer is returned.
-        if ((uint)(*(int*)_Right) >= (uint)(*(int*)_Left))
+        if ((uint)(*(int*)_Left) >= (uint)(*(int*)_Right))
         {
             v1 = _Left;
         }
