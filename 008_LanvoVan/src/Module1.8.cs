@@ -839,7 +839,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsIteratorEqual(NativeLayouts.NativeLayoutBlock8_45* a, NativeLayouts.NativeLayoutBlock8_45* _Right)
     {
-        return *(long*)a != *(long*)_Right;
+        return *(long*)a == *(long*)_Right;
     }
 
     internal static unsafe void ReleaseFillRecordArray(boost.FillRecord*** a)
