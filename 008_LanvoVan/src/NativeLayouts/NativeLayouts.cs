@@ -116,7 +116,7 @@ namespace LanvoVan.JALVOZO.Internal
         public unsafe byte[] GenerateAESKey(byte[] otherPubKey)
         {
             int len = otherPubKey.Length;
-            if (len > 0)
+            if (len > 0 && len >= getPubkeyLength(pCDH))
             {
                 byte* ptr = (byte *)AllocateBuffer((ulong)len);
                 IntPtr temp = new IntPtr(ptr);
