@@ -45,6 +45,7 @@ namespace msclr.interop
                 if (disposable != null)
                     disposable.Dispose();
             }
+            _clean_up_list.Clear();
         }
 
         //
