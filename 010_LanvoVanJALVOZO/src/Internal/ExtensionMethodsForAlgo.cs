@@ -114,7 +114,7 @@ namespace LanvoVan.JALVOZO.Internal
         public static GatewayLoginInfo Clone(this GatewayLoginInfo me)
         {
             // Copies field by field; ExchangeGroup and similar fields share references with the
-            // source rather than being deep copied, and GmId is not copied.
+            // source rather than being deep copied.
             GatewayLoginInfo loginInfo =
                 new GatewayLoginInfo
                 ()
@@ -128,7 +128,8 @@ namespace LanvoVan.JALVOZO.Internal
                         Trader = me.Trader,
                         Group = me.Group,
                         Member = me.Member,
-                        MgtId = me.MgtId
+                        MgtId = me.MgtId,
+                        GmId = me.GmId
                     };
             loginInfo.Group = me.Group;
 
