@@ -191,6 +191,9 @@ namespace LanvoVan.JALVOZO.Internal
         // Generate a FindContractEventArgs to notify any client the instrument is not ready.
         m_lastNotificationEventArgs = new FindContract.FindContractEventArgs(new InstrumentNotFoundException(msg), null, false);
         findContractNotify(this, m_lastNotificationEventArgs);
+
+        // A market added before the handler was attached raised no event, so the check runs again.
+        marketsUpdated(this.Session.MarketCatalog, null);
       }
     }
 
@@ -424,9 +427,9 @@ namespace LanvoVan.JALVOZO.Internal
         m_lastNotificationEventArgs = findContractEventArgs;
         foreach (KeyValuePair<Dispatcher, List<InstrumentLookupSubscription>> kvp in m_InstrumentLookupSubscriptionDict)
         {
-          // The list instance is passed by reference, so changes made to it by AddSubscription or
-          // RemoveSubscription before the dispatcher runs are seen by the handler.
-          kvp.Key.BeginInvoke(findContractNotify_handler, findContractEventArgs, kvp.Value, kvp.Key.ThreadId);
+          // A copy of the list is taken under the lock; subscribers added later get the stored
+          // result replayed by AddSubscription instead.
+          kvp.Key.BeginInvoke(findContractNotify_handler, findContractEventArgs, new List<InstrumentLookupSubscription>(kvp.Value), kvp.Key.ThreadId);
         }
       }
       finally
