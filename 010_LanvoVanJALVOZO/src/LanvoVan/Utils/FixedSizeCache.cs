@@ -60,11 +60,11 @@ namespace LanvoVan.Utils
             }
             else // Evict first item
             {
-                // New items are inserted at the head, so under MRU the item just added is the one
-                // evicted.
-                LinkedListNode<KeyValuePair<TKey, TValue>> nodeToRemove = _order.First;
+                // New items are inserted at the head, so under MRU the item just behind the one
+                // just added is the most recently used older item and is the one evicted.
+                LinkedListNode<KeyValuePair<TKey, TValue>> nodeToRemove = _order.First.Next;
                 this._map.Remove(nodeToRemove.Value.Key);
-                this._order.RemoveFirst();
+                this._order.Remove(nodeToRemove);
             }
         }
 
