@@ -734,9 +734,9 @@ namespace LanvoVan.JALVOZO
                         result += smallestTickIncrement;
                         break;
                     case Rounding.Nearest:
-                        // With an increment of 5, integer division gives 2, so a remainder of 2
-                        // already rounds up: 12 becomes 15 and 11 becomes 10.
-                        if (ticks2 >= smallestTickIncrement/2)
+                        // With an increment of 5, a remainder of 3 or more rounds up: 13 becomes
+                        // 15 and 12 becomes 10.
+                        if (ticks2 * 2 >= smallestTickIncrement)
                             result += smallestTickIncrement;
                         break;
                 }
