@@ -70,7 +70,7 @@ namespace LanvoVan.JALVOZO
             }
 
             // The handler is attached before the second ContainsKey check, so a market added
-            // between the two checks still reaches DoStart through the event.
+            // between the two checks still reaches DoStart through the event or the second check.
             Session.MarketCatalog.MarketsUpdated += MarketsUpdated;
             if (!Dispatcher.IsDisposed)
             {
@@ -89,6 +89,10 @@ namespace LanvoVan.JALVOZO
                         m_FindProduct,
                         new FindProduct.FindProductEventArgs(
                             new ProductNotFoundException("Market not available."), null, null));
+                }
+                else
+                {
+                    MarketsUpdated(Session.MarketCatalog, new MarketCatalogUpdatedEventArgs(Session.MarketCatalog));
                 }
             }
         }
