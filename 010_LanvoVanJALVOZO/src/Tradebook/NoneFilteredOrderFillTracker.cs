@@ -176,12 +176,12 @@ namespace LanvoVan.JALVOZO.Tradebook
         }
 
         /// <summary>
-        /// Dictionary.Add throws on a duplicate SiteOrderKey, for example when a download repeats
-        /// an order already added.
+        /// Keyed by SiteOrderKey; a repeated add, for example when a download repeats an order
+        /// already added, replaces the stored order.
         /// </summary>
         private void DoAddOrder(Order order)
         {
-            m_OrdersIncludeChildren.Add(order.SiteOrderKey, order);
+            m_OrdersIncludeChildren[order.SiteOrderKey] = order;
         }
 
         /// <summary>
