@@ -784,6 +784,10 @@ namespace LanvoVan.JALVOZO.Tradebook
                                 instruments[fill.InstrumentKey] = temp;
                             }
                         }
+                        else
+                        {
+                            m_tradeSubscription.AddNetPosition(fill);
+                        }
                     }
                     foreach (var i in instruments)
                     {
