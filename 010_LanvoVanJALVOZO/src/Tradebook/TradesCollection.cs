@@ -40,6 +40,10 @@ namespace LanvoVan.JALVOZO.Tradebook
         {
           //We only need these orders in Child Trades
           var legOrder = order as AutospreaderLegOrder;
+          if (legOrder == null)
+          {
+            return false;
+          }
           if (legOrder.LegType == AutospreaderLegType.Order ||
             legOrder.LegType == AutospreaderLegType.Opposite ||
             legOrder.LegType == AutospreaderLegType.OppositeImpliedOut)
