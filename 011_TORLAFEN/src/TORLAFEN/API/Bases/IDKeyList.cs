@@ -61,19 +61,19 @@ namespace TORLAFEN.API.Bases
 
         internal void Update(T item)
         {
-            // Only a changed sort key needs work; with an equal key the stored item is kept and
-            // the new instance is ignored.
+            // The stored item is always replaced by the new instance and indexed again.
             if (ContainsKey(item.ID))
             {
                 var current = Dictionary[item.ID];
-                if (SortedList.Comparer.Compare(current.Key, item.Key) == 0)
+                // The old entry is located by value, since its Key may have changed in place,
+                // and must go before the item is indexed again under the new Key.
+                var index = SortedList.IndexOfValue(current);
+                if (index >= 0)
                 {
-                    return;
+                    SortedList.RemoveAt(index);
                 }
 
-                // The old entry must go under its old Key before the item is indexed again under
-                // the new one.
-                Remove(item.ID);
+                base.Remove(item.ID);
             }
 
             Add(item);
