@@ -55,7 +55,7 @@ namespace TORLAFEN.API
 			var contrinuousSubs = new List<ContinuousSubscription>(parameters.Subscriptions);
 			parameters.Subscriptions.Clear();
 			foreach (var sub in contrinuousSubs)
-				Subscribe(sub, parameters.IsPermanent);
+				Subscribe(sub, sub.IsPermanent);
 		}
 
 		public void Reset()
@@ -82,6 +82,7 @@ namespace TORLAFEN.API
 				subscription.PendingCalendarID = baseContract.ID;
 				var pendingKey = new PendingKey(subscription.PendingCalendarID, PendingKeyType.Calendar);
 				PendingParameters parameters;
+				CleanPendingItem(subscription.ID, pendingKey);
 				if (_pendings.TryGetValue(pendingKey, out parameters))
 					parameters.Subscriptions.Add(subscription);
 				else
@@ -98,6 +99,7 @@ namespace TORLAFEN.API
 				subscription.PendingOffsetsID = contract.ID;
 				var pendingKey = new PendingKey(subscription.PendingOffsetsID, PendingKeyType.Offsets);
 				PendingParameters parameters;
+				CleanPendingItem(subscription.ID, pendingKey);
 				if (_pendings.TryGetValue(pendingKey, out parameters))
 					parameters.Subscriptions.Add(subscription);
 				else
