@@ -34,7 +34,10 @@ namespace TORLAFEN.API
         internal CompoundLeg Serialize()
         {
             // Only the contract and signed quantity are sent; Side is carried by the sign.
-            return new CompoundLeg() {ContractID = Contract.ID, Quantity = Quantity};
+            var leg = new CompoundLeg() {Quantity = Quantity};
+            if (Contract != null)
+                leg.ContractID = Contract.ID;
+            return leg;
         }
 
         public override string ToString()
