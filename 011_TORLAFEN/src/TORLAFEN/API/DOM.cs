@@ -148,7 +148,10 @@ namespace TORLAFEN.API
         {
             DOM clone = new DOM();                
             if (_last != null)                
-                clone.Update(_last, delta);
+            {
+                clone._last = _last;
+                clone.SetDOM(_last, delta);
+            }
             return clone;
         }
     }
