@@ -436,7 +436,8 @@ namespace TORLAFEN.API
 					MinQty = this.MinQty,
 					PegScope = this.PegScope,
 					RightHand = this.RightHand,
-					TriggerPriceType = this.TriggerPriceType
+					TriggerPriceType = this.TriggerPriceType,
+					AvgPxLimit = this.AvgPxLimit
 				}
 			};
 			return result;
