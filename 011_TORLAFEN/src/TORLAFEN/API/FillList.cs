@@ -52,6 +52,8 @@ namespace TORLAFEN.API {
 				foreach (Leg leg in First.Order.Contract.Legs) {
 					if (quantities.ContainsKey(leg.Contract))
 						quantities[leg.Contract] = quantities[leg.Contract] / Math.Abs(leg.Quantity);
+					else
+						quantities[leg.Contract] = 0;
 				}
 			}
 			// The least-filled leg limits the total; with no active fills this is 0.
