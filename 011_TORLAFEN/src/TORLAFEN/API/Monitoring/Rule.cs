@@ -87,9 +87,9 @@ namespace TORLAFEN.API.Monitoring{
       TriggerCondition liquidationOnlyCondition, 
       TriggerCondition autoLiquidationCondition)
     {
-        // The public overload always passes 0 for userCategoryID, so the value given by the caller
-        // is ignored.
-        return Create(0, name, enabled, exemption, scope, exitMethod, personal, automatic, 0,
+        // The public overload passes 0 as the id of a new rule and forwards the caller's
+        // userCategoryID.
+        return Create(0, name, enabled, exemption, scope, exitMethod, personal, automatic, userCategoryID,
             warningCondition, liquidationOnlyCondition, autoLiquidationCondition);
     }
 
