@@ -364,13 +364,13 @@ namespace TORLAFEN.API
 
       public override string ToString()
       {
-         // Assumes a current version exists; v is dereferenced without a null check.
+         // With no current version, quantity and price fall back like the other version-based properties.
          Version v = _versions.Current;
          string str = string.Format("{0} {1} {2} {3}", 
             Contract != null ? Strings.FormatSide(Contract, Side) : Side.ToString(), 
-            Strings.FormatQuantity(Contract, v.Quantity), 
+            Strings.FormatQuantity(Contract, v != null ? v.Quantity : 0), 
             Contract,
-            v.GetTypePriceString());
+            v != null ? v.GetTypePriceString() : string.Empty);
          return str;
       }
 
