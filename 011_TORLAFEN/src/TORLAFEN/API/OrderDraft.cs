@@ -276,9 +276,8 @@ namespace TORLAFEN.API
 
                     // A quantity above the block's total lots must be a whole multiple of it.
                     // Example: TotalLots 3 accepts 2, 3 or 6 but rejects 7. The % is only reached
-                    // when Quantity > TotalLots, which excludes TotalLots 0 when Quantity is
-                    // positive.
-                    if (Quantity > AllocationBlock.TotalLots && Quantity % AllocationBlock.TotalLots != 0)
+                    // when Quantity > TotalLots and TotalLots is not 0.
+                    if (Quantity > AllocationBlock.TotalLots && AllocationBlock.TotalLots != 0 && Quantity % AllocationBlock.TotalLots != 0)
                         parts |= OrderParts.Quantity | OrderParts.AllocationBlock;
                 }
             }
@@ -396,7 +395,8 @@ namespace TORLAFEN.API
                     // A single-contract deal quote bounds quantity by the quote's size range on
                     // the side being hit: sells against the bid range, buys against the offer
                     // range.
-                    if ((Side == OrderSide.Sell && !Quantity.Between(DealQuote.QuoteData.MinBidSize, DealQuote.QuoteData.BidSize)) ||
+                    if (DealQuote.QuoteData == null ||
+                        (Side == OrderSide.Sell && !Quantity.Between(DealQuote.QuoteData.MinBidSize, DealQuote.QuoteData.BidSize)) ||
                         (Side == OrderSide.Buy && !Quantity.Between(DealQuote.QuoteData.MinOfferSize, DealQuote.QuoteData.OfferSize)))
                         parts |= OrderParts.Quantity;
                     if (Contract == null || !Contract.IsForex || (DealQuote.Subscription != null && DealQuote.Subscription.Contract != Contract))
