@@ -161,8 +161,8 @@ namespace TORLAFEN.API {
         switch (_mode)
         {
             case Mode.COMMON:
-                var integerPart = Math.Abs(double.Parse(patternMatch.Groups[1].Value, culture));
-                var fractionNumerator = double.Parse(patternMatch.Groups[2].Value, culture);
+                var integerPart = Math.Abs(double.Parse(patternMatch.Groups[1].Value.Replace(',', '.'), CultureInfo.InvariantCulture));
+                var fractionNumerator = double.Parse(patternMatch.Groups[2].Value.Replace(',', '.'), CultureInfo.InvariantCulture);
                 // A numerator at or above the denominator is replaced by the largest tick below
                 // it. For example, with 32nds and a tick of 1/32, "5 40" becomes 5 31/32.
                 if (fractionNumerator >= -PriceFormat)
@@ -175,7 +175,7 @@ namespace TORLAFEN.API {
                 Value =  doubleValue / MultiplierPower;
                 break;
             default:
-                Value = double.Parse(value, culture) / MultiplierPower;
+                Value = double.Parse(value.Replace(',', '.'), CultureInfo.InvariantCulture) / MultiplierPower;
                 break;
         }
 
@@ -292,7 +292,7 @@ namespace TORLAFEN.API {
               }
               return "{0:0}" + " {1:" + fracPart + fracToShow + "}";
           default:
-              return "{0:0}" + "{1:#.".PadRight(PriceFormat + 1, '0') + "}";
+              return "{0:0}" + "{1:#.".PadRight(PriceFormat + 5, '0') + "}";
       }
     }
       
