@@ -15,6 +15,11 @@ namespace TORLAFEN.API.Remoting
     {
         internal object Signal = null;
 
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+
         protected void execute(params object[] args)
         { 
 			if (Signal != null) 
