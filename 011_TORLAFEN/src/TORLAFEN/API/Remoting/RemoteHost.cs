@@ -388,8 +388,9 @@ namespace TORLAFEN.API.Remoting
                             }
                         }
                     }
-                    catch (RemotingException)
+                    catch (RemotingException e)
                     {
+                        result = new System.Runtime.Remoting.Messaging.ReturnMessage(e, msg as System.Runtime.Remoting.Messaging.IMethodCallMessage);
                     }
                     finally
                     {
