@@ -121,7 +121,12 @@ namespace TORLAFEN.API
         internal bool IsFit(Account account)
         {
             if (account == null)
-                return !AccountID.HasValue;
+                return !AccountID.HasValue && 
+                    !ContractID.HasValue && 
+                    !ExchangeID.HasValue && 
+                    !ContractKind.HasValue && 
+                    string.IsNullOrEmpty(Underlying) && 
+                    !AccountType.HasValue;
             return 
                 account.ID == (AccountID ?? 0) && 
                 !ContractID.HasValue && 
