@@ -239,7 +239,7 @@ namespace TORLAFEN.API.Strategies.Info
             foreach (var child in Tools.NotNull<ServerStrategyParam>(info.Children))
             {
                 // The lookup goes through param.Children by the described name.
-                ValidateParam(child, param.Children[child.Name]);
+                ValidateParam(child, param.Children != null ? param.Children[child.Name] : null);
             }
         }
 
