@@ -282,7 +282,7 @@ namespace TORLAFEN.API
         {
           foreach (var contract in baseCon.Contracts)
           {
-            if (ContractFilter (criteria, contract))
+            if (ContractFilter (criteria, contract) && additionalFilter (contract))
             {
               localResult.Add (contract);
 
@@ -300,7 +300,7 @@ namespace TORLAFEN.API
       else
       {
         var taintedContract = _core.Contracts[criteria.SearchText];
-        if (taintedContract != null && ContractFilter (criteria, taintedContract))
+        if (taintedContract != null && ContractFilter (criteria, taintedContract) && additionalFilter (taintedContract))
         {
           localResult.Add (taintedContract);
           criteria.DesiredResultCount--;
