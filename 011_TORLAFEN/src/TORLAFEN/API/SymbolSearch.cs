@@ -390,8 +390,9 @@ namespace TORLAFEN.API
 		{
 			var result = base.Serialize();
 
-			// Throws if SearchText is null, unlike the null check in the base Serialize.
-			result.SearchText = SearchText.ToUpper();
+			// Skipped if SearchText is null, like the null check in the base Serialize.
+			if (SearchText != null)
+				result.SearchText = SearchText.ToUpper();
 
 		    return result;
 		}
