@@ -13,11 +13,11 @@ namespace TORLAFEN.API {
         #region IThreadingPolicy Members
         private readonly InvokeControl _invokeControl = new InvokeControl();
         /// <summary>
-        /// The timeout argument is not applied, so the timer ticks at the Windows Forms default
-        /// interval.
+        /// The timer ticks at the interval given by the timeout argument, in milliseconds.
         /// </summary>
         public object SetTimer(int timeout, EventHandler handler) {
             var timer = new System.Windows.Forms.Timer();
+            timer.Interval = timeout;
             timer.Tick += handler;
             timer.Start();
             object timerObject = timer;
