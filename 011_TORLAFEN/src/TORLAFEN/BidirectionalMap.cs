@@ -36,8 +36,14 @@ namespace TORLAFEN
             set {
                 lock (SyncRoot)
                 {
-                    // An existing entry is overwritten; the reverse entry for the old value stays
-                    // behind and still points at this key.
+                    // An existing entry is overwritten; the reverse entry for the old value is
+                    // dropped, as is any other key that held the same value.
+                    TValue oldValue;
+                    if (Direct.TryGetValue(key, out oldValue))
+                        Back.Remove(oldValue);
+                    TKey oldKey;
+                    if (Back.TryGetValue(value, out oldKey))
+                        Direct.Remove(oldKey);
                     Direct[key] = value;
                     Back[value] = key;
                 }
