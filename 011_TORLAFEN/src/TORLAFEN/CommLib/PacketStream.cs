@@ -334,13 +334,15 @@ namespace TORLAFEN.CommLib
 			}
 			catch(Exception ex)
 			{
+				AsyncResult[] dropped = new AsyncResult[0];
 				try
 				{
 					lock(this)
 					{
-						// After a failed write the queued results are discarded without being
-						// completed, so anyone waiting in EndWrite on them blocks.
+						// After a failed write the queued results are removed and completed
+						// with the same error.
 						m_inWrite = false;
+						dropped = m_Queue.ToArray();
 						m_Queue.Clear();
 						m_WriteLock.Set();
 					}
@@ -350,6 +352,11 @@ namespace TORLAFEN.CommLib
 				}
 				par.Exception = ex;
 				par.Complete();
+				foreach(AsyncResult q in dropped)
+				{
+					q.Exception = ex;
+					q.Complete();
+				}
 			}
 		}
 
@@ -398,14 +405,21 @@ namespace TORLAFEN.CommLib
 			bw.Write(packet, 0, packet.Length);
 			byte[] buf = ms.ToArray();
 			ms.Dispose();
-			lock(this)
+			while(true)
 			{
 				// The synchronous writer waits up to one minute for any asynchronous write to
 				// drain before taking the stream.
 				if(!m_WriteLock.WaitOne(TimeSpan.FromMinutes(1), true))
 					throw new IOException("Stream.Write timed out");
-				m_inWrite = true;
-				m_WriteLock.Reset();
+				lock(this)
+				{
+					if(!m_inWrite)
+					{
+						m_inWrite = true;
+						m_WriteLock.Reset();
+						break;
+					}
+				}
 			}
 			try
 			{
