@@ -83,9 +83,12 @@ namespace TORLAFEN.CommLib
 				MemoryStream ms = new MemoryStream(src);
 				CryptoStream crypt = new CryptoStream(ms, m_decryptor, CryptoStreamMode.Read);
 				// The output buffer is sized to the ciphertext length; padding removal makes the
-				// plaintext shorter, so the tail stays zero and reaches the deserializer.
+				// plaintext shorter, so the buffer is trimmed to the bytes actually read.
 				byte[] ret = new byte[src.Length];
-				crypt.Read(ret, 0, src.Length);
+				int total = 0, n;
+				while((n = crypt.Read(ret, total, ret.Length - total)) > 0)
+					total += n;
+				Array.Resize(ref ret, total);
 				return ret;
 			}
 			return src;
