@@ -432,9 +432,8 @@ namespace TORLAFEN.Data {
 				Units = units;
 				DataType = dataType;
 				DefaultValue = defaultValue;
-				// Throws on a null domainValues, so cloning a Param whose DomainValues is null
-				// fails.
-				DomainValues = (object[])domainValues.Clone();
+				// A null domainValues stays null.
+				DomainValues = domainValues == null ? null : (object[])domainValues.Clone();
 				Enabled = enabled;
 				Description = description;
 				// The Others array is shared, not copied, between a Param and its clone.
