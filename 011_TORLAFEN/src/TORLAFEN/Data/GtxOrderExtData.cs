@@ -44,7 +44,8 @@ namespace TORLAFEN.Data
 			var array = stringParams.Split(';');
 			foreach (var pair in Tools.Convert(array, x => x.Split('=')))
 			{
-				// A pair without '=' has no index 1 and throws outside the try.
+				// A piece without '=' has no value and is skipped.
+				if (pair.Length < 2) continue;
 				var key = pair[0];
 				var value = pair[1];
 				FieldInfo field;
