@@ -130,13 +130,15 @@ namespace TORLAFEN.Data
             {
                 case ServerStrategyParamType.Integer:
                 case ServerStrategyParamType.Long:
-                case ServerStrategyParamType.Double:
                 case ServerStrategyParamType.Bool:
                 case ServerStrategyParamType.String:
                 case ServerStrategyParamType.Enum:
-                    // Plain ToString uses the current culture, so a Double written under one
-                    // culture may not parse back under another.
                     return value.ToString();
+
+                case ServerStrategyParamType.Double:
+                    // Round-trip format, so a value needing more than 15 significant digits parses
+                    // back exactly. The current culture stays, as values stored earlier used it.
+                    return ((double) value).ToString("R");
 
                 case ServerStrategyParamType.DateTime:
                     return ((DateTime) value).Ticks.ToString();
