@@ -32,14 +32,14 @@ namespace TORLAFEN {
                     insertionIndex = ~insertionIndex;
                     if (insertionIndex > 0) { // Check if to the left
                         Range ri = this.List[insertionIndex - 1];
-                        if (System.Object.Equals(ri.Value, value)) {
+                        if (ri.EndRange == key - 1 && System.Object.Equals(ri.Value, value)) {
                             ri.EndRange = key;
                             return;
                         }
                     }
                     if (insertionIndex < this.List.Count) { // Check if to the right
                         Range ri = this.List[insertionIndex];
-                        if (System.Object.Equals(ri.Value, value)) {
+                        if (ri.StartRange == key + 1 && System.Object.Equals(ri.Value, value)) {
                             ri.StartRange = key;
                             return;
                         }
@@ -818,7 +818,10 @@ namespace TORLAFEN.CommLib {
             var memoryStream = new MemoryStream(src);
             var cryptoStream = new CryptoStream(memoryStream, m_decryptor, CryptoStreamMode.Read);
             var result = new byte[src.Length];
-            cryptoStream.Read(result, 0, src.Length);
+            int total = 0, n;
+            while ((n = cryptoStream.Read(result, total, src.Length - total)) > 0) total += n;
+            len = total;
+            Array.Resize(ref result, total);
             return result;
         }
 
