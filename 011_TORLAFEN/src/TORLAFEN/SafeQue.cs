@@ -278,9 +278,8 @@ namespace TORLAFEN
         {
             lock (SyncRoot)
             {
-                // Find returns default(T) when nothing matches, so a matching null or default
-                // value reads as no match.
-                return m_List.Find(pred) != null;
+                // Exists reports whether any item matches, including a null or default value.
+                return m_List.Exists(pred);
             }
         }
 
