@@ -41,11 +41,14 @@ namespace TORLAFEN
 
 		public void Stop()
 		{
-			Running = false;
-			if(Timer != null)
+			lock(List)
 			{
-				Timer.Dispose();
-				Timer = null;
+				Running = false;
+				if(Timer != null)
+				{
+					Timer.Dispose();
+					Timer = null;
+				}
 			}
 		}
 
@@ -53,9 +56,12 @@ namespace TORLAFEN
 		{
 			if(task.IsValid)
 			{
-				List.Add(task);
-				if(Running)
-					ResetTimer();
+				lock(List)
+				{
+					List.Add(task);
+					if(Running)
+						ResetTimer();
+				}
 			}
 		}
 
@@ -67,8 +73,13 @@ namespace TORLAFEN
 
 		private void timerCallback(object state)
 		{
-			Run();
-			ResetTimer();
+			lock(List)
+			{
+				if(!Running)
+					return;
+				Run();
+				ResetTimer();
+			}
 		}
 
 		private void Run()
