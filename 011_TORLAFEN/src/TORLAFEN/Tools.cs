@@ -840,7 +840,7 @@ namespace TORLAFEN
 
 		public static bool IsCloseSide(OrderSide Side)
 		{
-			return Side == OrderSide.Buy || Side == OrderSide.BuyToCover || Side == OrderSide.Sell;
+			return Side == OrderSide.BuyToCover || Side == OrderSide.Sell;
 		}
 
 		public static bool IsIntervalSubscription(SubscriptionType type)
