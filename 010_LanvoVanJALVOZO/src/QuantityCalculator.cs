@@ -451,9 +451,10 @@ namespace LanvoVan.JALVOZO
             }
             else if (!string.IsNullOrEmpty(m_sValue))
             {
-                // When parsing fails, quantLot becomes 0, which differs from InvalidValue, so text
-                // in any non-Lots format counts as valid.
-                int.TryParse(m_sValue, out quantLot);
+                // When parsing fails, quantLot is InvalidValue, so text that is no number is not
+                // valid.
+                if (!int.TryParse(m_sValue, out quantLot))
+                    quantLot = InvalidValue;
                 chk = (DisplayFormat == QuantityDisplayFormat.Contracts);
             }
 
