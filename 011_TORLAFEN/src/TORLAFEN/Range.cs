@@ -33,8 +33,7 @@ namespace TORLAFEN
 				DateTime utcnow = DateTime.UtcNow;
 				// Both ends are truncated to midnight, e.g. now 14:30 on a day yields that day 100
 				// years back to that day 100 years ahead at 00:00.
-				DateTime ltcnow = utcnow.AddYears(-100);
-				return new Range(ltcnow.Date, DateTime.UtcNow.AddYears(100).Date);
+				return new Range(utcnow.AddYears(-100).Date, DateTime.UtcNow.AddYears(100).Date);
 			}
 		}
 

@@ -219,13 +219,13 @@ namespace TORLAFEN
 			TKey lastGroupKey = list[0].Left;
 			foreach(Pair<TKey, T> p in list)
 			{
-				if(lastGroupKey.CompareTo((TKey)p.Left) != 0)
+				if(lastGroupKey.CompareTo(p.Left) != 0)
 				{
 					yield return new Pair<TKey,IEnumerable<T>>(lastGroupKey, items);
 					items = new List<T>();
 					lastGroupKey = p.Left;
 				}
-				items.Add((T)p.Right);
+				items.Add(p.Right);
 			}
 			
 			// Flushes the last group, which the loop never yields itself.

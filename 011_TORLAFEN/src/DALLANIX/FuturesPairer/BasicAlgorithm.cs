@@ -32,9 +32,7 @@ namespace DALLANIX.FuturesPairer
 		/// <returns></returns>
 		public DataPatch Pair(TradingActivity loadedDataUnit, TransactionBatch transactionBatch)
 		{
-			DataPatch dat = Standard.Pair(loadedDataUnit, transactionBatch);
-
-			return dat;
+			return Standard.Pair(loadedDataUnit, transactionBatch);
 		}
 
 		public void SetLogger(Logger logger)

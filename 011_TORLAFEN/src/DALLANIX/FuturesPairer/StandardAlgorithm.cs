@@ -111,10 +111,9 @@ namespace DALLANIX.FuturesPairer
 
 			Logger.Debug("Move unpaired transactions to the next session {1}: {0}, unpaired qty: {2}, full qty: {3}",
                 unpairedTransactions.Count, next.PositionKey.BusinessDay,
-                unpairedTransactions.Sum(x => (long)x.UnpairedQty), unpairedTransactions.Sum(x => (long)x.AbsoluteQuantity));
+                unpairedTransactions.Sum(x => x.UnpairedQty), unpairedTransactions.Sum(x => x.AbsoluteQuantity));
 
-            var dataPatch = next.ReplacePast(unpairedTransactions);
-            return dataPatch;
+            return next.ReplacePast(unpairedTransactions);
         }
 
         private Logger Logger = new ConsoleLogger();

@@ -120,8 +120,7 @@ namespace DALLANIX.FuturesPairer
 				long allPairedQty = ActivePairs.Sum(x => x.Quantity);
 				// Discarded pairs are not counted. For quantity -10, active pairs of 4 and
 				// archived 3, the result is 3.
-				long unpairedQty = Math.Abs(Quantity) - (allPairedQty) - HiddenPairedQty;
-				return unpairedQty;
+				return Math.Abs(Quantity) - (allPairedQty) - HiddenPairedQty;
 			}
 		}
 
@@ -171,8 +170,7 @@ namespace DALLANIX.FuturesPairer
 
 		public override int GetHashCode()
 		{
-			int iID = Id;
-			return iID.GetHashCode();
+			return Id.GetHashCode();
 		}
 
 		internal List<Pair> DiscardPairs(Predicate<Pair> condition)

@@ -1173,9 +1173,9 @@ namespace TORLAFEN.API
 
       // The current mid price is used, or netPrice when the mid is zero. Both being zero gives
       // NaN, which then propagates into the margin.
-      double juice = GetMidPrice(netPrice);
+      double midPrice = GetMidPrice(netPrice);
 
-      return leverage * juice;
+      return leverage * midPrice;
     }
 
     #endregion GetForexFwdMargin

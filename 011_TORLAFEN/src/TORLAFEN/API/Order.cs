@@ -104,8 +104,7 @@ namespace TORLAFEN.API
                _abChildren = new OrderList();
             }
 
-            OrderList list = _abChildren;
-            return list;
+            return _abChildren;
          }
       }
 
@@ -259,8 +258,7 @@ namespace TORLAFEN.API
                _postAllocationInstructions = new PostAllocationInstructions(this);
             }
 
-            PostAllocationInstructions list = _postAllocationInstructions;
-            return list;
+            return _postAllocationInstructions;
          }
          internal set { _postAllocationInstructions = value; }
       }

@@ -42,10 +42,10 @@ namespace TORLAFEN.API
         /// Accumulates another portfolio's figures into this one in place, changing the stored data
         /// objects.
         /// </summary>
-        internal void Add(PortfolioMargin smallOne)
+        internal void Add(PortfolioMargin part)
         {
-            Current.Add(smallOne.Current);
-            Hypo.Add(smallOne.Hypo);
+            Current.Add(part.Current);
+            Hypo.Add(part.Hypo);
         }
 
         public class PortfolioMarginValues
@@ -119,12 +119,12 @@ namespace TORLAFEN.API
             /// NetOptionValue is summed into the stored data, but the NetOptionValue property still
             /// reads the delegate, so this sum does not reach InitialReq or MaintenanceReq.
             /// </summary>
-            internal void Add(PortfolioMarginValues smallOne)
+            internal void Add(PortfolioMarginValues part)
             {
-                _data.Initial += smallOne._data.Initial;
-                _data.Maintenance += smallOne._data.Maintenance;
-                _data.RiskValue += smallOne._data.RiskValue;
-                _data.NetOptionValue += smallOne._data.NetOptionValue;
+                _data.Initial += part._data.Initial;
+                _data.Maintenance += part._data.Maintenance;
+                _data.RiskValue += part._data.RiskValue;
+                _data.NetOptionValue += part._data.NetOptionValue;
             }
         }
     }

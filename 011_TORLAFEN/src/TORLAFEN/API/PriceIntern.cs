@@ -137,12 +137,12 @@ namespace TORLAFEN.API {
         {
             double integer = Math.Floor(value + 0.000001);
             double decimalPart = value - integer;
-            double tmpD = decimalPart / TickSize;
-            double tmpI = Math.Round(tmpD);
-            if (Math.Abs(tmpD - tmpI) < 0.000001)
+            double ticks = decimalPart / TickSize;
+            double wholeTicks = Math.Round(ticks);
+            if (Math.Abs(ticks - wholeTicks) < 0.000001)
                 _value = value;
             else
-                _value = integer + Math.Round(TickSize*tmpI, (_mode == Mode.COMMON) ? 15 : PriceFormat + 3);
+                _value = integer + Math.Round(TickSize*wholeTicks, (_mode == Mode.COMMON) ? 15 : PriceFormat + 3);
         }
         else
             _value = (Math.Round(value/TickSize)*TickSize);

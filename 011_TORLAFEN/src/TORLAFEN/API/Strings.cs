@@ -177,8 +177,7 @@ namespace TORLAFEN.API {
         public static DateTime TextToExecutionTime(string text, DateTime defaultvalue, DateTime minimumtime)
         {
             DateTime time;
-            bool cool = DateTime.TryParse(text, out time);
-            if( !cool ) time = defaultvalue;
+            if( !DateTime.TryParse(text, out time) ) time = defaultvalue;
             else if( minimumtime > time )
                 time = time.AddDays((int)(minimumtime - time).TotalDays + 1);
             return time;

@@ -37,8 +37,8 @@ namespace TORLAFEN.API
       return ((criteria.ContractKinds == null || criteria.ContractKinds.Count == 0 || criteria.ContractKinds.Has (contractKind))
       && (criteria.Exchange == null || criteria.Exchange == contract.Exchange)
       && (criteria.ContractGroup == null || criteria.ContractGroup == contract.BaseContract.ContractGroup)
-      && (criteria.ContractType == (ContractType)(-1) || contract.Type == criteria.ContractType)
-      && (criteria.CompoundType == (CompoundType)(-1) || ((int)criteria.CompoundType) == 0 || contract.CompoundType == criteria.CompoundType)
+      && (criteria.ContractType == ContractType.DontCare || contract.Type == criteria.ContractType)
+      && (criteria.CompoundType == CompoundType.DntCr || ((int)criteria.CompoundType) == 0 || contract.CompoundType == criteria.CompoundType)
       && (criteria.ParentContract == null || contract.ParentContract == criteria.ParentContract)
       && (criteria.BaseContract == null || contract.BaseContract == criteria.BaseContract)
       && (criteria.OptionType == SymbolLookupCriteriaOptionType.All ||

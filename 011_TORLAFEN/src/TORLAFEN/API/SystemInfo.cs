@@ -39,7 +39,7 @@ namespace TORLAFEN.API
         /// <summary>
         /// Scans installed components whose default value mentions .NET Framework, and keeps the
         /// highest comma-separated version that has at least four parts. A non-numeric part throws,
-        /// and so does finding no match, where sat stays null; FrameworkVersion turns both into
+        /// and so does finding no match, where highestVersion stays null; FrameworkVersion turns both into
         /// "Unknown".
         /// </summary>
         private static string GetHighestVersion()
@@ -51,7 +51,7 @@ namespace TORLAFEN.API
                 @"SOFTWARE\Microsoft\Active Setup\Installed Components");
             // Get a list of subkeys
             string[] str = regKey.GetSubKeyNames();
-            int[] sat = null;
+            int[] highestVersion = null;
             foreach (string keyName in str)
             {
                 regSubKey = keyName;
@@ -70,12 +70,12 @@ namespace TORLAFEN.API
                 if (v1.Length < 4)
                     continue;
 
-                if (null == sat)
-                    sat = v1;
-                else if (IsNewVersionHigher(v1, sat))
-                    sat = v1;
+                if (null == highestVersion)
+                    highestVersion = v1;
+                else if (IsNewVersionHigher(v1, highestVersion))
+                    highestVersion = v1;
             }
-            return string.Join(".", Array.ConvertAll(sat, i => i.ToString()));
+            return string.Join(".", Array.ConvertAll(highestVersion, i => i.ToString()));
         }
 
         private static string GetOSVersion()

@@ -2715,8 +2715,7 @@ namespace TORLAFEN.API
 				// or a random number when the ID cannot be read, followed by a random suffix
 				// seeded from the current ticks.
 				string clName = HostClientChannel + "_";
-				var rndNow = DateTime.Now;
-				var rnd = new Random((int)rndNow.Ticks);
+				var rnd = new Random((int)DateTime.Now.Ticks);
 
 				try
 				{
@@ -2792,8 +2791,7 @@ namespace TORLAFEN.API
 			{
 				throw new ArgumentNullException("osmRoot");
 			}
-			var algoChildDraft = new NewOrderDraft(null) {Order = osmRoot.Clone(), Version = osmRoot.Versions.Current.Clone()};
-			var childOrderDraft = algoChildDraft;
+			var childOrderDraft = new NewOrderDraft(null) {Order = osmRoot.Clone(), Version = osmRoot.Versions.Current.Clone()};
 			childOrderDraft.ExtData = new ChildOrder(osmRoot);
 			return childOrderDraft;
 		}

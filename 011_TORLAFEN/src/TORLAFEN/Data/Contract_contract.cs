@@ -175,7 +175,7 @@ namespace TORLAFEN.Data
                 case ContractKind.OptionsCompound:
                     return typeof(CompoundContractInfo);
                 default:
-                    return (Type)null;
+                    return null;
             }
         }
 

@@ -248,33 +248,32 @@ namespace TORLAFEN.Data {
 		public static List<PriceLevel> ListDiff(List<PriceLevel> left, List<PriceLevel> right, double tickPrecision) {
 			var precComp = new PriceLevelComparer(tickPrecision);
 
-			SortedList<PriceLevel, PriceLevel> help = new SortedList<PriceLevel, PriceLevel> (left.Count, precComp);
+			SortedList<PriceLevel, PriceLevel> leftByPrice = new SortedList<PriceLevel, PriceLevel> (left.Count, precComp);
 
 			foreach(PriceLevel pl in left) {
 				// Duplicate prices in left are merged by adding sizes into the first instance,
 				// which mutates the caller's PriceLevel.
-				if(help.ContainsKey(pl)) {
-					help[pl].Size += pl.Size;
+				if(leftByPrice.ContainsKey(pl)) {
+					leftByPrice[pl].Size += pl.Size;
 				} else {
-					help.Add(pl, pl);
+					leftByPrice.Add(pl, pl);
 				}
 			}
 
 			List<PriceLevel> resPl = new List<PriceLevel>();
 			foreach(var itm in right) {
 				PriceLevel pl;
-				help.TryGetValue(itm, out pl);
+				leftByPrice.TryGetValue(itm, out pl);
 				if(itm.Size != (pl?.Size ?? 0)) {
-					var npl = itm.Clone();
-					resPl.Add(npl);
+					resPl.Add(itm.Clone());
 				}
 
-				// Removing matched prices leaves in help only levels absent from right, which
+				// Removing matched prices leaves in leftByPrice only levels absent from right, which
 				// become deletions below.
-				help.Remove(itm);
+				leftByPrice.Remove(itm);
 			}
 
-			foreach(var itm in help) {
+			foreach(var itm in leftByPrice) {
 				resPl.Add(new PriceLevel() {
 					Price = itm.Key.Price,
 					Size = 0

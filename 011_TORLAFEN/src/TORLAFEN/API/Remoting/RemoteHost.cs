@@ -47,8 +47,7 @@ namespace TORLAFEN.API.Remoting
             if (string.IsNullOrEmpty(RemotingConfiguration.ApplicationName))
             {
                 RemotingConfiguration.ApplicationName = "IpcService";
-                var wktst = new WellKnownServiceTypeEntry(typeof(TORLAFENClient), "IpcService", WellKnownObjectMode.Singleton);
-                RemotingConfiguration.RegisterWellKnownServiceType(wktst);
+                RemotingConfiguration.RegisterWellKnownServiceType(new WellKnownServiceTypeEntry(typeof(TORLAFENClient), "IpcService", WellKnownObjectMode.Singleton));
             }
             return true;
         }
