@@ -197,15 +197,13 @@ namespace NinjaTrader.Indicator
 			if (_account == null)
 				return;
 
-			bool buy = size > 0;
-			OrderAction action = buy ? OrderAction.Buy : OrderAction.Sell;
+			OrderAction action = size > 0 ? OrderAction.Buy : OrderAction.Sell;
 			// A side is chosen by which prices are NaN: neither gives Market, limit only gives
 			// Limit, stop only gives Stop, both give StopLimit. The sign of size picks the side,
 			// so a size of 0 becomes a Sell of quantity 0.
 			OrderType type = double.IsNaN(stopPrice) ? (double.IsNaN(limitPrice) ? OrderType.Market : OrderType.Limit) : (double.IsNaN(limitPrice) ? OrderType.Stop : OrderType.StopLimit);
 			TimeInForce tif = getDuration(duration);
-			Order newOrder = _account.CreateOrder(Instrument, action, type, tif, Math.Abs(size), limitPrice, stopPrice, string.Empty, string.Empty);
-			newOrder.Submit();
+			_account.CreateOrder(Instrument, action, type, tif, Math.Abs(size), limitPrice, stopPrice, string.Empty, string.Empty).Submit();
 		}
 		
 		private static TimeInForce getDuration(string duration)
@@ -263,8 +261,7 @@ namespace NinjaTrader.Indicator
 			
 			// The new size counts only the unfilled part, so the filled amount is added back, e.g.
 			// 3 filled with a new size of 2 sets Quantity to 5.
-			int size = newSize + order.Filled;
-			order.Quantity = size;
+			order.Quantity = newSize + order.Filled;
 			order.Change();
 		}
 		
@@ -395,7 +392,7 @@ namespace NinjaTrader.Indicator
 			try {
 			int longPending		= 0;
 			int shortPending	= 0;
-			int fillPrice		= 0;
+			int filledVolume	= 0;
 			double fillPricePL	= 0;
 			// Pending sizes sum the unfilled remainder of working and part-filled orders per side.
 			// Filled orders add their cash flow to fillPricePL: buys subtract and sells add Filled
@@ -419,8 +416,7 @@ namespace NinjaTrader.Indicator
 							fillPricePL -= order.Filled * order.AvgFillPrice;
 						else
 							fillPricePL += order.Filled * order.AvgFillPrice;
-						// fillPrice holds the total filled contracts, not a price.
-						fillPrice += order.Filled;
+						filledVolume += order.Filled;
 						break;
 					default:
 						continue;
@@ -435,9 +431,9 @@ namespace NinjaTrader.Indicator
 			// Open P/L uses the last close and is added to the realized amount. A long position is
 			// sent as a negative quantity.
 			if (position != null && Close.Count > 0)
-				_proxy.OnPosition(fillPricePL + position.GetProfitLoss(Close[0], PerformanceUnit.Currency), (position.MarketPosition == MarketPosition.Long) ? -position.Quantity : position.Quantity, longPending, shortPending, fillPrice, Instrument.MasterInstrument.FormatPrice(position.AvgPrice));
+				_proxy.OnPosition(fillPricePL + position.GetProfitLoss(Close[0], PerformanceUnit.Currency), (position.MarketPosition == MarketPosition.Long) ? -position.Quantity : position.Quantity, longPending, shortPending, filledVolume, Instrument.MasterInstrument.FormatPrice(position.AvgPrice));
 			else
-				_proxy.OnPosition(fillPricePL, 0, longPending, shortPending, fillPrice, string.Empty);
+				_proxy.OnPosition(fillPricePL, 0, longPending, shortPending, filledVolume, string.Empty);
 			} catch (Exception ex) { Print(string.Format("DallaNixIndicator.ReportPosition({0}): Exception occurred: {1}", Instrument.FullName, ex.ToString())); }
 		}
 

@@ -57,8 +57,8 @@ namespace DallaNix.WcfProxy
 
             if (_isDallaNixProcessStartPending) return;
 
-            var m = DallaNixServiceHost.IsAnyInstanceRunning();
-            if (m == null)
+            var mutex = DallaNixServiceHost.TryAcquireInstanceMutex();
+            if (mutex == null)
             {
                 // DallaNix process already running.
                 _isDallaNixProcessWorking = true;
@@ -66,7 +66,7 @@ namespace DallaNix.WcfProxy
             }
 
             _isDallaNixProcessStartPending = true;
-            m.Close(); // immediately release
+            mutex.Close(); // immediately release
 
             ThreadPool.QueueUserWorkItem(_ =>
             {

@@ -166,8 +166,7 @@ namespace DallaNix.Adapter.Cqg
 
         private void error(string message)
         {
-            var realLogMessage = "Make sure CQG is running and API is enabled before launching DallaNix.\nOriginal error:\n" + message;
-            _listener.on_warn(realLogMessage, true);
+            _listener.on_warn("Make sure CQG is running and API is enabled before launching DallaNix.\nOriginal error:\n" + message, true);
         }
 
         private void apiOnCelStarted()
@@ -281,8 +280,8 @@ namespace DallaNix.Adapter.Cqg
                     return;
                 }
 
-                InstrumentData t;
-                if (_active.TryGetValue(fullName, out t))
+                InstrumentData instrumentData;
+                if (_active.TryGetValue(fullName, out instrumentData))
                 {
                     _active.Remove(fullName);
                 }
@@ -326,20 +325,20 @@ namespace DallaNix.Adapter.Cqg
         private void apiOnInstrumentDomChanged(CQG.ICQGInstrument instrument, CQG.ICQGDOMQuotes prevAsks,
                                                CQG.ICQGDOMQuotes prevBids)
         {
-            InstrumentData t;
-            if (!_active.TryGetValue(instrument.FullName, out t))
+            InstrumentData instrumentData;
+            if (!_active.TryGetValue(instrument.FullName, out instrumentData))
             {
                 return;
             }
 
-            t.OnDoM(instrument.DOMBids, instrument.DOMAsks);
+            instrumentData.OnDoM(instrument.DOMBids, instrument.DOMAsks);
         }
 
         private void apiOnInstrumentChanged(CQG.ICQGInstrument instrument, CQG.ICQGQuotes quotes,
                                             CQG.ICQGInstrumentProperties instrumentProperties)
         {
-            InstrumentData t;
-            if (!_active.TryGetValue(instrument.FullName, out t))
+            InstrumentData instrumentData;
+            if (!_active.TryGetValue(instrument.FullName, out instrumentData))
             {
                 return;
             }
@@ -349,7 +348,7 @@ namespace DallaNix.Adapter.Cqg
             var ask = quotes[CQG.eQuoteType.qtAsk];
             if (isValidQuote(trade))
             {
-                t.TryOnTrade(trade, getAggressorValue(instrument));
+                instrumentData.TryOnTrade(trade, getAggressorValue(instrument));
             }
             // A trade-only update stops here without a snapshot.
             if (!isValidQuote(bid) &&
@@ -363,16 +362,16 @@ namespace DallaNix.Adapter.Cqg
             bid = bid ?? instrument.Quotes[CQG.eQuoteType.qtBid];
             ask = ask ?? instrument.Quotes[CQG.eQuoteType.qtAsk];
 
-            t.TryOnSnapshot(bid, ask);
+            instrumentData.TryOnSnapshot(bid, ask);
         }
 
         private void apiOnInstrumentSubscribed(string symbol, CQG.CQGInstrument instrument)
         {
             // Only a symbol still holding its null placeholder is set up here, so a repeated
             // subscribed event for the same symbol is ignored.
-            InstrumentData t;
-            if (!_active.TryGetValue(symbol, out t) ||
-                t != null)
+            InstrumentData instrumentData;
+            if (!_active.TryGetValue(symbol, out instrumentData) ||
+                instrumentData != null)
             {
                 return;
             }
@@ -386,8 +385,8 @@ namespace DallaNix.Adapter.Cqg
             // the DOM and quote handlers look it up by full name.
             _active.Remove(symbol);
             var alias = getAlias(instrument);
-            t = new InstrumentData(instrument, _listener, alias, instrument.TickSize);
-            _active[instrument.FullName] = t;
+            instrumentData = new InstrumentData(instrument, _listener, alias, instrument.TickSize);
+            _active[instrument.FullName] = instrumentData;
             // The last argument is value per price unit. Example: tick value 12.5 and tick size
             // 0.25 give 50.
             _listener.add_instrument(alias, symbol, instrument.TickSize, instrument.TickValue / instrument.TickSize);
@@ -403,10 +402,10 @@ namespace DallaNix.Adapter.Cqg
             var trade = instrument.Trade;
             if (isValidQuote(trade))
             {
-                t.TryOnTrade(trade, getAggressorValue(instrument));
+                instrumentData.TryOnTrade(trade, getAggressorValue(instrument));
                 var bid = instrument.Bid;
                 var ask = instrument.Ask;
-                t.TryOnSnapshot(bid, ask);
+                instrumentData.TryOnSnapshot(bid, ask);
                 apiOnStatus(instrument);
             }
         }
@@ -508,9 +507,8 @@ namespace DallaNix.Adapter.Cqg
                 }
 
                 var modifyProperty = order.PrepareModify();
-                var orderType = order.Type;
                 // Market and other types have no price to move, so they are left unchanged.
-                switch (orderType)
+                switch (order.Type)
                 {
                     case CQG.eOrderType.otLimit:
                         modifyProperty.Properties[CQG.eOrderProperty.opLmtPrice].Value = price;
@@ -684,8 +682,7 @@ namespace DallaNix.Adapter.Cqg
                 if (quantity != 0)
                 {
                     // Prices are zero because a market order uses none.
-                    var os = _api.CreateOrder(CQG.eOrderType.otMarket, instrument, _defaultAccount, quantity, CQG.eOrderSide.osdUnknown, 0, 0, string.Empty);
-                    os.Place();
+                    _api.CreateOrder(CQG.eOrderType.otMarket, instrument, _defaultAccount, quantity, CQG.eOrderSide.osdUnknown, 0, 0, string.Empty).Place();
                 }
             }
             catch (Exception)
@@ -867,8 +864,7 @@ namespace DallaNix.Adapter.Cqg
                 volume += position.MatchedTrades.Cast<CQG.CQGTrade>().Sum(trade => Math.Abs(trade.Quantity));
             }
 
-            var alias = getAlias(instrument);
-            _listener.on_status(alias, pl, posSize, posPrice, buys, sells, volume);
+            _listener.on_status(getAlias(instrument), pl, posSize, posPrice, buys, sells, volume);
         }
 
         private CQG.CQGAccount getDefaultAccount()

@@ -29,7 +29,7 @@ namespace DallaNix.Adapter.Nt
         /// <summary>
         /// Returns the newly created mutex when no other instance holds it; otherwise returns null
         /// </summary>
-        public static Mutex IsAnyInstanceRunning()
+        public static Mutex TryAcquireInstanceMutex()
         {
             bool created;
             Mutex mutex = new Mutex(true, UNIQUE_MUTEX_NAME, out created);

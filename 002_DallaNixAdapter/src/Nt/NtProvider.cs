@@ -18,7 +18,7 @@ namespace DallaNix.Adapter.Nt
         {
             _listener = listener;
             _listener.add_listener(this);
-            _mutex = DallaNixServiceHost.IsAnyInstanceRunning();
+            _mutex = DallaNixServiceHost.TryAcquireInstanceMutex();
             if (null == _mutex)
             {
                 return;
@@ -48,8 +48,7 @@ namespace DallaNix.Adapter.Nt
         private void StartWcfHost()
         {
             Uri baseAddress = new Uri(DallaNixServiceHost.DallaNixServiceAddress);
-            Uri[] baseAddresses = { baseAddress };
-            _host = new ServiceHost(this, baseAddresses);
+            _host = new ServiceHost(this, baseAddress);
             _host.AddServiceEndpoint(typeof (IDallaNixService),
                                      DallaNixServiceHost.BindingFor(baseAddress.AbsoluteUri), baseAddress);
             _host.Open();
@@ -147,9 +146,9 @@ namespace DallaNix.Adapter.Nt
             _listener.on_execution(alias, orderId, executionId, isOrderFilled, price, size);
         }
 
-        public void OnNewOrder(string alias, string orderId, bool isBusy, double price, int size)
+        public void OnNewOrder(string alias, string orderId, bool isBuy, double price, int size)
         {
-            _listener.on_new_order(alias, orderId, isBusy, price, size);
+            _listener.on_new_order(alias, orderId, isBuy, price, size);
         }
 
         public void OnOrderCancelled(string alias, string orderId)

@@ -69,8 +69,7 @@ namespace DallaNix.Adapter.S5
                 // must be processed in order.
                 _lastAggressor = Aggressor.Calculate(p, ticks.BidPriceList[i], ticks.AskPriceList[i], _lastTradePrice, _lastAggressor);
                 _lastTradePrice = p;
-                var priceInTicks = priceToTicks(p);
-                _tradeAggregator.ApplyTrade(priceInTicks, s, _lastAggressor);
+                _tradeAggregator.ApplyTrade(priceToTicks(p), s, _lastAggressor);
             }
             // Trades are flushed once per batch, after all ticks have been applied.
             _tradeAggregator.ApplyDepth();

@@ -26,7 +26,7 @@ namespace DallaNix.Adapter.S5
 
 		private readonly MessagePump _synchronizationContext = new MessagePump();
 		private readonly IDictionary<string, InstrumentData>	_subscribed = new Dictionary<string, InstrumentData>(StringComparer.Ordinal);
-		private readonly HashSet<string>						_symbolFilteredBeforeDisconnect = new HashSet<string>();
+		private readonly HashSet<string>						_symbolsSubscribedBeforeDisconnect = new HashSet<string>();
 
 		public WcfProviderService(S5Provider aListener)
 		{
@@ -115,8 +115,8 @@ namespace DallaNix.Adapter.S5
 					try
 					{
 						if (_isClosed) return;
-						InstrumentData info;
-						if (_subscribed.TryGetValue(aProposedSymbol, out info)) return;
+						InstrumentData subscription;
+						if (_subscribed.TryGetValue(aProposedSymbol, out subscription)) return;
 						// A null value marks a lookup in flight. A repeated request for the same
 						// alias returns early above, and the price, tick and depth handlers skip
 						// null entries.
@@ -378,12 +378,11 @@ namespace DallaNix.Adapter.S5
 			info("Logon/failover completed: API connected successfully.");
 			// Only the first account of the login is used for all orders and position reports.
 			_account = _api.Accounts.GetByIndex(0);
-			var accountInfo = new Account(_api, _account);
-			_wcfListenerClient.OnAccountSelected(accountInfo);
+			_wcfListenerClient.OnAccountSelected(new Account(_api, _account));
 
 			// Symbols remembered at disconnect are looked up again. Their results take the
 			// re-subscribe path in the lookup handler.
-			foreach (var symbol in _symbolFilteredBeforeDisconnect)
+			foreach (var symbol in _symbolsSubscribedBeforeDisconnect)
 				_api.SymbolLookup(symbol);
 			// Connected is reported only after the account is announced and the re-lookups are
 			// queued.
@@ -402,7 +401,7 @@ namespace DallaNix.Adapter.S5
 			// cancelled only where a contract was already resolved.
 			foreach (var kvPair in _subscribed)
 			{
-			    _symbolFilteredBeforeDisconnect.Add(kvPair.Key);
+			    _symbolsSubscribedBeforeDisconnect.Add(kvPair.Key);
 			    var subscriptionInfo = kvPair.Value;
 			    if (subscriptionInfo == null) continue;
 			    _api.Unsubscribe(subscriptionInfo.Contract);
@@ -435,7 +434,7 @@ namespace DallaNix.Adapter.S5
 				    // Remove returns true only the first time a symbol resolves after a
 				    // disconnect. Only then are the price, depth and tick feeds reopened on the
 				    // fresh contract object; a second alias does not subscribe again.
-				    if (_symbolFilteredBeforeDisconnect.Remove(contract.Symbol))
+				    if (_symbolsSubscribedBeforeDisconnect.Remove(contract.Symbol))
 				    {
 				        subscription.Contract = contract;
 				        _api.Subscribe(contract);
@@ -462,8 +461,7 @@ namespace DallaNix.Adapter.S5
 
 					if (_account == null) return;
 
-					var avgPosition = getContractPosition(contract);
-					reportPositionAndWorkingOrders(subscription, avgPosition);
+					reportPositionAndWorkingOrders(subscription, getContractPosition(contract));
 
 					// Orders already working before this subscription are announced as sent, then
 					// as changed, so their fill progress is shown too.
@@ -655,8 +653,7 @@ namespace DallaNix.Adapter.S5
 				    // state a second time.
 				    subscribtion.OrderTracker.AddState(order.States.Last.ID);
 				    processApiOnOrderStateChanged(symbol, order, order.CurrentState);
-				    var position = getContractPosition(order.Contract);
-				    reportPositionAndWorkingOrders(subscribtion, position);	
+				    reportPositionAndWorkingOrders(subscribtion, getContractPosition(order.Contract));	
 				}
 			}
 			catch(Exception e)
@@ -711,8 +708,7 @@ namespace DallaNix.Adapter.S5
 				    // quantity are sent.
 				    if (order.CurrentState == OrderState.Accepted)
 				        reportOrderChanged(symbol, order);
-				    var position = getContractPosition(order.Contract);
-				    reportPositionAndWorkingOrders(subscribtion, position);
+				    reportPositionAndWorkingOrders(subscribtion, getContractPosition(order.Contract));
 				}
 			}
 			catch (Exception e)

@@ -161,9 +161,8 @@ namespace DallaNix.Adapter.Ta
 
         private void Error(string message)
         {
-            var errorMessage = "Make sure TA API is installed properly before launching DallaNix.\n" +
-                "Original error:\n" + message;
-            _listener.on_warn(errorMessage, true);
+            _listener.on_warn("Make sure TA API is installed properly before launching DallaNix.\n" +
+                "Original error:\n" + message, true);
         }
 
         #endregion
@@ -627,8 +626,8 @@ namespace DallaNix.Adapter.Ta
         {
             var alias = getAlias(accountContract.Contract);
 
-            var commission = 0d;
-            _orderApi.RequestContractPnl(accountContract.Contract.contractID, ref commission);
+            var pnl = 0d;
+            _orderApi.RequestContractPnl(accountContract.Contract.contractID, ref pnl);
             
             var orders = _orderApi.GetWorkingOrders().Where(item => item.accountID == _account.accountID &&
                 item.contractID == accountContract.Contract.contractID);
@@ -644,23 +643,21 @@ namespace DallaNix.Adapter.Ta
                 ? accountContract.Contract.TicksToDisplay(fills.Sum(item => item.filledPrice) / fills.Count)
                 : "N/A";
 
-            var bidOrdersCount = 0;
-            var askOrdersCount = 0;
-            // These totals are remaining contracts on each side, not order counts. Two buy orders
-            // with 3 and 2 remaining give a bid total of 5.
+            var workingBuyQuantity = 0;
+            var workingSellQuantity = 0;
             foreach (var order in orders)
             {
                 if (order.isBuy)
                 {
-                    bidOrdersCount += order.remainingQuantity;
+                    workingBuyQuantity += order.remainingQuantity;
                 }
                 else
                 {
-                    askOrdersCount += order.remainingQuantity;
+                    workingSellQuantity += order.remainingQuantity;
                 }
             }
-            _listener.on_status(alias, commission, accountContract.position,
-                averagePrice, bidOrdersCount, askOrdersCount, filledQuantity);
+            _listener.on_status(alias, pnl, accountContract.position,
+                averagePrice, workingBuyQuantity, workingSellQuantity, filledQuantity);
         }
 
         /// <summary>

@@ -52,7 +52,7 @@ namespace DallaNix.Adapter.Ta
             // Every level up to MaxDepth is copied unfiltered, with no validity check.
             int depth = price.MaxDepth;
             _updatedBids.Count = depth;
-            bool priceChanged = false;
+            bool bidChanged = false;
             for (short i = 0; i < depth; ++i)
             {
                 int bidValue;
@@ -63,11 +63,11 @@ namespace DallaNix.Adapter.Ta
                 _updatedBids.Prices[i] = bidValue;
                 _updatedBids.Sizes[i] = bidQuantity;
 
-                // Only level 0 updates the best bid, and priceChanged records whether that quote
+                // Only level 0 updates the best bid, and bidChanged records whether that quote
                 // changed.
                 if (i == 0)
                 {       
-                    priceChanged = _bestBid.ApplyQuote(bidValue, bidQuantity);
+                    bidChanged = _bestBid.ApplyQuote(bidValue, bidQuantity);
                     
                 }
             }
@@ -79,7 +79,7 @@ namespace DallaNix.Adapter.Ta
             // Ask depth is read again from MaxDepth, the same source as the bid depth.
             depth = price.MaxDepth;
             _updatedAsks.Count = depth;
-            bool updateChanged = false;
+            bool askChanged = false;
             for (short i = 0; i < depth; ++i)
             {
                 int askValue;
@@ -90,7 +90,7 @@ namespace DallaNix.Adapter.Ta
                 _updatedAsks.Sizes[i] = askQuantity;
                 if (i == 0)
                 {
-                    updateChanged = _bestAsk.ApplyQuote(askValue, askQuantity);
+                    askChanged = _bestAsk.ApplyQuote(askValue, askQuantity);
                 }
             }
             if (IncrementalUpdateCalculator.ExtractDomUpdates(false, ref _currentAsks, ref _updatedAsks, _changes))
@@ -99,7 +99,7 @@ namespace DallaNix.Adapter.Ta
             }
             // At most one best bid/ask snapshot goes out per depth event. It is sent after both
             // sides' increments, and only when either top-of-book quote changed.
-            if (priceChanged || updateChanged)
+            if (bidChanged || askChanged)
             {
                 _listener.on_snapshot(_alias,
                     price.TicksToDecimal(_bestBid.Price), _bestBid.Size,

@@ -48,8 +48,7 @@ namespace DallaNix.Adapter.Tt
         {
             // Converts the price to whole ticks so trades and depth share one integer price scale;
             // with pips 0.25, a price of 101.75 becomes 407.
-            int priceTicks = (int)Math.Round(price / _pips);
-            _tradeAggregator.ApplyTrade(priceTicks, volume, aggressor);
+            _tradeAggregator.ApplyTrade((int)Math.Round(price / _pips), volume, aggressor);
         }
 
         public void OnSnapshot()

@@ -89,10 +89,8 @@ namespace DallaNix.Adapter.Tt
         }
         string IProviderBase.format_price(string alias, double price)
         {
-            var result = (string)_syncronizationContext.Invoke(
+            return (string)_syncronizationContext.Invoke(
                 new Func<string>(() => processFormatPrice(alias, price)));
-
-            return result;
         }
         void ITtProvider.drag_and_drop(int hWnd)
         {
@@ -489,7 +487,7 @@ namespace DallaNix.Adapter.Tt
                 _instruments.Add(ttInstrument.Key, instrumentData);
                 _instrumentKeysByAliases[instrumentData.Alias] = ttInstrument.Key;
 
-                var tickValueRaw = (double)ttInstrument.InstrumentDetails.TickValue;
+                var tickValueRaw = ttInstrument.InstrumentDetails.TickValue;
                 _listener.add_instrument(
                         ttInstrument.InstrumentDetails.GetFormattedName(InstrumentNameFormat.ExchangeSeriesName),
                         ttInstrument.Product.Market.Name,
@@ -555,11 +553,11 @@ namespace DallaNix.Adapter.Tt
                     var tradeDirection = timeAndSalesData.Direction;
 
                     // Hit (seller aggressor) maps to -1, Take (buyer aggressor) to 1, any other direction to 0.
-                    var flag = tradeDirection == TradeDirection.Hit ? -1
+                    var aggressor = tradeDirection == TradeDirection.Hit ? -1
                         : tradeDirection == TradeDirection.Take ? 1
                         : 0;
 
-                    instrumentData.OnTrade(price.ToDouble(), quantity.ToInt(), flag);
+                    instrumentData.OnTrade(price.ToDouble(), quantity.ToInt(), aggressor);
                 }
             }
             catch (Exception ex)
@@ -646,8 +644,7 @@ namespace DallaNix.Adapter.Tt
                 InstrumentData data;
                 if (_instrumentKeysByAliases.TryGetValue(alias, out key) && _instruments.TryGetValue(key, out data))
                 {
-                    var formattedPrice = Price.FromDouble(data.Instrument, price);
-                    return formattedPrice.ToString();
+                    return Price.FromDouble(data.Instrument, price).ToString();
                 }
             }
             catch (Exception ex)

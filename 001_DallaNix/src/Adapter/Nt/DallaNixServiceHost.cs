@@ -16,7 +16,7 @@ namespace DallaNix.Adapter.Nt
 
         public static Binding BindingFor(string address) => address.StartsWith("net.tcp:") ? new NetTcpBinding(SecurityMode.None) : (Binding)new NetNamedPipeBinding(NetNamedPipeSecurityMode.None);
 
-        public static Mutex IsAnyInstanceRunning()
+        public static Mutex TryAcquireInstanceMutex()
         {
             bool createdNew;
             var mutex = new Mutex(true, UNIQUE_MUTEX_NAME, out createdNew);
