@@ -18,10 +18,9 @@ namespace LanvoVan.JALVOZO.WinFormsHelpers
         {
             // A new adapter per call is cheap and holds no state, so nothing needs caching between
             // checks.
-            var oo = new WinFormsDataObjectAdapter(dataObject);
             // The interface-typed variable is needed to reach the shared HasInstrumentKeys
             // extension, which targets ITTDataObject.
-            TTDataObjectExtensions.ITTDataObject ttDataObject = oo;
+            TTDataObjectExtensions.ITTDataObject ttDataObject = new WinFormsDataObjectAdapter(dataObject);
             // The answer depends entirely on the formats the shared serializer recognises in the
             // wrapped object.
             return ttDataObject.HasInstrumentKeys();
@@ -36,10 +35,9 @@ namespace LanvoVan.JALVOZO.WinFormsHelpers
         {
             // The adapter only forwards calls, so building one per check keeps the data object
             // unchanged.
-            var oo = new WinFormsDataObjectAdapter(dataObject);
             // Assigned to the interface type because the product checks are extension methods on
             // ITTDataObject.
-            TTDataObjectExtensions.ITTDataObject ttDataObject = oo;
+            TTDataObjectExtensions.ITTDataObject ttDataObject = new WinFormsDataObjectAdapter(dataObject);
             return ttDataObject.HasProductKeys();
         }
   
@@ -52,9 +50,8 @@ namespace LanvoVan.JALVOZO.WinFormsHelpers
         {
             // Reading goes through the same adapter as writing, so keys produced by ToDataObject
             // can be read back here.
-            var oo = new WinFormsDataObjectAdapter(dataObject);
             // Interface typing lets the shared GetProductKeys extension be found on the adapter.
-            TTDataObjectExtensions.ITTDataObject ttDataObject = oo;
+            TTDataObjectExtensions.ITTDataObject ttDataObject = new WinFormsDataObjectAdapter(dataObject);
             return ttDataObject.GetProductKeys();
         }
 
@@ -67,9 +64,8 @@ namespace LanvoVan.JALVOZO.WinFormsHelpers
         {
             // Uses the same adapter as the write path so round-tripped instrument keys use
             // matching formats.
-            var oo = new WinFormsDataObjectAdapter(dataObject);
             // Assigned to the interface type so the shared GetInstrumentKeys extension applies.
-            TTDataObjectExtensions.ITTDataObject ttDataObject = oo;
+            TTDataObjectExtensions.ITTDataObject ttDataObject = new WinFormsDataObjectAdapter(dataObject);
             return ttDataObject.GetInstrumentKeys();
         }
 	}

@@ -19,10 +19,9 @@ namespace LanvoVan.JALVOZO.WinFormsHelpers
 			// A fresh WinForms DataObject is created for every call, so nothing is shared with
 			// earlier clipboard or drag data.
 			System.Windows.Forms.IDataObject dataObject = new System.Windows.Forms.DataObject();
-			WinFormsDataObjectAdapter winFormsAdapater = new WinFormsDataObjectAdapter(dataObject);
             // The adapter is held as the interface type because the shared serializer takes it by
             // ref and its members are implemented explicitly.
-            TTDataObjectExtensions.ITTDataObject adapter = winFormsAdapater;
+            TTDataObjectExtensions.ITTDataObject adapter = new WinFormsDataObjectAdapter(dataObject);
             // The serializer writes into the wrapped object, so the returned dataObject carries
             // the formats it set.
             self.InstrumentKeyToDataObject(ref adapter);

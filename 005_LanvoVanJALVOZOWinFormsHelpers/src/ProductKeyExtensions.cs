@@ -18,10 +18,9 @@ namespace LanvoVan.JALVOZO.WinFormsHelpers
 		{
 			// A new DataObject per call keeps each product copy independent of any earlier one.
 			System.Windows.Forms.IDataObject dataObject = new System.Windows.Forms.DataObject();
-			WinFormsDataObjectAdapter winFormsAdapater = new WinFormsDataObjectAdapter(dataObject);
             // Typed as the interface because the serializer takes a ref of that type and the
             // adapter's members are explicit.
-            TTDataObjectExtensions.ITTDataObject adapter = winFormsAdapater;
+            TTDataObjectExtensions.ITTDataObject adapter = new WinFormsDataObjectAdapter(dataObject);
             // Filling happens through the adapter; the returned dataObject is the same instance it
             // wraps.
             self.ProductKeyToDataObject(ref adapter);

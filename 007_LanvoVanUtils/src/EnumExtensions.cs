@@ -35,8 +35,7 @@ namespace LanvoVan.Utils {
 				IsFlagsEnum = typeof(T).IsDefined( typeof( FlagsAttribute ), false );
 				ValueToNameMap = new Dictionary<T, string>();
 				// Aliased values share one key, so the last name written wins for that value.
-				T[] values = (T[])Enum.GetValues( typeof(T) );
-				foreach( var enumValue in values ) {
+				foreach( var enumValue in (T[])Enum.GetValues( typeof(T) ) ) {
 					ValueToNameMap[enumValue] = enumValue.ToString();
 				}
 			}

@@ -69,7 +69,7 @@ namespace LanvoVan.Logging
         }
 
 
-        private void Unsafe()
+        private void ReleaseOwnedLogger()
         {
 
             if (m_bOwnsLogger)
@@ -201,7 +201,7 @@ namespace LanvoVan.Logging
                 // This branch called only via finalization (done by GC), when the
                 // client did not call Dispose().
                 // Release the unmanaged resources anyway
-                this.Unsafe();
+                this.ReleaseOwnedLogger();
             }
         }
 
