@@ -935,7 +935,7 @@ internal static unsafe void ReallocateAttachments(tt_coreclass_ns.AgileAttachmen
     if (0L != num)
     {
         ptr = (NativeLayouts.bfi*)num;
-        beow(ptr);
+        DestroyAttachmentContainer(ptr);
         delete((void*)ptr);
         *(long*)self = 0L;
     }
@@ -983,7 +983,7 @@ internal static unsafe tt_coreclass_ns.AgileAttachmentContainer* AssignAttachmen
     }
     else if (*(long*)self != 0L)
     {
-        beow((NativeLayouts.bfi*)(*(long*)self));
+        DestroyAttachmentContainer((NativeLayouts.bfi*)(*(long*)self));
         delete((void*)(*(long*)self));
         *(long*)self = 0L;
     }

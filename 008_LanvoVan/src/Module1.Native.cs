@@ -270,7 +270,7 @@ internal partial class Module1
     internal static unsafe norreza.FullLeg* belv(NativeLayouts.ect p0, NativeLayouts.ect p1, norreza.FullLeg* p2, NativeLayouts.NativeCopyForwarder* p3, NativeLayouts._Nonscalar_ptr_iterator_tag p4) { return default(norreza.FullLeg*); }
     internal static unsafe tt_coreclass_ns.AgileAttachmentContainer.AgileAttachment* bemq(NativeLayouts.nc p0, NativeLayouts.nc p1, tt_coreclass_ns.AgileAttachmentContainer.AgileAttachment* p2, NativeLayouts.bfk* p3, NativeLayouts._Nonscalar_ptr_iterator_tag p4) { return default(tt_coreclass_ns.AgileAttachmentContainer.AgileAttachment*); }
     internal static unsafe NativeLayouts.bfi* bemw(NativeLayouts.bfi* p0, NativeLayouts.bfi* p1) { return p0; }
-    internal static unsafe void beow(NativeLayouts.bfi* p0) { }
+    internal static unsafe void DestroyAttachmentContainer(NativeLayouts.bfi* p0) { }
     internal static unsafe void bezy(NativeContracts.OrderLeg* p0, NativeContracts.OrderLeg* p1) { }
     internal static unsafe void bfcy(ATL.CAtlModule* p0) { }
     internal static unsafe NativeContracts.OrderLeg* bfnm(NativeContracts.OrderLeg* p0, NativeContracts.OrderLeg* p1, NativeContracts.OrderLeg* p2, NativeLayouts._Nonscalar_ptr_iterator_tag p3) { return p0; }
@@ -292,10 +292,10 @@ internal partial class Module1
     internal static unsafe void bgiy(NativeLayouts.NativeRecord8_06* p0) { }
     internal static unsafe bool bgts() { return default(bool); }
     internal static unsafe void* bgwa(ulong p0) { return default(void*); }
-    internal static unsafe sbyte* bgwo(int p0) { return default(sbyte*); }
-    internal static unsafe sbyte* bgwp(int p0) { return default(sbyte*); }
-    internal static unsafe sbyte* bhbq() { return default(sbyte*); }
-    internal static unsafe bool bhbw() { return default(bool); }
+    internal static unsafe sbyte* GetGatewayAlias(int p0) { return default(sbyte*); }
+    internal static unsafe sbyte* GetGatewayName(int p0) { return default(sbyte*); }
+    internal static unsafe sbyte* GetPrimaryCurrencyCode() { return default(sbyte*); }
+    internal static unsafe bool IsLocalModeEnabled() { return default(bool); }
     internal static unsafe void bhbz(long p0) { }
     internal static unsafe bool bhcq(void* p0) { return default(bool); }
     internal static unsafe void* bhcr(norreza.SeriesID* p0) { return default(void*); }

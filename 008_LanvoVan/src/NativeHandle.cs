@@ -34,8 +34,8 @@ internal partial class NativeHandle : IDisposable
         }
         else
         {
-            // When not disposing, only bifr runs and the pointer field is left as it is.
-            this.bifr();
+            // When not disposing, only FinalizeNative runs and the pointer field is left as it is.
+            this.FinalizeNative();
         }
     }
 

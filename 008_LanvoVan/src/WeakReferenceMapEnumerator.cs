@@ -52,12 +52,12 @@ internal abstract partial class WeakReferenceMapEnumerator<TKey, TValue> : IEnum
     /// </summary>
     private TValue createValueFromKey(TKey key)
     {
-        TValue loc1 = this.m_createValueFromKey(key);
-        if (loc1 == null)
+        TValue value = this.m_createValueFromKey(key);
+        if (value == null)
         {
             throw new InvalidOperationException("createValueFromKey delegate must produce non-null result.");
         }
-        return loc1;
+        return value;
     }
 }
 
@@ -93,8 +93,8 @@ internal class WeakReferenceMapEnumerator_Values<TKey, TValue> : WeakReferenceMa
         {
             // Goes through CurrentPair so a collected value is rebuilt and stored the same way as
             // in the pair enumerator.
-            KeyValuePair<TKey, TValue> loc1 = this.CurrentPair;
-            return loc1.Value;
+            
+            return this.CurrentPair.Value;
         }
     }
 

@@ -465,7 +465,7 @@ namespace LanvoVan.JALVOZO
                 return Quantity.isValidFlow(m_instrumentDetails, quantLot);
             }
 
-            return (int)quantLot != InvalidValue;
+            return quantLot != InvalidValue;
         }
     }
 }

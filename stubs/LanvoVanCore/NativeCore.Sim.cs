@@ -635,7 +635,7 @@ internal static unsafe partial class NativeModule
 internal partial class Module1
 {
 	/// <summary>Whether the field changed in the last update.</summary>
-	internal static unsafe bool bapn(NativeContracts.Field* field)
+	internal static unsafe bool FieldHasChanged(NativeContracts.Field* field)
 	{
 		return ((int*)field)[1] != 0;
 	}
@@ -916,7 +916,7 @@ internal static unsafe partial class NativeModule
 
 internal static unsafe partial class boost_ns
 {
-	internal static norreza.Order* brbv(OrderFeedHandling.BasicOrder* order, bool p1)
+	internal static norreza.Order* ToCoreOrder(OrderFeedHandling.BasicOrder* order, bool pushAgile)
 	{
 		return (norreza.Order*)order;
 	}

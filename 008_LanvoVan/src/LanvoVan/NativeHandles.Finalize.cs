@@ -61,7 +61,7 @@ namespace LanvoVan
 
     internal unsafe partial class NativeFillHandle
     {
-        private void biho() { }
+        private void FinalizeNative() { }
 
         /// <summary>
         /// The fill record the handle owns; throws once the handle is disposed.
@@ -77,16 +77,16 @@ namespace LanvoVan
 
     internal unsafe partial class NativeOrderHandle2
     {
-        private void bihl() { }
+        private void FinalizeNative() { }
     }
 
     internal unsafe partial class NativeResourceHolder
     {
-        private void bljr() { }
+        private void FinalizeNative() { }
     }
 }
 
 internal partial class NativeHandle
 {
-    private void bifr() { }
+    private void FinalizeNative() { }
 }

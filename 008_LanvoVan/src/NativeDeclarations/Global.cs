@@ -366,13 +366,13 @@ internal static unsafe partial class UnsafeNativeMethods
 [NativeCppClass] internal unsafe partial struct agz { }
 internal static unsafe partial class boost_ns
 {
-	internal static unsafe void axjj(boost.FillRecord* p0) { }
+	internal static unsafe void DestroyFillRecord(boost.FillRecord* p0) { }
 	internal static unsafe void delete(void* p0) { }
-	internal static unsafe void axhm(boost.OrderRecord* p0) { }
-	internal static unsafe bool axmi(OrderFeedHandling.BasicOrder* p0) { return default(bool); }
-	internal static unsafe bool bgve(OrderFeedHandling.BasicOrder* p0) { return default(bool); }
-	internal static unsafe bool bgvf(OrderFeedHandling.BasicOrder* p0) { return default(bool); }
-	internal static unsafe bool bgvh(OrderFeedHandling.BasicOrder* p0) { return default(bool); }
+	internal static unsafe void DestroyOrderRecord(boost.OrderRecord* p0) { }
+	internal static unsafe bool IsOrderOnHold(OrderFeedHandling.BasicOrder* p0) { return default(bool); }
+	internal static unsafe bool IsOrderHoldInRejected(OrderFeedHandling.BasicOrder* p0) { return default(bool); }
+	internal static unsafe bool IsOrderExpired(OrderFeedHandling.BasicOrder* p0) { return default(bool); }
+	internal static unsafe bool IsOrderStagedDescendant(OrderFeedHandling.BasicOrder* p0) { return default(bool); }
 }
 [NativeCppClass] internal unsafe partial struct cna { }
 [NativeCppClass] internal unsafe partial struct cnb { }
@@ -385,7 +385,7 @@ internal static unsafe partial class boost_ns
 internal static unsafe partial class module_globals
 {
 	internal static unsafe bool bhia(norreza.SeriesID* p0) { return default(bool); }
-	internal static unsafe bool bhpf(norreza.SeriesID* p0, int p1) { return default(bool); }
+	internal static unsafe bool IsValidFlow(norreza.SeriesID* p0, int p1) { return default(bool); }
 }
 [NativeCppClass] internal unsafe partial struct tagVARIANT { }
 internal static unsafe partial class tt_cs_jalvozo

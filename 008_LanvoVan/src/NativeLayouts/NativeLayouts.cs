@@ -70,7 +70,7 @@ namespace LanvoVan.JALVOZO.Internal
             unsafe
             {
                 WelteTec.CryptoDH* pthis =
-                    (WelteTec.CryptoDH*)AllocateNative(24);
+                    AllocateNative(24);
                 try
                 {
                     pCDH = pthis != null ? ConstructCryptoDH(pthis, keySize) : null;
@@ -91,7 +91,7 @@ namespace LanvoVan.JALVOZO.Internal
             unsafe
             {
                 WelteTec.CryptoDH* pthis =
-                    (WelteTec.CryptoDH*)AllocateNative(24);
+                    AllocateNative(24);
                 try
                 {
                     pCDH = pthis != null ? ConstructCryptoDH(pthis, 128) : null;
@@ -118,7 +118,7 @@ namespace LanvoVan.JALVOZO.Internal
             int len = otherPubKey.Length;
             if (len > 0 && len >= getPubkeyLength(pCDH))
             {
-                byte* ptr = (byte *)AllocateBuffer((ulong)len);
+                byte* ptr = AllocateBuffer((ulong)len);
                 IntPtr temp = new IntPtr(ptr);
                 System.Runtime.InteropServices.Marshal.Copy(otherPubKey, 0, temp, otherPubKey.Length);
                 

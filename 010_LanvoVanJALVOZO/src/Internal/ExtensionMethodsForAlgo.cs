@@ -13,14 +13,14 @@ namespace LanvoVan.JALVOZO.Internal
         /// These overloads keep old call shapes compiling while routing to the current members;
         /// instance methods take precedence, so the inner call is not recursive.
         /// </summary>
-        public static bool SendOrder(this TradeSubscription tb, OrderProfileBase orderProfile, bool skipRiskManager, bool checkTradability)
+        public static bool SendOrder(this TradeSubscription tradeSubscription, OrderProfileBase orderProfile, bool skipRiskManager, bool checkTradability)
         {
-            return tb.SendOrder(orderProfile, skipRiskManager, checkTradability);
+            return tradeSubscription.SendOrder(orderProfile, skipRiskManager, checkTradability);
         }
 
-        public static bool SendOrder(this TradeSubscription tb, IEnumerable<OrderProfileBase> orderProfiles, bool skipRiskManager, bool checkTradability)
+        public static bool SendOrder(this TradeSubscription tradeSubscription, IEnumerable<OrderProfileBase> orderProfiles, bool skipRiskManager, bool checkTradability)
         {
-            return tb.SendOrder(orderProfiles, skipRiskManager, checkTradability);
+            return tradeSubscription.SendOrder(orderProfiles, skipRiskManager, checkTradability);
         }
 
         public static bool SendOrder(this Session session, OrderProfileBase orderProfile, bool skipRiskManager, bool checkTradability)

@@ -13,7 +13,7 @@ namespace LanvoVan.JALVOZO.Internal
             FeedStatus status = new FeedStatus()
             {
                 Availability = FeedAvailability.Up,
-                IPAddress = new IPAddress(System.BitConverter.GetBytes((uint)this.Session.TTAPI.LocalIP)),
+                IPAddress = new IPAddress(System.BitConverter.GetBytes(this.Session.TTAPI.LocalIP)),
             };
 
             base.Status = status;

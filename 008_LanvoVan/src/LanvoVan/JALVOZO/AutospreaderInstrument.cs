@@ -223,15 +223,15 @@ namespace LanvoVan.JALVOZO
         /// an OrderFeed. A key the market catalog cannot resolve is dropped silently. Delivery is
         /// posted to the dispatcher, not made on the caller's thread.
         /// </summary>
-        private void forwardTradableStatusChanged(object _0, InternalTradableStatusChangedEventArgs e)
+        private void forwardTradableStatusChanged(object sender, InternalTradableStatusChangedEventArgs e)
         {
             FeedConnectionKey innerOrderFeed_feedConnectionKey = e.FeedConnectionKey;
             var orderfeed = Session.MarketCatalog.GetOrderFeed(innerOrderFeed_feedConnectionKey);
             if (orderfeed != null)
             {
-                var m_status = new TradableStatusChangedEventArgs(orderfeed, e.Value);
+                var args = new TradableStatusChangedEventArgs(orderfeed, e.Value);
                 DynamicRunnable runnable = new DynamicRunnable(
-                    new EventHandler<TradableStatusChangedEventArgs>(this.raise_TradableStatusChanged), new object[] { this, m_status });
+                    new EventHandler<TradableStatusChangedEventArgs>(this.raise_TradableStatusChanged), new object[] { this, args });
                 Session.DefaultDispatcher.beginInvoke(runnable);
             }
         }
@@ -240,15 +240,15 @@ namespace LanvoVan.JALVOZO
         /// Same mapping as forwardTradableStatusChanged. Events whose feed key has no OrderFeed in
         /// the catalog are dropped.
         /// </summary>
-        private void forwardConnectionDataChanged(object _0, InternalConnectionDataChangedEventArgs e)
+        private void forwardConnectionDataChanged(object sender, InternalConnectionDataChangedEventArgs e)
         {
             FeedConnectionKey innerOrderFeed_feedConnectionKey = e.FeedConnectionKey;
             var orderfeed = Session.MarketCatalog.GetOrderFeed(innerOrderFeed_feedConnectionKey);
             if (orderfeed != null)
             {
-                var m_status = new ConnectionDataChangedEventArgs(orderfeed);
+                var args = new ConnectionDataChangedEventArgs(orderfeed);
                 DynamicRunnable runnable = new DynamicRunnable(
-                    new EventHandler<ConnectionDataChangedEventArgs>(this.raise_ConnectionDataChanged), new object[] { this, m_status });
+                    new EventHandler<ConnectionDataChangedEventArgs>(this.raise_ConnectionDataChanged), new object[] { this, args });
                 Session.DefaultDispatcher.beginInvoke(runnable);
             }
         }

@@ -8,17 +8,17 @@ namespace LanvoVan.JALVOZO
 
         internal static unsafe void ToProductInfo(ProductKey key, GatewayKey gatewayKey, NativeContracts.ProductInfo* outProductInfo)
         {
-            NativeModule.FillProductInfo(outProductInfo, gatewayKey.m_id, (int)key.MarketKey.Id, key.Type.Id, key.Name);
+            NativeModule.FillProductInfo(outProductInfo, gatewayKey.m_id, key.MarketKey.Id, key.Type.Id, key.Name);
         }
 
         internal static unsafe void ToProductInfo(ProductKey key, NativeContracts.ProductInfo* outProductInfo)
         {
-            NativeModule.FillProductInfo(outProductInfo, 0, (int)key.MarketKey.Id, key.Type.Id, key.Name);
+            NativeModule.FillProductInfo(outProductInfo, 0, key.MarketKey.Id, key.Type.Id, key.Name);
         }
 
         internal static unsafe void ToProdID(ProductKey key, GatewayKey gatewayKey, norreza.ProdID* prodID)
         {
-            NativeModule.FillProdID(prodID, gatewayKey.m_id, (int)key.MarketKey.Id, key.Type.Id, key.Name);
+            NativeModule.FillProdID(prodID, gatewayKey.m_id, key.MarketKey.Id, key.Type.Id, key.Name);
         }
     }
 

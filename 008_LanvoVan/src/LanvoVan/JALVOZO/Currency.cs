@@ -21,9 +21,9 @@ namespace LanvoVan.JALVOZO
 			get 
 			{ 
 				string code;
-				// Module1.bhbq yields a null-terminated ANSI string or null; null is treated the
+				// Module1.GetPrimaryCurrencyCode yields a null-terminated ANSI string or null; null is treated the
 				// same as an empty code.
-				sbyte* pCode = Module1.bhbq();
+				sbyte* pCode = Module1.GetPrimaryCurrencyCode();
 				if (pCode != null)
 				{
 					code = new string(pCode);

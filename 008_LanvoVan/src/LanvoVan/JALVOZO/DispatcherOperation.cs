@@ -41,8 +41,7 @@ namespace LanvoVan.JALVOZO
             // Pending is set before the post, since the queued callback may change the status at
             // any time after it.
             m_status = DispatcherOperationStatus.Pending;
-            DispatcherOperationRunnable cpy = new DispatcherOperationRunnable(this, method, @params);
-            m_runnable = cpy;
+            m_runnable = new DispatcherOperationRunnable(this, method, @params);
             NativeModule.PostRunnable( m_Dispatcher.EventQueue, m_runnable.CreateWrapper( ), 0, true );
         }
         #endregion

@@ -97,7 +97,7 @@ namespace LanvoVan.JALVOZO
 
                 // A missing native field reads as unchanged (false), not as an error.
                 if (field != null) {
-                    has_changed = Module1.bapn(field);
+                    has_changed = Module1.FieldHasChanged(field);
                 }
 
                 GC.KeepAlive(this);

@@ -42,9 +42,9 @@ namespace LanvoVan.JALVOZO
 
         public Price MatchPrice => new Price(InstrumentDetails, uSeriesFill.match_price);
 
-        public BuySell BuySell => (BuySell)uSeriesFill.buy_sell;
+        public BuySell BuySell => uSeriesFill.buy_sell;
 
-        public OpenClose OpenClose => (OpenClose)uSeriesFill.open_close;
+        public OpenClose OpenClose => uSeriesFill.open_close;
 
         public string AccountName => ToManagedString(uSeriesFill.account);
 

@@ -30,7 +30,7 @@ namespace LanvoVan.JALVOZO
         {
             get
             {
-                sbyte* ptr = Module1.bgwp(this.m_id);
+                sbyte* ptr = Module1.GetGatewayName(this.m_id);
                 // A null pointer from the native lookup gives an empty string rather than an
                 // exception.
                 return ((ptr != null) ? new string(ptr) : string.Empty);
@@ -41,7 +41,7 @@ namespace LanvoVan.JALVOZO
         {
             get
             {
-                sbyte* ptr = Module1.bgwo(this.m_id);
+                sbyte* ptr = Module1.GetGatewayAlias(this.m_id);
                 return ((ptr != null) ? new string(ptr) : string.Empty);
             }
         }
@@ -51,7 +51,7 @@ namespace LanvoVan.JALVOZO
 
         public override unsafe string ToString()
         {
-            sbyte* ptr = Module1.bgwp(this.m_id);
+            sbyte* ptr = Module1.GetGatewayName(this.m_id);
             // The output is "name (id)". For example, id 7 with no native name gives " (7)".
             return string.Format("{0} ({1})", ((ptr != null) ? new string(ptr) : string.Empty), this.m_id);
         }

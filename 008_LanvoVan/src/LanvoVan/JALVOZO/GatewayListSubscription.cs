@@ -184,7 +184,7 @@ namespace LanvoVan.JALVOZO {
 					return;
 
 				ContractHandlerObserver* tmp;
-				ContractHandlerObserver* realptr = (ContractHandlerObserver*)global::Module1.@new(64);
+				ContractHandlerObserver* realptr = global::Module1.@new(64);
 				// If bbfn throws, the block from @new is released with delete and the exception
 				// passes on, so nothing leaks and m_pChObserver stays null.
 				try {

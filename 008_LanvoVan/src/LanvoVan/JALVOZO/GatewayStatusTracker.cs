@@ -225,11 +225,11 @@ namespace LanvoVan.JALVOZO
     // gateway thereafter.
     public void LoginAndTrackConnection(InternalFeedConnectionKey connectionKey, Credentials credentials)
     {
-      String pass;
+      String trader;
       if (String.IsNullOrEmpty(credentials.MGT.Trader))
-        pass = "<none>";
+        trader = "<none>";
       else
-        pass = credentials.MGT.Trader;
+        trader = credentials.MGT.Trader;
 
       String group;
       if (String.IsNullOrEmpty(credentials.MGT.Group))
@@ -250,7 +250,7 @@ namespace LanvoVan.JALVOZO
         user = credentials.Username;
 
 
-      Log._LogInfo_114025_LoginAndTrackGateway(connectionKey, user, member, group, pass);
+      Log._LogInfo_114025_LoginAndTrackGateway(connectionKey, user, member, group, trader);
 
       // Feeds other than Price, Order and Fill are logged but otherwise ignored.
       switch (connectionKey.GatewayFeed)
@@ -363,11 +363,11 @@ namespace LanvoVan.JALVOZO
           // Each listener is called separately so one failing handler does not stop the rest,
           // unless ExceptionManager asks for a rethrow.
           Delegate[] invocationList = handler.GetInvocationList();
-          foreach (EventHandler<StatusChangedEventArgs> evnt in invocationList)
+          foreach (EventHandler<StatusChangedEventArgs> listener in invocationList)
           {
             try
             {
-              evnt(sender, args);
+              listener(sender, args);
             }
             catch (Exception e)
             {
@@ -400,8 +400,7 @@ namespace LanvoVan.JALVOZO
 
           // The parked list is not cleared afterwards. It holds both order and fill keys; only the
           // order keys are logged in here.
-          var credDict = this.m_delayedConnectionList;
-          foreach (var p in credDict)
+          foreach (var p in m_delayedConnectionList)
           {
             var credentials = p.Value;
             var connectionKey = p.Key;
@@ -431,10 +430,10 @@ namespace LanvoVan.JALVOZO
 
           // Same as StartOrderFeed, but only the parked fill keys are logged in, and the
           // list is kept.
-          foreach (var credDity in m_delayedConnectionList)
+          foreach (var parkedEntry in m_delayedConnectionList)
           {
-            var credentials = credDity.Value;
-            var connectionKey = credDity.Key;
+            var credentials = parkedEntry.Value;
+            var connectionKey = parkedEntry.Key;
             if (connectionKey.GatewayFeed == GatewayFeed.Fill)
               LoginAndTrackOrderFill(connectionKey, credentials);
           }

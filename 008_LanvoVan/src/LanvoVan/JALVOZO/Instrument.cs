@@ -356,8 +356,8 @@ namespace LanvoVan.JALVOZO
       {
          // The shared event is re-raised later on the session's default dispatcher, with this
          // Instrument as sender rather than the shared instrument.
-         var name = new DynamicRunnable(new EventHandler(raise_NameChanged), new object[] {this, e});
-         m_Product.Session.DefaultDispatcher.beginInvoke((ManagedRunnable) name);
+         var runnable = new DynamicRunnable(new EventHandler(raise_NameChanged), new object[] {this, e});
+         m_Product.Session.DefaultDispatcher.beginInvoke((ManagedRunnable) runnable);
       }
 
       private void forwardInstrumentDetailsChanged(object sender, EventArgs e)
@@ -366,8 +366,8 @@ namespace LanvoVan.JALVOZO
          // see the new details.
          m_InstrumentDetails = m_SharedInstrument.InstrumentDetails;
          ResetForOtcUse();
-         var name = new DynamicRunnable(new EventHandler(raise_InstrumentDetailsChanged), new object[] {this, e});
-         m_Product.Session.DefaultDispatcher.beginInvoke((ManagedRunnable) name);
+         var runnable = new DynamicRunnable(new EventHandler(raise_InstrumentDetailsChanged), new object[] {this, e});
+         m_Product.Session.DefaultDispatcher.beginInvoke((ManagedRunnable) runnable);
       }
 
       internal virtual bool IsAvailableOnOrderFeed(OrderFeed orderFeed)

@@ -94,7 +94,7 @@ namespace LanvoVan.JALVOZO
         /// </summary>
         internal unsafe void PopulateSeriesID(FeedConnectionKey connectionKey, norreza.SeriesID* seriesID)
         {
-            NativeModule.PopulateSeriesID(seriesID, connectionKey.GatewayKey.m_id, (int)ProductKey.MarketKey.Id, ProductKey.Type.Id, ProductKey.Name, SeriesKey);
+            NativeModule.PopulateSeriesID(seriesID, connectionKey.GatewayKey.m_id, ProductKey.MarketKey.Id, ProductKey.Type.Id, ProductKey.Name, SeriesKey);
         }
     }
 }

@@ -921,7 +921,7 @@ namespace LanvoVan
             }
             else
             {
-                bljr();
+                FinalizeNative();
             }
         }
 

@@ -48,8 +48,7 @@ namespace LanvoVan.JALVOZO
             SupportAlgo = options.SupportAlgo;
             // The rules dictionary is copied so the clone and the source can add or remove keys
             // independently. The List values are still shared between them.
-            Dictionary<string, List<string>> pgw = options.PreferredGatewayRules;
-            m_PreferredGatewayRules = new Dictionary<string, List<string>>(pgw);
+            m_PreferredGatewayRules = new Dictionary<string, List<string>>(options.PreferredGatewayRules);
         }
 		
         /// <summary>

@@ -78,9 +78,9 @@ namespace LanvoVan
                 boost.OrderRecord* nativeSmart = m_pNativeSmart;
                 if (nativeSmart != null)
                 {
-                    // axhm runs before delete, while the record is still valid. If the two calls
-                    // were swapped, axhm would receive freed memory.
-                    boost_ns.axhm(nativeSmart);
+                    // DestroyOrderRecord runs before delete, while the record is still valid. If the two calls
+                    // were swapped, DestroyOrderRecord would receive freed memory.
+                    boost_ns.DestroyOrderRecord(nativeSmart);
                     boost_ns.delete((void*)nativeSmart);
                 }
                 // Clearing the field makes a second Dispose a no-op. It also makes GetRef and
@@ -89,9 +89,9 @@ namespace LanvoVan
             }
             else
             {
-                // On the non-disposing path the record is neither released nor cleared; only bihl
+                // On the non-disposing path the record is neither released nor cleared; only FinalizeNative
                 // runs.
-                bihl();
+                FinalizeNative();
             }
         }
 
@@ -109,7 +109,7 @@ namespace LanvoVan
             // Dispose sets m_pNativeSmart to null, so a null here means the handle has been
             // disposed. The exception is raised with an empty object name.
             if ((nativeSmart = m_pNativeSmart) == null)
-                throw new System.ObjectDisposedException((System.String)(System.String.Empty));
+                throw new System.ObjectDisposedException(System.String.Empty);
             // The native record's first field holds a pointer to the BasicOrder, so the record
             // address is read as a BasicOrder** and dereferenced once. The returned pointer is
             // only valid while the record is alive. Once Dispose has freed the record, this method
@@ -120,7 +120,7 @@ namespace LanvoVan
         private void throwIfDisposed ()
         {
             if (m_pNativeSmart == null)
-                throw new System.ObjectDisposedException((System.String)(System.String.Empty));
+                throw new System.ObjectDisposedException(System.String.Empty);
         }
     }
 }
@@ -324,7 +324,7 @@ namespace LanvoVan.JALVOZO
             {
                 // The flag is read from native data on every access. Once the order is disposed,
                 // GetRef throws ObjectDisposedException.
-                var retVal = boost_ns.axmi(getNativeOrderRef());
+                var retVal = boost_ns.IsOrderOnHold(getNativeOrderRef());
                 GC.KeepAlive(this);
                 return retVal;
             }
@@ -398,11 +398,11 @@ namespace LanvoVan.JALVOZO
         /// </param>
         internal void GetOTC_AgileIdList(List<int> otcAgileIds)
         {
-            // Each agile accessor reaches the core order through brbv with true, the same way as
+            // Each agile accessor reaches the core order through ToCoreOrder with true, the same way as
             // ConstCoreOrder. Results are appended to otcAgileIds, and the list may stay empty
             // when the order has no agile ids. After Dispose, GetRef throws
             // ObjectDisposedException.
-            norreza.Order* order = boost_ns.brbv(m_nativeOrder.GetRef(), true);
+            norreza.Order* order = boost_ns.ToCoreOrder(m_nativeOrder.GetRef(), true);
             OrderAgileHelper.GetOTC_AgileIdList(order, otcAgileIds);
             GC.KeepAlive(this);
         }
@@ -414,7 +414,7 @@ namespace LanvoVan.JALVOZO
         /// </summary>
         internal bool GetOTC_AgileChar(short agileId, out char value)
         {
-            norreza.Order* order = boost_ns.brbv(m_nativeOrder.GetRef(), true);
+            norreza.Order* order = boost_ns.ToCoreOrder(m_nativeOrder.GetRef(), true);
             bool retVal = OrderAgileHelper.GetOTC_AgileChar(order, agileId, out value);
             GC.KeepAlive(this);
             return retVal;
@@ -422,7 +422,7 @@ namespace LanvoVan.JALVOZO
 
         internal bool GetOTC_AgileInt16(short agileId, out Int16 value)
         {
-            norreza.Order* order = boost_ns.brbv(m_nativeOrder.GetRef(), true);
+            norreza.Order* order = boost_ns.ToCoreOrder(m_nativeOrder.GetRef(), true);
             bool retVal = OrderAgileHelper.GetOTC_AgileInt16(order, agileId, out value);
             GC.KeepAlive(this);
             return retVal;
@@ -430,7 +430,7 @@ namespace LanvoVan.JALVOZO
 
         internal bool GetOTC_AgileInt32(short agileId, out Int32 value)
         {
-            norreza.Order* order = boost_ns.brbv(m_nativeOrder.GetRef(), true);
+            norreza.Order* order = boost_ns.ToCoreOrder(m_nativeOrder.GetRef(), true);
             bool retVal = OrderAgileHelper.GetOTC_AgileInt32(order, agileId, out value);
             GC.KeepAlive(this);
             return retVal;
@@ -438,7 +438,7 @@ namespace LanvoVan.JALVOZO
 
         internal bool GetOTC_AgileInt64(short agileId, out Int64 value)
         {
-            norreza.Order* order = boost_ns.brbv(m_nativeOrder.GetRef(), true);
+            norreza.Order* order = boost_ns.ToCoreOrder(m_nativeOrder.GetRef(), true);
             bool retVal = OrderAgileHelper.GetOTC_AgileInt64(order, agileId, out value);
             GC.KeepAlive(this);
             return retVal;
@@ -446,7 +446,7 @@ namespace LanvoVan.JALVOZO
 
         internal bool GetOTC_AgileDouble(short agileId, out double value)
         {
-            norreza.Order* order = boost_ns.brbv(m_nativeOrder.GetRef(), true);
+            norreza.Order* order = boost_ns.ToCoreOrder(m_nativeOrder.GetRef(), true);
             bool retVal = OrderAgileHelper.GetOTC_AgileDouble(order, agileId, out value);
             GC.KeepAlive(this);
             return retVal;
@@ -454,7 +454,7 @@ namespace LanvoVan.JALVOZO
 
         internal bool GetOTC_AgileString(short agileId, out String value)
         {
-            norreza.Order* order = boost_ns.brbv(m_nativeOrder.GetRef(), true);
+            norreza.Order* order = boost_ns.ToCoreOrder(m_nativeOrder.GetRef(), true);
             bool retVal = OrderAgileHelper.GetOTC_AgileString(order, agileId, out value);
             GC.KeepAlive(this);
             return retVal;
@@ -472,7 +472,7 @@ namespace LanvoVan.JALVOZO
             {
                 // Read from native data on every access; this throws ObjectDisposedException after
                 // Dispose.
-                var retVal = boost_ns.bgvh(getNativeOrderRef());
+                var retVal = boost_ns.IsOrderStagedDescendant(getNativeOrderRef());
                 GC.KeepAlive(this);
                 return retVal;
             }
@@ -488,7 +488,7 @@ namespace LanvoVan.JALVOZO
         {
             get
             {
-                var retVal = boost_ns.bgvf(getNativeOrderRef());
+                var retVal = boost_ns.IsOrderExpired(getNativeOrderRef());
                 GC.KeepAlive(this);
                 return retVal;
             }
@@ -504,7 +504,7 @@ namespace LanvoVan.JALVOZO
         {
             get
             {
-                var retVal = boost_ns.bgve(getNativeOrderRef());
+                var retVal = boost_ns.IsOrderHoldInRejected(getNativeOrderRef());
                 GC.KeepAlive(this);
                 return retVal;
             }
@@ -942,7 +942,7 @@ namespace LanvoVan.JALVOZO
                 // KeepAlive covers only this getter, so the caller must keep the order alive and
                 // undisposed for as long as it uses the pointer. After Dispose, GetRef throws
                 // ObjectDisposedException here.
-                norreza.Order* retVal = boost_ns.brbv(m_nativeOrder.GetRef(), true);
+                norreza.Order* retVal = boost_ns.ToCoreOrder(m_nativeOrder.GetRef(), true);
                 GC.KeepAlive(this);
                 return retVal;
             }
@@ -1023,17 +1023,17 @@ namespace LanvoVan
                 boost.FillRecord* nativePtr = m_ptr;
                 if (nativePtr != null)
                 {
-                    // axjj runs before delete, while the record is still valid. Clearing m_ptr
+                    // DestroyFillRecord runs before delete, while the record is still valid. Clearing m_ptr
                     // afterwards makes a repeated Dispose do nothing.
-                    boost_ns.axjj(nativePtr);
+                    boost_ns.DestroyFillRecord(nativePtr);
                     boost_ns.delete((void*)nativePtr);
                 }
                 m_ptr = ((boost.FillRecord*)0);
             }
             else
             {
-                // On the non-disposing path the fill record is not freed here; only biho runs.
-                biho();
+                // On the non-disposing path the fill record is not freed here; only FinalizeNative runs.
+                FinalizeNative();
             }
         }
 
@@ -1046,7 +1046,7 @@ namespace LanvoVan
         }
 
         /// <summary>
-        /// The handle takes ownership of ptr. Dispose passes it to axjj and then deletes it, so the
+        /// The handle takes ownership of ptr. Dispose passes it to DestroyFillRecord and then deletes it, so the
         /// same pointer must not be freed elsewhere or given to a second handle. With the default
         /// null, Dispose only clears the field.
         /// </summary>

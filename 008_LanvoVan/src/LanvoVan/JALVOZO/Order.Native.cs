@@ -39,11 +39,11 @@ namespace LanvoVan.JALVOZO
 
         public string AccountName => ToManagedString(ConstCoreOrder->account);
 
-        public OrderAction Action => (OrderAction)(int)ConstCoreOrder->order_action;
+        public OrderAction Action => (OrderAction)ConstCoreOrder->order_action;
 
-        public BuySell BuySell => (BuySell)(int)ConstCoreOrder->buy_sell;
+        public BuySell BuySell => (BuySell)ConstCoreOrder->buy_sell;
 
-        internal OrderCategory Category => (OrderCategory)(int)ConstCoreOrder->category;
+        internal OrderCategory Category => (OrderCategory)ConstCoreOrder->category;
 
         public bool InCancelReplace => ConstCoreOrder->in_cancel_replace;
 
@@ -51,17 +51,17 @@ namespace LanvoVan.JALVOZO
 
         public bool IsPositionReserveOrder => ConstCoreOrder->is_position_reserve;
 
-        public Quantity OrderQuantity => new Quantity(InstrumentDetails, (int)ConstCoreOrder->order_qty);
+        public Quantity OrderQuantity => new Quantity(InstrumentDetails, ConstCoreOrder->order_qty);
 
-        public Quantity WorkingQuantity => new Quantity(InstrumentDetails, (int)ConstCoreOrder->working_qty);
+        public Quantity WorkingQuantity => new Quantity(InstrumentDetails, ConstCoreOrder->working_qty);
 
         public string SyntheticOrderKey => ToManagedString(ConstCoreOrder->synthetic_order_key);
 
-        internal GatewayKey TargetGatewayKey => new GatewayKey((int)ConstCoreOrder->target_gateway_id);
+        internal GatewayKey TargetGatewayKey => new GatewayKey(ConstCoreOrder->target_gateway_id);
 
-        private int canceledQuantity() => (int)ConstCoreOrder->canceled_qty;
+        private int canceledQuantity() => ConstCoreOrder->canceled_qty;
 
-        private int pendingQuantity() => (int)ConstCoreOrder->pending_qty;
+        private int pendingQuantity() => ConstCoreOrder->pending_qty;
 
         private int calcHashCode()
         {
@@ -83,7 +83,7 @@ namespace LanvoVan.JALVOZO
         /// </summary>
         internal string ToStringInCoreLogFormat()
         {
-            return string.Format("Order[sok={0} {1} {2} qty={3}]", m_siteOrderKey, Action, BuySell, (int)ConstCoreOrder->order_qty);
+            return string.Format("Order[sok={0} {1} {2} qty={3}]", m_siteOrderKey, Action, BuySell, ConstCoreOrder->order_qty);
         }
     }
 

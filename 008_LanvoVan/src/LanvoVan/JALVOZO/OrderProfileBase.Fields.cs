@@ -60,13 +60,13 @@ namespace LanvoVan.JALVOZO
 
         public OrderAction Action
         {
-            get { return (OrderAction)(int)CoreOrder->order_action; }
+            get { return (OrderAction)CoreOrder->order_action; }
             set { CoreOrder->order_action = (int)value; }
         }
 
         public BuySell BuySell
         {
-            get { return (BuySell)(int)CoreOrder->buy_sell; }
+            get { return (BuySell)CoreOrder->buy_sell; }
             set { CoreOrder->buy_sell = (int)value; }
         }
 
@@ -78,7 +78,7 @@ namespace LanvoVan.JALVOZO
 
         public Quantity OrderQuantity
         {
-            get { return new Quantity(InstrumentDetails, (int)CoreOrder->order_qty); }
+            get { return new Quantity(InstrumentDetails, CoreOrder->order_qty); }
             set
             {
                 verifyQuantity(value);
@@ -97,7 +97,7 @@ namespace LanvoVan.JALVOZO
 
         public Price LimitPrice
         {
-            get { return new Price(InstrumentDetails, (int)CoreOrder->limit_price); }
+            get { return new Price(InstrumentDetails, CoreOrder->limit_price); }
             set
             {
                 verifyPrice(value);
@@ -107,7 +107,7 @@ namespace LanvoVan.JALVOZO
 
         public Price StopPrice
         {
-            get { return new Price(InstrumentDetails, (int)CoreOrder->stop_price); }
+            get { return new Price(InstrumentDetails, CoreOrder->stop_price); }
             set
             {
                 verifyPrice(value);

@@ -519,8 +519,7 @@ namespace LanvoVan.JALVOZO
 				double tickValue = instrumentDetails.TickValue;
 				int ticks = convertPriceIntToTicks(instrumentDetails, m_price, Rounding.None, eInvalidValue, eInvalidValue);
 				GC.KeepAlive(instrumentDetails);
-				decimal d2 = ((decimal)ticks) * ((decimal)tickValue) * ((decimal)conversionFactor);
-				num = d2;
+				num = ((decimal)ticks) * ((decimal)tickValue) * ((decimal)conversionFactor);
 			}
 			GC.KeepAlive(instrumentDetails);
 			return num;

@@ -160,7 +160,7 @@ namespace LanvoVan.JALVOZO
             int count = NativeModule.GetFieldIdCount(Contract, depthLevel, (int)mergeType, (int)depthType, changedOnly);
             FieldId[] fieldIds = new FieldId[count];
             for (int i = 0; i < count; i++)
-                fieldIds[i] = (FieldId)NativeModule.GetFieldIdAt(Contract, depthLevel, (int)mergeType, (int)depthType, changedOnly, i);
+                fieldIds[i] = NativeModule.GetFieldIdAt(Contract, depthLevel, (int)mergeType, (int)depthType, changedOnly, i);
             return fieldIds;
         }
     }

@@ -664,8 +664,7 @@ namespace LanvoVan.JALVOZO
 			if (q == eInvalidValue)
 				return "";
 
-			int qnt = q;
-			return qnt.ToString();
+			return q.ToString();
 		}
 
 		/// <summary>
@@ -1122,8 +1121,7 @@ namespace LanvoVan.JALVOZO
 
 			// Here the details match, so the plain values decide. For example, 3 against 7 gives a
 			// negative result.
-			int rq = m_quantity;
-			return rq.CompareTo(rhs.m_quantity);
+			return m_quantity.CompareTo(rhs.m_quantity);
 		}
 		#endregion
 
@@ -1469,13 +1467,13 @@ namespace LanvoVan.JALVOZO
 						// The flow value passed to the check comes from ToFlow, which converts the
 						// stored quantity using the same details.
 						int flow = ToFlow();
-						bool bhpf = module_globals.bhpf(instrumentDetails.GetNativeSeriesID(), flow);
+						bool valid = module_globals.IsValidFlow(instrumentDetails.GetNativeSeriesID(), flow);
 
 						// This keeps instrumentDetails reachable until both native series calls
 						// have returned. Without it the object could be collected while its series
 						// ID is still in use.
 						GC.KeepAlive(instrumentDetails);
-						return bhpf;
+						return valid;
 					}
 
 					return true;
@@ -1555,12 +1553,10 @@ namespace LanvoVan.JALVOZO
 				emptyOrNewQuantity = Quantity.Invalid;
 			else
 			{
-				Quantity newQuantity = new Quantity(instrumentDetails, quantity);
-				emptyOrNewQuantity = newQuantity;
+				emptyOrNewQuantity = new Quantity(instrumentDetails, quantity);
 			}
 
-			Quantity newP = emptyOrNewQuantity;
-			return newP;
+			return emptyOrNewQuantity;
 		}
 
 		internal static Quantity GetNewQuantity(InstrumentDetails instrumentDetails, int quantity)
@@ -1728,7 +1724,7 @@ namespace LanvoVan.JALVOZO
 		{
 			// The native check takes the series ID from the details. The details object is kept
 			// alive past the call below.
-			bool valid = module_globals.bhpf(instrumentDetails.GetNativeSeriesID(), flowValue);
+			bool valid = module_globals.IsValidFlow(instrumentDetails.GetNativeSeriesID(), flowValue);
 			GC.KeepAlive(instrumentDetails);
 			return valid;
 		}

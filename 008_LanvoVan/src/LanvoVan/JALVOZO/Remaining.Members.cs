@@ -101,7 +101,7 @@ namespace LanvoVan.JALVOZO
         internal void Find(ProductKey productKey)
         {
             lock (m_nativeObserverLock)
-                NativeModule.FindProduct(m_pNativeObserver, (int)productKey.MarketKey.Id, productKey.Type.Id, productKey.Name);
+                NativeModule.FindProduct(m_pNativeObserver, productKey.MarketKey.Id, productKey.Type.Id, productKey.Name);
         }
 
         private void disposeNativeObserver()
@@ -129,12 +129,12 @@ namespace LanvoVan.JALVOZO
 
         private unsafe void findByKey_handler(InstrumentKey instrumentKey)
         {
-            NativeModule.FindContractByKey(this, (int)instrumentKey.ProductKey.MarketKey.Id, instrumentKey.ProductKey.Type.Id, instrumentKey.ProductKey.Name, instrumentKey.SeriesKey);
+            NativeModule.FindContractByKey(this, instrumentKey.ProductKey.MarketKey.Id, instrumentKey.ProductKey.Type.Id, instrumentKey.ProductKey.Name, instrumentKey.SeriesKey);
         }
 
         private unsafe void findByName_handler(ProductKey productKey, string contractName)
         {
-            NativeModule.FindContractByName(this, (int)productKey.MarketKey.Id, productKey.Type.Id, productKey.Name, contractName);
+            NativeModule.FindContractByName(this, productKey.MarketKey.Id, productKey.Type.Id, productKey.Name, contractName);
         }
     }
 

@@ -1858,7 +1858,7 @@ namespace LanvoVan.JALVOZO
             {
                 return;
             }
-            var envObserver = (EnvironmentNativeObserver*)NativeMethods.OperatorNew(80ul);// sizeof(EnvironmentNativeObserver)
+            var envObserver = NativeMethods.OperatorNew(80ul);// sizeof(EnvironmentNativeObserver)
             EnvironmentNativeObserver* observer = null;
             bool constructed = false;
             try

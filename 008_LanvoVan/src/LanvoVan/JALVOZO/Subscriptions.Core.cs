@@ -126,7 +126,7 @@ namespace LanvoVan.JALVOZO
             lock (m_nativeObserverLock)
             {
                 if (m_pNativeObserver != null)
-                    NativeModule.RequestContracts(m_pNativeObserver, m_Product.GatewayKey.m_id, (int)m_Product.MarketKey.Id, m_Product.Type.Id, m_Product.Name);
+                    NativeModule.RequestContracts(m_pNativeObserver, m_Product.GatewayKey.m_id, m_Product.MarketKey.Id, m_Product.Type.Id, m_Product.Name);
             }
         }
 

@@ -118,15 +118,15 @@ namespace LanvoVan.JALVOZO
             return value != null ? new string(value) : string.Empty;
         }
 
-        public OrderType OrderType => (OrderType)(int)ConstCoreOrder->order_type;
+        public OrderType OrderType => (OrderType)ConstCoreOrder->order_type;
 
-        public OrderModifiers Modifiers => (OrderModifiers)(int)ConstCoreOrder->modifiers;
+        public OrderModifiers Modifiers => (OrderModifiers)ConstCoreOrder->modifiers;
 
-        public Price LimitPrice => new Price(InstrumentDetails, (int)ConstCoreOrder->limit_price);
+        public Price LimitPrice => new Price(InstrumentDetails, ConstCoreOrder->limit_price);
 
-        public Price StopPrice => new Price(InstrumentDetails, (int)ConstCoreOrder->stop_price);
+        public Price StopPrice => new Price(InstrumentDetails, ConstCoreOrder->stop_price);
 
-        public Quantity FillQuantity => new Quantity(InstrumentDetails, (int)ConstCoreOrder->fill_qty);
+        public Quantity FillQuantity => new Quantity(InstrumentDetails, ConstCoreOrder->fill_qty);
 
         public string UserTag => ToText(ConstCoreOrder->user_tag);
 
@@ -140,19 +140,19 @@ namespace LanvoVan.JALVOZO
     {
         public OrderType OrderType
         {
-            get { return (OrderType)(int)CoreOrder->order_type; }
+            get { return (OrderType)CoreOrder->order_type; }
             set { CoreOrder->order_type = (int)value; }
         }
 
         public OrderModifiers Modifiers
         {
-            get { return (OrderModifiers)(int)CoreOrder->modifiers; }
+            get { return (OrderModifiers)CoreOrder->modifiers; }
             set { CoreOrder->modifiers = (int)value; }
         }
 
         public TimeInForce TimeInForce
         {
-            get { return new TimeInForce((TimeInForceCode)(int)CoreOrder->time_in_force, new DateTime(CoreOrder->time_in_force_date)); }
+            get { return new TimeInForce((TimeInForceCode)CoreOrder->time_in_force, new DateTime(CoreOrder->time_in_force_date)); }
             set
             {
                 CoreOrder->time_in_force = (int)value.Code;
@@ -162,7 +162,7 @@ namespace LanvoVan.JALVOZO
 
         public OrderRestriction Restriction
         {
-            get { return new OrderRestriction((int)CoreOrder->restriction); }
+            get { return new OrderRestriction(CoreOrder->restriction); }
             set { CoreOrder->restriction = value.Id; }
         }
     }

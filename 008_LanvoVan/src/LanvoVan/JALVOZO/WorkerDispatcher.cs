@@ -41,7 +41,7 @@ namespace LanvoVan.JALVOZO
                 NativeContracts.StartableWorkerEventQueue* pq;
                 // Allocation and construction are separate steps, so a throwing constructor leaves
                 // raw memory that only this method can free.
-                NativeContracts.StartableWorkerEventQueue* p = ( NativeContracts.StartableWorkerEventQueue* )NativeModule.OperatorNew( 32 );
+                NativeContracts.StartableWorkerEventQueue* p = NativeModule.OperatorNew( 32 );
                 try
                 {
                     // A null allocation leaves pq null rather than throwing, and null is then

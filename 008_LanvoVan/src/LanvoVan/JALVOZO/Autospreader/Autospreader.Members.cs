@@ -58,7 +58,7 @@ namespace LanvoVan.JALVOZO.Autospreader
             return true;
         }
 
-        internal unsafe int LegCount => (int)CSpreadParams.GetLegCount(m_spreadParamsNativePtr);
+        internal unsafe int LegCount => CSpreadParams.GetLegCount(m_spreadParamsNativePtr);
 
         internal unsafe SpreadLegDetails GetLeg(int index)
         {
@@ -100,7 +100,7 @@ namespace LanvoVan.JALVOZO.Autospreader
     {
         public bool IsHedge => LegType == AutospreaderLegType.Hedge;
 
-        public unsafe AutospreaderLegType LegType => (AutospreaderLegType)NativeModule.GetLegOrderType(getNativeASLegOrderRef());
+        public unsafe AutospreaderLegType LegType => NativeModule.GetLegOrderType(getNativeASLegOrderRef());
 
         /// <summary>
         /// The key of the spread whose synthetic order placed this leg order.
@@ -129,7 +129,7 @@ namespace LanvoVan.JALVOZO.Autospreader
         {
         }
 
-        internal unsafe SyntheticOrderModifier SyntheticOrderModifier => (SyntheticOrderModifier)NativeModule.GetSyntheticOrderModifier(getAutospreaderSyntheticOrderRef());
+        internal unsafe SyntheticOrderModifier SyntheticOrderModifier => NativeModule.GetSyntheticOrderModifier(getAutospreaderSyntheticOrderRef());
 
         internal string ToStringInCoreLogFormat()
         {
@@ -168,7 +168,7 @@ namespace LanvoVan.JALVOZO.Autospreader
 
         internal unsafe ASReturnCodes SendOrder(AutospreaderSyntheticOrderProfile orderProfile)
         {
-            return (ASReturnCodes)NativeModule.SendAutospreaderOrder(orderProfile.getAutospreaderSyntheticOrderRef());
+            return NativeModule.SendAutospreaderOrder(orderProfile.getAutospreaderSyntheticOrderRef());
         }
     }
 
@@ -211,7 +211,7 @@ namespace LanvoVan.JALVOZO.Autospreader
         /// </summary>
         private unsafe LaunchReturnCode LaunchToOrderFeedHandler(OrderFeed orderFeed)
         {
-            return (LaunchReturnCode)NativeModule.LaunchSpread(m_nativeSpreadObserver, orderFeed.ConnectionKey.GatewayKey.m_id);
+            return NativeModule.LaunchSpread(m_nativeSpreadObserver, orderFeed.ConnectionKey.GatewayKey.m_id);
         }
 
         private unsafe void DisposeManagedResources()

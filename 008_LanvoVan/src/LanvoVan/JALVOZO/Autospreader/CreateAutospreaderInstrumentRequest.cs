@@ -67,7 +67,7 @@ namespace LanvoVan.JALVOZO.Autospreader
             OnCompleted(new CreateAutospreaderInstrumentRequestEventArgs(completedError, completedInstrument));
         }
 
-        private void OnNotify(object _0, FindContract.FindContractEventArgs e)
+        private void OnNotify(object sender, FindContract.FindContractEventArgs e)
         {
 			AutospreaderSharedInstrument sharedInstrument = null;
             AutospreaderInstrument autospreaderInstrument = null;

@@ -901,8 +901,7 @@ namespace LanvoVan.JALVOZO.CustomerDefaults
 		{
 			public MarketInfo(Nullable<MarketKey> exchange, bool anyMarket)
 			{
-				Nullable<MarketKey> nullable = exchange;
-				this.m_Exchange = nullable;
+				this.m_Exchange = exchange;
 				this.m_IsAny = anyMarket;
 			}
 
@@ -1013,8 +1012,7 @@ namespace LanvoVan.JALVOZO.CustomerDefaults
 		{
 			public ProductTypeInfo(Nullable<ProductType> productType, bool anyProductType)
 			{
-				Nullable<ProductType> nullable = productType;
-				this.m_ProductType = nullable;
+				this.m_ProductType = productType;
 				this.m_IsAny = anyProductType;
 			}
 

@@ -120,11 +120,11 @@ namespace LanvoVan.JALVOZO.Internal
 		{
 			// Field order must match writeMarketBasedProductKey: market id, product type id, then
 			// name.
-			int id = reader.ReadInt32();
-			int id2 = reader.ReadInt32();
+			int marketId = reader.ReadInt32();
+			int productTypeId = reader.ReadInt32();
 			string name = reader.ReadString();
-			ProductType type = new ProductType(id2);
-			MarketKey marketKey = new MarketKey(id);
+			ProductType type = new ProductType(productTypeId);
+			MarketKey marketKey = new MarketKey(marketId);
 			ProductKey productKey = new ProductKey(marketKey, type, name);
 			return new ClipboardSerializer.ProductKeyInfo(productKey);
 		}

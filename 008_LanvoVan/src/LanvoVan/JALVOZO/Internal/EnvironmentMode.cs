@@ -23,7 +23,7 @@ namespace LanvoVan.JALVOZO.Internal
 					bool initialized = false;
 					try
 					{
-						s_isLocalModeEnabled = Module1.bhbw();
+						s_isLocalModeEnabled = Module1.IsLocalModeEnabled();
 						initialized = true;
 					}
 					finally

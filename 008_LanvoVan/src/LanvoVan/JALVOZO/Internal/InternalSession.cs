@@ -313,7 +313,7 @@ namespace LanvoVan.JALVOZO.Internal
 			// broker, company, member, group, trader, MgtId and GmId.
 			GatewayLoginInfo gateway = orderProfile.m_gatewayLoginInfo;
 
-			FeedConnectionKey loginInfoForFeedTradFeed = new FeedConnectionKey(
+			return new FeedConnectionKey(
 				gateway.Gateway.m_id,
 				gateway.Broker.m_id,
 				gateway.CompanyId,
@@ -322,8 +322,6 @@ namespace LanvoVan.JALVOZO.Internal
 				gateway.Trader,
 				gateway.MgtId,
 				gateway.GmId);
-
-			return loginInfoForFeedTradFeed;
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
