@@ -1,5 +1,5 @@
 // A stand-in for the TORLAFEN server, written for this project. A TCP server on 127.0.0.1 that speaks
-// the protocol of 011 with 011's own message classes and frames (TORLAFEN.CommLib, TORLAFEN.Protocol)
+// the protocol of TORLAFEN with its own message classes and frames (TORLAFEN.CommLib, TORLAFEN.Protocol)
 // over the shared simulated market (SimMarket): the main port carries the login, symbol lookup and
 // orders, the price port (main port + 1) carries quotes, depth and ticks. It sends no AuthChallenge:
 // answering the client's reply to one needs the private key of the server key the client checks,
