@@ -79,19 +79,9 @@ namespace LanvoVan.JALVOZO
 
         internal void UnSubscribeInstrumentUpdates(IAutospreaderInstrumentCacheObserver observer)
         {
-            // The bag is drained and every observer except one occurrence of the one passed in
-            // is put back.
             lock (m_cacheObservers)
             {
-                var kept = new List<IAutospreaderInstrumentCacheObserver>();
-                bool removed = false;
-                IAutospreaderInstrumentCacheObserver item;
-                while (m_cacheObservers.TryTake(out item))
-                {
-                    if (!removed && ReferenceEquals(item, observer)) { removed = true; continue; }
-                    kept.Add(item);
-                }
-                foreach (var o in kept) m_cacheObservers.Add(o);
+                m_cacheObservers.Remove(observer);
             }
         }
 

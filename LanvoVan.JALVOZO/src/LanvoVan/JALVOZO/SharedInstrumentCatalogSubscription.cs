@@ -111,22 +111,9 @@ namespace LanvoVan.JALVOZO
 		/// <param name="observer"> A reference to a user InstrumentCatalogSubscription object. </param>
 		public void RemoveObserver(InstrumentCatalogSubscription observer)
 		{
-			// ConcurrentBag.TryTake removes any item, not a chosen one, so items are taken until
-			// the given observer is found and the others are put back.
 			lock(m_ManagedObservers)
 			{
-				var kept = new List<InstrumentCatalogSubscription>();
-				InstrumentCatalogSubscription taken;
-				bool removed = false;
-				while(!removed && m_ManagedObservers.TryTake(out taken))
-				{
-					if(ReferenceEquals(taken, observer))
-						removed = true;
-					else
-						kept.Add(taken);
-				}
-				foreach(var other in kept)
-					m_ManagedObservers.Add(other);
+				m_ManagedObservers.Remove(observer);
 			}
 
 			if(m_ManagedObservers.IsEmpty)

@@ -102,22 +102,9 @@ namespace LanvoVan.JALVOZO
 
         public void RemoveObserver(ProductCatalogSubscription observer)
         {
-            // ConcurrentBag.TryTake removes any item, not a chosen one, so items are taken until
-            // the given observer is found and the others are put back.
             lock (m_ManagedObservers)
             {
-                var kept = new List<ProductCatalogSubscription>();
-                ProductCatalogSubscription taken;
-                bool removed = false;
-                while (!removed && m_ManagedObservers.TryTake(out taken))
-                {
-                    if (ReferenceEquals(taken, observer))
-                        removed = true;
-                    else
-                        kept.Add(taken);
-                }
-                foreach (var other in kept)
-                    m_ManagedObservers.Add(other);
+                m_ManagedObservers.Remove(observer);
             }
 
             // When the last observer leaves, the subscription stops and the catalog becomes empty,
