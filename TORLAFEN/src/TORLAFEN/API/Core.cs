@@ -238,7 +238,9 @@ namespace TORLAFEN.API
 		{
 			_client = client;
 			ServerStrategyManager = new ServerStrategyManager(this);
-			_connection = new Connection( client ) { ResubscribeAll = ResubscribeAll };
+			// The price stream reports that it is ready on its reading thread. The subscriptions are
+			// walked on the API's thread, the one that changes them.
+			_connection = new Connection( client ) { ResubscribeAll = () => ThreadingPolicy.Post( ResubscribeAll ) };
 			FrontLayer = new TORLAFENConnectionLayer( _connection );
 			FrontLayer.ResponseReceived += FrontLayer_ResponseReceived;
 			FrontLayer.TORLAFENClient = client;
