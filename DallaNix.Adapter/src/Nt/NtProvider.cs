@@ -25,7 +25,7 @@ namespace DallaNix.Adapter.Nt
             }
             StartWcfHost();
             if (!String.IsNullOrEmpty(synchronizationObjectName))
-                new System.Threading.Timer(delegate(Object state) { EventWaitHandle.OpenExisting(synchronizationObjectName).Set(); }, null, TimeSpan.FromSeconds(2), TimeSpan.FromMilliseconds(-1));
+                _startupSignalTimer = new System.Threading.Timer(delegate(Object state) { EventWaitHandle.OpenExisting(synchronizationObjectName).Set(); }, null, TimeSpan.FromSeconds(2), TimeSpan.FromMilliseconds(-1));
         }
 
         ~NtProvider()
@@ -188,6 +188,7 @@ namespace DallaNix.Adapter.Nt
                 catch (Exception e)
                 {
                     Console.Error.WriteLine("send_order() problem: {0}", e.ToString());
+                    _listener.on_order_rejected(alias, String.Empty, isBuy, limitPrice, size);
                 }
             }
         }
@@ -363,6 +364,7 @@ namespace DallaNix.Adapter.Nt
 
         private ServiceHost _host;
         private Mutex _mutex;
+        private System.Threading.Timer _startupSignalTimer;
         private readonly IDictionary<string, Snapshot> _subscribed = new Dictionary<string, Snapshot>(StringComparer.Ordinal);
         private readonly IDictionary<string, double> _pips = new Dictionary<string, double>(StringComparer.Ordinal);
         private readonly ITimeCounter _domTimeCounter = CountersFactory.GetDomAverageTimeCounter();
