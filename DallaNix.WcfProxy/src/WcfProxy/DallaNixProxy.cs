@@ -78,16 +78,25 @@ namespace DallaNix.WcfProxy
                     var fileName = Path.Combine(runningDir, "DallaNix.exe");
                     var args = "ninja@" + key;
                     var startInfo = new ProcessStartInfo(fileName, args) { WorkingDirectory = workingDir };
+                    Process process;
                     try
                     {
-                        Process.Start(startInfo);
+                        process = Process.Start(startInfo);
                     }
                     catch (Exception)
                     {
                         _isDallaNixProcessStartPending = false;
                         return;
                     }
-                    startupSignal.WaitOne();
+                    // A process that ends before it signals leaves the start, as a failed start does.
+                    while (!startupSignal.WaitOne(500))
+                    {
+                        if (process.HasExited)
+                        {
+                            _isDallaNixProcessStartPending = false;
+                            return;
+                        }
+                    }
                     Thread.Sleep(2000);
                     _isDallaNixProcessStartPending = false;
                     _isDallaNixProcessWorking = true;
