@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using DallaNix.Adapter;
 using DallaNix.Adapter.Tt;
 using DallaNix.Tests.Support;
@@ -63,12 +64,13 @@ namespace DallaNix.Tests.Tt
 			recorder.Wait("on_warn TT API logged in");
 			tt.subscribe("ESZ6", "CME", "FUT");
 			recorder.Wait("on_snapshot CME ESZ6 ");
-			// A market order fills at once; the status shows the position and the volume.
+			// A market order fills at once; the status shows the position, its average price (the buys' only) and the volume.
 			tt.send_order(Alias, true, double.NaN, double.NaN, 2, "DAY");
 			string market = recorder.Wait(Submitted + "True 65 2 0 Market");
-			recorder.Wait("on_execution CME ESZ6 " + market + @" CME ESZ6 2 4\d{3}(\.\d+)? True$");
+			string filled = recorder.Wait("on_execution CME ESZ6 " + market + @" CME ESZ6 2 (4\d{3}(?:\.\d+)?) True$");
 			recorder.Wait("on_order_filled CME ESZ6 " + market + " 3 2 2$");
-			recorder.Wait(@"on_status CME ESZ6 \S+ 2 \S+ 0 0 2$");
+			string average = recorder.Wait(@"on_status CME ESZ6 \S+ 2 (\S+) 0 0 2$");
+			Assert.Equal(double.Parse(filled, CultureInfo.InvariantCulture), double.Parse(average, CultureInfo.InvariantCulture));
 			// A limit order works until its price and size change and it is cancelled; a stop-limit keeps its gap when its stop moves.
 			tt.send_order(Alias, false, 4510, double.NaN, 1, "GTC");
 			string limit = recorder.Wait(Submitted + "False 65 1 4510 Limit");

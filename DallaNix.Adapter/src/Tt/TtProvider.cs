@@ -813,12 +813,13 @@ namespace DallaNix.Adapter.Tt
         {
             var pos = tradeSubscription.ProfitLossStatistics.NetPosition;
 
-            // The average shown is the mean of the buy and sell averages, rounded toward zero to a
-            // valid price; with a flat position "--" is shown instead.
+            // The average shown is that of the side the position holds, the buys when long and the
+            // sells when short, rounded toward zero to a valid price; with a flat position "--" is
+            // shown instead.
             var averagePrice = Price.FromDouble(
                     instrumentData.Instrument,
-                    (tradeSubscription.ProfitLossStatistics.BuyAveragePrice
-                        + tradeSubscription.ProfitLossStatistics.SellAveragePrice) / 2.0,
+                    pos > 0 ? tradeSubscription.ProfitLossStatistics.BuyAveragePrice
+                        : tradeSubscription.ProfitLossStatistics.SellAveragePrice,
                     Rounding.Down);
 
             _listener.on_status(instrumentData.Alias,
