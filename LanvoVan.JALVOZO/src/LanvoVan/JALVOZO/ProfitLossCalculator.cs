@@ -252,7 +252,7 @@ namespace LanvoVan.JALVOZO
             m_supportsAsQuantityTimesPrice = m_observer.SupportAsQtyTimePrice();
             m_supportsAsPrimaryCurrency = m_observer.SupportAsPrimary();
             m_supportsAsNativeCurrency = m_observer.SupportAsNative();
-            m_supportsAsTicks = m_observer.SupportAsNative();
+            m_supportsAsTicks = m_observer.SupportAsTicks();
         }
         #endregion
 

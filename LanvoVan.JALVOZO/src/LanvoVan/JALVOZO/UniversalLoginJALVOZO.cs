@@ -196,10 +196,10 @@ namespace LanvoVan.JALVOZO
 			{
 				m_UserNameLock.EnterWriteLock();
 				bool userNameChanged = false;
-				if (m_AvoidCrossingIsLocked)
-					throw new InvalidOperationException("AvoidCrossing field is locked by admin.");
 				try
 				{
+					if (m_AvoidCrossingIsLocked)
+						throw new InvalidOperationException("AvoidCrossing field is locked by admin.");
 					// The event fires only on a real change, and only after the write lock is
 					// released, so handlers never run while it is held.
 					if (value != m_UserName)
