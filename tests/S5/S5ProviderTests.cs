@@ -1,12 +1,17 @@
 using System.Configuration;
 using System.Globalization;
+using System.Linq;
+using System.Net.Sockets;
 using DallaNix.Adapter;
 using DallaNix.Adapter.Common;
 using DallaNix.Adapter.S5;
 using DallaNix.Tests.Support;
 using SimMarket;
+using TORLAFEN.CommLib;
+using TORLAFEN.Protocol;
 using TorlafenServer;
 using Xunit;
+using Data = TORLAFEN.Data;
 
 namespace DallaNix.Tests.S5
 {
@@ -124,6 +129,37 @@ namespace DallaNix.Tests.S5
 					provider.close_positions(Alias);
 					listener.Wait(@"on_status ESZ6 \S* 0 \S* 0 0 ");
 					listener.Wait(@"OnPositionChanged 0 \S* ESZ6 ");
+				}
+				finally
+				{
+					provider.shut_down();
+				}
+			}
+		}
+
+		[Fact]
+		public void AShortSaleBuyLoadedAtLoginWorksOnTheBuySide()
+		{
+			var listener = new Recorder();
+			using (Start())
+			{
+				// Another session leaves a working buy to cover on SIM1: a buy with the short flag.
+				using (var other = new TcpClient("127.0.0.1", Port))
+				{
+					var proto = new ProtoSocket(new PacketSocket(other.Client));
+					int contract = proto.Read<ClientResponse>().InitializationResponse.Contracts.First(c => c.Symbol == Alias).ID;
+					proto.Write(new ClientRequest { Order = new OrderRequest {
+						Order = new Data.Order { AccountID = 1, ContractID = contract, Side = Data.OrderSide.Buy, Short = true },
+						Version = new Data.OrderVersion { Type = Data.OrderType.Limit, Price = 4400, Quantity = 1 },
+						Command = new Data.OrderCommand { Type = Data.CommandType.Create } } });
+					proto.Read<ClientResponse>();
+				}
+				IS5Provider provider = ProvidersFactory.CreateS5Provider(listener.As<IS5Listener>());
+				try
+				{
+					provider.Connect("trader", "secret", true);
+					provider.subscribe(Alias, "CME", "FUT");
+					listener.Wait(@"on_status ESZ6 \S* 0 \S* 1 0 0$");
 				}
 				finally
 				{

@@ -68,5 +68,15 @@ namespace DallaNix.Tests.Torlafen {
 			}
 			listener.Stop();
 		}
+
+		[Fact]
+		public void DomDiffMergesOnePriceListedTwiceWithoutChangingTheBook() {
+			var book = new Data.DOM { Bids = new List<Data.PriceLevel> { new Data.PriceLevel { Price = 4500, Size = 10 }, new Data.PriceLevel { Price = 4500, Size = 5 } }, Asks = new List<Data.PriceLevel>() };
+			var next = new Data.DOM { Bids = new List<Data.PriceLevel> { new Data.PriceLevel { Price = 4500, Size = 15 } }, Asks = new List<Data.PriceLevel>() };
+
+			Assert.Empty(book.Diff(next).Bids);
+			Assert.Equal(10u, book.Bids[0].Size);
+			Assert.Empty(book.Diff(next).Bids);
+		}
 	}
 }

@@ -853,7 +853,7 @@ namespace TORLAFEN.API
                     CheckMarginChanges(new List<RiskLimitDetail>(changedRiskList.Values));
 				}
 				if ( response.Response.FrozenRiskAccounts != null )
-					StoreFrozenRiskAccounts( response.Response.FrozenRiskAccounts, true );
+					StoreFrozenRiskAccounts( response.Response.FrozenRiskAccounts, raiseevent );
 			}
 
 			// Monitoring data is processed only for administrators.
@@ -2005,10 +2005,10 @@ namespace TORLAFEN.API
 		private Order AddOrder( Data.Order orderdata )
 		{
 			Order order = new Order( orderdata.ID );
-			// A short-sale order is stored with the short side, either SellShort or BuyCover, in
-			// place of Buy or Sell.
+			// A short-sale order is stored with the short side in place of Buy or Sell: a buy as
+			// BuyToCover, a sell as SellShort, as Order sends them.
 			if( orderdata.Short )
-				order.Side = ( orderdata.Side == OrderSide.Buy ) ? OrderSide.SellShort : OrderSide.BuyToCover;
+				order.Side = ( orderdata.Side == OrderSide.Buy ) ? OrderSide.BuyToCover : OrderSide.SellShort;
 			else
 				order.Side = orderdata.Side;
 			order.Timestamp = orderdata.Timestamp;

@@ -251,12 +251,12 @@ namespace TORLAFEN.Data {
 			SortedList<PriceLevel, PriceLevel> leftByPrice = new SortedList<PriceLevel, PriceLevel> (left.Count, precComp);
 
 			foreach(PriceLevel pl in left) {
-				// Duplicate prices in left are merged by adding sizes into the first instance,
-				// which mutates the caller's PriceLevel.
+				// Duplicate prices in left are merged by adding sizes into a copy of the first
+				// instance, so the caller's PriceLevel keeps its size.
 				if(leftByPrice.ContainsKey(pl)) {
 					leftByPrice[pl].Size += pl.Size;
 				} else {
-					leftByPrice.Add(pl, pl);
+					leftByPrice.Add(pl, pl.Clone());
 				}
 			}
 
