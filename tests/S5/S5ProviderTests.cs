@@ -138,32 +138,42 @@ namespace DallaNix.Tests.S5
 		}
 
 		[Fact]
-		public void AShortSaleBuyLoadedAtLoginWorksOnTheBuySide()
+		public void OrdersLoadedAtLoginWorkOnTheirSideAndCancelAllKeepsTheOtherAccounts()
 		{
 			var listener = new Recorder();
-			using (Start())
+			Market market = Market.Open();
+			using (var server = new Server(market, Port))
 			{
-				// Another session leaves a working buy to cover on SIM1: a buy with the short flag.
+				server.Start(100);
+				// Another session, open until the end, leaves a working sell on SIM2, then a buy to cover on SIM1: a buy with the short flag.
 				using (var other = new TcpClient("127.0.0.1", Port))
 				{
 					var proto = new ProtoSocket(new PacketSocket(other.Client));
 					int contract = proto.Read<ClientResponse>().InitializationResponse.Contracts.First(c => c.Symbol == Alias).ID;
-					proto.Write(new ClientRequest { Order = new OrderRequest {
-						Order = new Data.Order { AccountID = 1, ContractID = contract, Side = Data.OrderSide.Buy, Short = true },
-						Version = new Data.OrderVersion { Type = Data.OrderType.Limit, Price = 4400, Quantity = 1 },
-						Command = new Data.OrderCommand { Type = Data.CommandType.Create } } });
-					proto.Read<ClientResponse>();
-				}
-				IS5Provider provider = ProvidersFactory.CreateS5Provider(listener.As<IS5Listener>());
-				try
-				{
-					provider.Connect("trader", "secret", true);
-					provider.subscribe(Alias, "CME", "FUT");
-					listener.Wait(@"on_status ESZ6 \S* 0 \S* 1 0 0$");
-				}
-				finally
-				{
-					provider.shut_down();
+					foreach (var account in new[] { 2, 1 })
+					{
+						proto.Write(new ClientRequest { Order = new OrderRequest {
+							Order = new Data.Order { AccountID = account, ContractID = contract, Side = account == 1 ? Data.OrderSide.Buy : Data.OrderSide.Sell, Short = account == 1 },
+							Version = new Data.OrderVersion { Type = Data.OrderType.Limit, Price = account == 1 ? 4400 : 4600, Quantity = 1 },
+							Command = new Data.OrderCommand { Type = Data.CommandType.Create } } });
+						ClientResponse answer;
+						do answer = proto.Read<ClientResponse>();
+						while (answer == null || answer.Order == null || answer.Order.Command == null || answer.Order.Command.State != Data.CommandState.Executed);
+					}
+					IS5Provider provider = ProvidersFactory.CreateS5Provider(listener.As<IS5Listener>());
+					try
+					{
+						provider.Connect("trader", "secret", true);
+						provider.subscribe(Alias, "CME", "FUT");
+						listener.Wait(@"on_status ESZ6 \S* 0 \S* 1 0 0$");
+						provider.cancel_all(Alias);
+						listener.Wait("on_order_deleted ESZ6 ");
+						Assert.Equal(OrderStatus.Working, market.Orders("SIM2").Single().Status);
+					}
+					finally
+					{
+						provider.shut_down();
+					}
 				}
 			}
 		}
@@ -181,7 +191,7 @@ namespace DallaNix.Tests.S5
 					provider.subscribe(Alias, "CME", "FUT");
 					listener.Wait("on_snapshot ESZ6 ");
 					server.Stop();
-					listener.Wait("on_warn API disconnected");
+					listener.Wait("on_warn API disconnected: unexpected disconnection");
 					listener.Clear();
 					server.Start(100);
 					listener.Wait("on_warn Logon/failover completed");

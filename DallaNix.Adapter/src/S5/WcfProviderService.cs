@@ -327,7 +327,7 @@ namespace DallaNix.Adapter.S5
 			                                                                      		// ToList takes a snapshot first, so cancelling does
 			                                                                      		// not alter the collection while it is being
 			                                                                      		// enumerated.
-			                                                                      		foreach (var order in _api.Orders.Values.Where(order => order.Contract.Symbol == subscribtion.Contract.Symbol && !order.IsFinalState).ToList()) 
+			                                                                      		foreach (var order in _api.Orders.Values.Where(order => order.Account == _account && order.Contract.Symbol == subscribtion.Contract.Symbol && !order.IsFinalState).ToList()) 
 			                                                                      			_api.CancelOrder(order);
 		                                                                      		}
 			                                                                      	catch (Exception e)

@@ -498,7 +498,8 @@ namespace TORLAFEN.API
 						FireOnDisconnect();
 					try
 					{
-						_unexpectedDisconnect = false;
+						// Only a lost connection is retried, so its disconnect stays unexpected.
+						_unexpectedDisconnect = true;
 						DoConnect();
 					}
 					catch
@@ -907,8 +908,9 @@ namespace TORLAFEN.API
 				{
 					int providerId = group.Left;
 					RiskLimitsType newRiskLimit = Protocol.RiskLimitDetail.GetLimitType( group.Right, false );
-					// Only the pit variant of each contract is updated here.
-					foreach ( bool pit in new[] { true } )
+					// Both the pit and the electronic variant of each contract are updated, as
+					// contract margins are.
+					foreach ( bool pit in new[] { true, false } )
 					{
 						Contract contract = Contracts.GetContract( contractId, pit );
 						if ( contract != null && (!contract.RiskLimitsTypes.ContainsKey( providerId ) || contract.RiskLimitsTypes[ providerId ] != newRiskLimit) )
@@ -2626,11 +2628,11 @@ namespace TORLAFEN.API
 				using (Log.ThreadContext.Stacks[LoggingProperties.LogSourceClientPropertyName].Push(_client))
 				{
 					// Incoming DOM levels are matched at a quarter of a tick size. The continuous
-					// parent uses its FinalOffset instead.
+					// parent shows them shifted by its FinalOffset.
 					contract.DOM.Update(response, contract.TickSize / 4d);
 					if (c != null)
 					{
-						c.DOM.Update(response, c.BaseContract.FinalOffset);
+						c.DOM.Update(response, c.BaseContract.FinalOffset, contract.TickSize / 4d);
 					}
 				}
 				_client.FireOnDOMChanged( contract );
