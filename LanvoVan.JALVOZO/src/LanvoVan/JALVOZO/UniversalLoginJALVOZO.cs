@@ -192,6 +192,18 @@ namespace LanvoVan.JALVOZO
 
 		internal override string UserName
 		{
+			get
+			{
+				m_UserNameLock.EnterReadLock();
+				try
+				{
+					return m_UserName;
+				}
+				finally
+				{
+					m_UserNameLock.ExitReadLock();
+				}
+			}
 			set
 			{
 				m_UserNameLock.EnterWriteLock();
