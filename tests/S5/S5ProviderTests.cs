@@ -150,11 +150,11 @@ namespace DallaNix.Tests.S5
 				{
 					var proto = new ProtoSocket(new PacketSocket(other.Client));
 					int contract = proto.Read<ClientResponse>().InitializationResponse.Contracts.First(c => c.Symbol == Alias).ID;
-					foreach (var account in new[] { 2, 1 })
+					foreach (var (account, side, price) in new[] { (2, Data.OrderSide.Sell, 4600.0), (1, Data.OrderSide.Buy, 4400.0) })
 					{
 						proto.Write(new ClientRequest { Order = new OrderRequest {
-							Order = new Data.Order { AccountID = account, ContractID = contract, Side = account == 1 ? Data.OrderSide.Buy : Data.OrderSide.Sell, Short = account == 1 },
-							Version = new Data.OrderVersion { Type = Data.OrderType.Limit, Price = account == 1 ? 4400 : 4600, Quantity = 1 },
+							Order = new Data.Order { AccountID = account, ContractID = contract, Side = side, Short = account == 1 },
+							Version = new Data.OrderVersion { Type = Data.OrderType.Limit, Price = price, Quantity = 1 },
 							Command = new Data.OrderCommand { Type = Data.CommandType.Create } } });
 						ClientResponse answer;
 						do answer = proto.Read<ClientResponse>();
